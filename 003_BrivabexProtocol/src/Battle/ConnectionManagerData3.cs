@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+
+using ProtoSharp;
+
+namespace Brivabex.Protocol.Battle
+{
+[ProtoMessage]
+public class PlayerConnectedEvent : Event.IArgs
+{
+}
+
+[ProtoMessage]
+public class PlayerDisconnectedEvent : Event.IArgs
+{
+}
+
+}

@@ -1,0 +1,61 @@
+using ProtoSharp;
+using ProtoSharp.Extensions;
+
+namespace Brivabex.Protocol.Battle
+{
+    /// <summary>
+    /// Packs a vehicle move the same way as a character move, with the same scales.
+    /// </summary>
+    class MoveVehicleCommandSerializer
+        : ProtoCustomSerializer<MoveVehicleCommand>
+    {
+        private DataWriter m_writer = new DataWriter();
+        private DataReader m_reader = new DataReader();
+
+        private DataWriter GetWriter() { return m_writer; }
+
+        private DataReader GetReader() { return m_reader; }
+
+        public static readonly MoveVehicleCommandSerializer Instance = new MoveVehicleCommandSerializer();
+
+        public override byte[] Serialize(MoveVehicleCommand message)
+        {
+            DataWriter writer = GetWriter();
+            writer.Reset();
+            {
+                // The angle can be negative, so it is written with ZigZag via WriteInt32.
+                int Direction = MessageSerializerUtils.Vector2DToInt(ref message.Direction);
+                writer.WriteInt32(Direction);
+            }
+            {
+                // Magnitude uses steps of 1/128, so for example 1.5 is sent as 192.
+                uint Magnitude = MessageSerializerUtils.FloatToUint(ref message.Magnitude);
+                writer.WriteUInt32(Magnitude);
+            }
+
+            return writer.ToBytes();
+        }
+        
+        /// <summary>
+        /// Fields must be read in the same order Serialize writes them: direction, then magnitude.
+        /// </summary>
+        public override int Deserialize(out MoveVehicleCommand value, byte[] buffer, int start, int length)
+        {
+            DataReader reader = GetReader();
+            int totalBytesRead = 0;
+
+            int Direction;
+            totalBytesRead += reader.ReadInt32(out Direction, buffer, ref start, ref length);
+            uint Magnitude;
+            totalBytesRead += reader.ReadUInt32(out Magnitude, buffer, ref start, ref length);
+
+            // Round-trip values are quantized, not exact.
+            value = new MoveVehicleCommand
+            {
+                Direction = MessageSerializerUtils.IntToVector2D(ref Direction),
+                Magnitude = MessageSerializerUtils.UintToFloat(ref Magnitude)
+            };
+            return totalBytesRead;
+        }
+    }
+}

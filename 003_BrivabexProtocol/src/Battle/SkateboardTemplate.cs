@@ -1,0 +1,13 @@
+using ProtoSharp;
+
+namespace Brivabex.Protocol.Battle
+{
+    [ProtoMessage]
+    public class SkateboardTemplate : VehicleTemplate
+    {
+    }
+
+    public class Skateboard : Vehicle
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using ProtoSharp;
+using Dvm.Message;
+using ProtoSharp.Inspection;
+
+namespace Brivabex.Protocol.Utils
+{
+    [ProtoMessage]
+    public class CurrencyPropertyProps
+    {
+
+        /// <summary>
+        /// An unsigned value, so it cannot be negative.
+        /// </summary>
+        [ProtoField(1)]
+        public UInt32 Value;
+    }
+}

@@ -1,0 +1,15 @@
+using C;
+using Cm.Common;
+using Brivabex.Protocol;
+using Brivabex.Protocol.Characters;
+using UnityEngine;
+
+namespace Brivabex.Main
+{
+    /// <summary>
+    /// Empty behaviour; it adds nothing to CmBehaviour.
+    /// </summary>
+    class BuildPage : CmBehaviour
+    {
+    }
+}

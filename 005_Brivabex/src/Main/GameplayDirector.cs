@@ -1,0 +1,197 @@
+using Brivabex.App;
+using Brivabex.Protocol;
+using Brivabex.Protocol.Battle;
+using Brivabex.Protocol.Messages;
+using Brivabex.UI;
+using Brivabex.Users;
+using System;
+using System.Collections;
+using UnityEngine;
+
+namespace Brivabex.Main
+{
+	/// <summary>
+	/// A director that used in the main game app.
+	/// </summary>
+	internal class GameplayDirector : CoroutineDirector
+	{
+		[SerializeField]
+		private float m_refreshStatusInterval = 1.0f; // in seconds
+
+		private BattleGameplay m_gameplay;
+		private bool m_applied = false;
+		private Coroutine m_refreshQueueStatus;
+		private string m_battleServerAddress;
+		private string m_battleServerToken;
+		private string m_battleSceneName;
+
+		public void Initialize(BattleGameplay gameplay)
+		{
+			m_gameplay = gameplay;
+			CreateMainCoroutine(MainCoroutine());
+		}
+
+		/// <summary>
+		/// Both windows are disposed when their using blocks exit, so the battle director is pushed
+		/// only after the queue coroutine has finished and the startup and queue windows are gone.
+		/// </summary>
+		private IEnumerator MainCoroutine()
+		{
+			using (var startup = AppRuntime.Window.Load<BattleStartupWindow>("MainWindow:BattleTab:GameplayDirector:BattleStartup"))
+			{
+				startup.OnBattleStartup += (camp, players) => CreateCoroutine(OnBattleStartup(startup, camp, players));
+
+				using (var queue = AppRuntime.Window.Load<BattleQueueWindow>("MainWindow:BattleTab:GameplayDirector:Queue"))
+				{
+					queue.OnAbortQueue += () => CreateCoroutine(OnAbortQueue(queue));
+
+					yield return RefreshQueueStatus(queue);
+				}
+			}
+
+			// The scene name is set only when the server reports a started battle, so an aborted
+			// or failed queue leaves it null and no battle director is pushed.
+			if (m_battleSceneName != null)
+			{
+				PushDirector = GameDirector.CreateDefault<Brivabex.Battles.BattleDirector>();
+				(PushDirector as Brivabex.Battles.BattleDirector).Initialize(m_battleServerAddress, m_battleServerToken, m_battleSceneName);
+			}
+		}
+
+		/// <summary>
+		/// Disposes the startup window only on success; any other result shows its name in a
+		/// message box and leaves the window open so the player can retry.
+		/// </summary>
+		private IEnumerator OnBattleStartup(Brivabex.UI.Window window, BattleStartupWindow.Camp camp, BattleStartupWindow.Players players)
+		{
+			var cp = AsCp(camp);
+			var brsp = AsBrsp(players);
+			var request = AppRuntime.User.ApplyQuickBattle(m_gameplay, brsp, cp, ApplyQuickBattle.AISubtitutionMode.Open);
+			yield return request;
+
+			var ack = (QuickBattleAppliedEvent)request.ResponseMessage;
+			switch (ack.R)
+			{
+				case QuickBattleAppliedEvent.Result.Success:
+					m_applied = true;
+					window.Dispose();
+					break;
+
+				default:
+					MessageBox.Show(ack.R.ToString(), MessageBox.Button.Ok, null);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Whatever maps to the Maximum room size, not to any random choice; an unmapped value
+		/// throws.
+		/// </summary>
+		private static ApplyQuickBattle.BattleRoomSizePreference AsBrsp(BattleStartupWindow.Players players)
+		{
+			switch (players)
+			{
+				case BattleStartupWindow.Players.Small:
+					return ApplyQuickBattle.BattleRoomSizePreference.Small;
+
+				case BattleStartupWindow.Players.Medium:
+					return ApplyQuickBattle.BattleRoomSizePreference.Medium;
+
+				case BattleStartupWindow.Players.Large:
+					return ApplyQuickBattle.BattleRoomSizePreference.Large;
+
+				case BattleStartupWindow.Players.Whatever:
+					return ApplyQuickBattle.BattleRoomSizePreference.Maximum;
+
+				default: throw new ArgumentException("Unknown players", "players");
+			}
+		}
+
+		private static ApplyQuickBattle.CharacterPreference AsCp(BattleStartupWindow.Camp camp)
+		{
+			switch (camp)
+			{
+				case BattleStartupWindow.Camp.Cats:
+					return ApplyQuickBattle.CharacterPreference.Cat;
+
+				case BattleStartupWindow.Camp.Mice:
+					return ApplyQuickBattle.CharacterPreference.Mouse;
+
+				case BattleStartupWindow.Camp.Whatever:
+					return ApplyQuickBattle.CharacterPreference.RandomCatOrMouse;
+
+				default: throw new ArgumentException("Unknown camp", "camp");
+			}
+		}
+
+		/// <summary>
+		/// The status polling is stopped before the abort request is sent, so no further start
+		/// request goes out while aborting.
+		/// </summary>
+		private IEnumerator OnAbortQueue(BattleQueueWindow queue)
+		{
+			queue.Status = AppRuntime.StringTable["BattleQueueWindow.Status.Aborting"];
+			StopCoroutine(m_refreshQueueStatus);
+			yield return AppRuntime.User.AbortQuickBattle();
+			queue.Dispose();
+		}
+
+		/// <summary>
+		/// Polls the server once per refresh interval until the battle starts or fails. The wait
+		/// object is created once and reused, so a change to the interval takes effect only on the
+		/// next call.
+		/// </summary>
+		private IEnumerator RefreshQueueStatus(BattleQueueWindow queue)
+		{
+			var waitForRefreshStatus = new WaitForSeconds(m_refreshStatusInterval);
+			while (true)
+			{
+				var request = AppRuntime.User.StartQuickBattle();
+				yield return request;
+
+				var ack = (QuickBattleStartedEvent)request.ResponseMessage;
+				switch (ack.R)
+				{
+					case QuickBattleStartedEvent.Result.Success:
+						// Address is formed as host:port, for example a host and port 7777 give
+						// "host:7777".
+						m_battleServerAddress = string.Format("{0}:{1}", ack.ServerHost, ack.ServerPort);
+						m_battleServerToken = ack.LoginToken;
+						m_battleSceneName = ack.SceneName;
+						queue.Dispose();
+						yield break;
+
+					case QuickBattleStartedEvent.Result.UserBusy:
+						// The room is being prepared, so the abort button is hidden from this
+						// point.
+						queue.VisibleAbort = false;
+						queue.Status = AppRuntime.StringTable["BattleQueueWindow.Status.RoomPreparing"];
+						break;
+
+					case QuickBattleStartedEvent.Result.WaitForPlayers:
+                        string lackOfPlayers;
+                        // A null or zero count means no player of that side is missing; when both
+                        // are missing, only the generic waiting text is shown.
+                        if (ack.LackOfCats != null && ack.LackOfCats != 0 && ack.LackOfMice != null && ack.LackOfMice != 0)
+                            lackOfPlayers = string.Format(AppRuntime.StringTable["BattleQueueWindow.LackOfCatsAndMice"], ack.LackOfCats, ack.LackOfMice);
+                        else if (ack.LackOfCats != null && ack.LackOfCats != 0)
+                            lackOfPlayers = string.Format(AppRuntime.StringTable["BattleQueueWindow.LackOfCats"], ack.LackOfCats);
+                        else if (ack.LackOfMice != null && ack.LackOfMice != 0)
+                            lackOfPlayers = string.Format(AppRuntime.StringTable["BattleQueueWindow.LackOfMice"], ack.LackOfMice);
+                        else
+                            lackOfPlayers = string.Empty;
+
+						queue.Status = AppRuntime.StringTable["BattleQueueWindow.Status.WaitForOtherPlayers"] + lackOfPlayers;
+						break;
+
+					default:
+						queue.Dispose();
+						MessageBox.Show(ack.R.ToString(), MessageBox.Button.Ok, null);
+						yield break;
+				}
+
+				yield return waitForRefreshStatus;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Brivabex.Main
+{
+    /// <summary>
+    /// Page component with no behaviour of its own.
+    /// </summary>
+    internal class MatchPage : CmBehaviour
+    {
+    }
+}
