@@ -21,6 +21,10 @@ namespace ProtoSharp
 			_tag = tag;
 		}
 
+		public ProtoFieldAttribute()
+		{
+		}
+
 		/// <summary>
 		/// Gets the tag of the field.
 		/// </summary>
@@ -30,6 +34,15 @@ namespace ProtoSharp
 			{
 				return _tag;
 			}
+		}
+
+		/// <summary>
+		/// Gets or sets the tag of the field.
+		/// </summary>
+		public int FieldNumber
+		{
+			get { return _tag; }
+			set { _tag = value; }
 		}
 
 		/// <summary>

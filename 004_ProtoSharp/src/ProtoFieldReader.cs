@@ -999,14 +999,9 @@ namespace ProtoSharp
 		/// </exception>
 		public string ToString(ProtoFieldEncoding encoding = ProtoFieldEncoding.Default)
 		{
-			// The Default parameter value is not in the allowed set, so calling with no argument
-			// throws ArgumentException.
-			if (encoding != ProtoFieldEncoding.None && encoding != ProtoFieldEncoding.Utf8 && encoding != ProtoFieldEncoding.Utf16)
-			{
-				throw new System.ArgumentException("The encoding isn't allowed here.", nameof(encoding));
-			}
-			// None decodes as UTF-8. Utf16 uses Encoding.Unicode, which is little-endian UTF-16.
-			return ReadLengthDelimited((byte[] buffer, int start, int length) => encoding == ProtoFieldEncoding.Utf8 || encoding == ProtoFieldEncoding.None ? Encoding.UTF8.GetString(buffer, start, length) : Encoding.Unicode.GetString(buffer, start, length));
+			// Utf16 uses Encoding.Unicode, which is little-endian UTF-16; every other encoding decodes
+			// as UTF-8, as ProtoWriter.WriteString writes it.
+			return ReadLengthDelimited((byte[] buffer, int start, int length) => encoding != ProtoFieldEncoding.Utf16 ? Encoding.UTF8.GetString(buffer, start, length) : Encoding.Unicode.GetString(buffer, start, length));
 		}
 
 		/// <summary>

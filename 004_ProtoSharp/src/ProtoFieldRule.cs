@@ -8,5 +8,8 @@ namespace ProtoSharp
         /// Default equals Required, so an unset rule means required.
         /// </summary>
         Default = 1,
+        Repeated = 2,
+        None = Repeated,
+        optional = Optional,
     }
 }

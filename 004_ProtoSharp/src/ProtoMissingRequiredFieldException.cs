@@ -78,6 +78,14 @@ namespace ProtoSharp
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the <see cref="ProtoMissingRequiredFieldException"/> class, with the type of message read, the tag and the name of the missed field.
+		/// </summary>
+		public ProtoMissingRequiredFieldException(Type messageType, uint tag, string name)
+			: this(messageType, (int)tag, name)
+		{
+		}
+
+		/// <summary>
 		/// Initializes a new instance of the <see cref="ProtoMissingRequiredFieldException"/> class with serialized data.
 		/// </summary>
 		/// <param name="info">The serialized object data about the exception being thrown.</param>

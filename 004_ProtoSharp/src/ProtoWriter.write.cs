@@ -439,22 +439,8 @@ namespace ProtoSharp
                 throw new ProtoNullValueException();
             }
 
-            // For an empty string the encoding is still checked so that a bad encoding throws the
-            // same way as for non-empty text.
             if (value.Length == 0)
             {
-                switch (encoding)
-                {
-                    case ProtoFieldEncoding.Default:
-                    case ProtoFieldEncoding.Utf8:
-                    case ProtoFieldEncoding.Utf16:
-                        // acceptable
-                        break;
-
-                    default:
-                        throw new ArgumentException("The encoding isn't allowed here.", "encoding");
-                }
-
                 // A zero length writes no payload, so null is passed as the data.
                 WriteLengthDelimited(tag, null, 0);
                 return;
@@ -462,19 +448,16 @@ namespace ProtoSharp
 
             byte[] temp = null;
 
+            // Utf16 writes little-endian UTF-16; every other encoding writes UTF-8.
             switch (encoding)
             {
-                case ProtoFieldEncoding.Default:
-                case ProtoFieldEncoding.Utf8:
-                    temp = Encoding.UTF8.GetBytes(value);
-                    break;
-
                 case ProtoFieldEncoding.Utf16:
                     temp = Encoding.Unicode.GetBytes(value);
                     break;
 
                 default:
-                    throw new ArgumentException("The encoding isn't allowed here.", "encoding");
+                    temp = Encoding.UTF8.GetBytes(value);
+                    break;
             }
 
             WriteLengthDelimited(tag, temp, temp.Length);

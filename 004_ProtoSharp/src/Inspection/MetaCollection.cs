@@ -11,7 +11,7 @@ namespace ProtoSharp.Inspection
     /// serialized bytes and fills in the other form on first use, so entries loaded from bytes are
     /// not parsed until asked for.
     /// </summary>
-    internal class MetaCollection : IProtoMetaRepository
+    internal class MetaCollection : IProtoMetaRepository, IEnumerable<ProtoMetaObject>
     {
         #region Private data member.
         /// <summary>
