@@ -1,4 +1,4 @@
-using DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using ProtoSharp;
 using Brivabex.Protocol.Utils;
 using System;

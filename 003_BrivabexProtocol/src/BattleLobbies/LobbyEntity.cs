@@ -7,6 +7,8 @@ using Brivabex.Protocol.Messages;
 using Brivabex.Protocol.Utils;
 
 using Brivabex.Protocol.Battle;
+using Event = Brivabex.Protocol.EventSourcing.Event;
+using Random = System.Random;
 
 namespace Brivabex.Protocol.BattleLobbies
 {

@@ -339,7 +339,7 @@ namespace Brivabex.Protocol.Characters
             }
             // The colour is nested as its own length-delimited message, encoded by the ColorDesc
             // codec.
-            writer_.WriteBytes(2, Brivabex.Protocol.Characters.ColorDesc_Serializer.Serialize_Static((Brivabex.Protocol.Characters.ColorDesc)message.Color));
+            writer_.WriteBytes(2, Brivabex.Protocol.ColorDesc_Serializer.Serialize_Static((Brivabex.Protocol.ColorDesc)message.Color));
             return writer_.ToBytesBuffer();
         }
 
@@ -377,7 +377,7 @@ namespace Brivabex.Protocol.Characters
                     var fieldBuffer_  = fieldReader.ToBytesRef();
                     // A failure while decoding the nested colour is raised from here, before the
                     // required-field checks below run.
-                    var colorDescRef_ = Brivabex.Protocol.Characters.ColorDesc_Serializer.Deserialize_Static(fieldBuffer_.Buffer, fieldBuffer_.Start, fieldBuffer_.Length);
+                    var colorDescRef_ = Brivabex.Protocol.ColorDesc_Serializer.Deserialize_Static(fieldBuffer_.Buffer, fieldBuffer_.Start, fieldBuffer_.Length);
                     message.Color = colorDescRef_;
                     color_1       = true;
                     break;

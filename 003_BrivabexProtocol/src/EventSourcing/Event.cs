@@ -34,5 +34,8 @@ namespace Brivabex.Protocol.EventSourcing {
         /// </remarks>
         /// <returns>返回兼容后的事件，如果不兼容返回 null。</returns>
         public virtual Event UpgradeVersion() { return null; }
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 }

@@ -32,5 +32,8 @@ namespace Brivabex.Protocol.EventSourcing {
         /// </remarks>
         /// <returns>返回兼容后的快照，如果不兼容返回 null。</returns>
         public virtual Snapshot UpgradeVersion() { return null; }
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 }

@@ -19,6 +19,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 1, Rule = ProtoFieldRule.Required)]
         public Result R;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public new static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -45,6 +48,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Optional)]
         public Brivabex.Protocol.Battle.GameResult GameResult;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public new static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -99,6 +105,9 @@ namespace Brivabex.Protocol.Messages {
         /// </summary>
         [ProtoField(FieldNumber = 9, Rule = ProtoFieldRule.Optional)]
         public bool? IsLobbyFull;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public new static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -120,6 +129,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Optional)]
         public string Layout;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public new static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -142,5 +154,8 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Optional)]
         public uint? Ranking;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public new static MetaInfo s_metaInfo = null;
     }
 }

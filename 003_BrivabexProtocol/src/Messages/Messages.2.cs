@@ -6,7 +6,6 @@ using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.Characters;
 using Brivabex.Protocol.EventSourcing;
-using Brivabex.Protocol.Services;
 using Brivabex.Protocol.Utils;
 using ProtoSharp.Inspection;
 

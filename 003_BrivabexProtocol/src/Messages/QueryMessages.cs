@@ -15,6 +15,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Required)]
         public ushort ShardId;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -36,6 +39,9 @@ namespace Brivabex.Protocol.Messages {
         /// </summary>
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Optional)]
         public UserSnapshot UserSnapshot;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -48,6 +54,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Required)]
         public ushort ShardId;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -69,6 +78,9 @@ namespace Brivabex.Protocol.Messages {
         /// </summary>
         [ProtoField(FieldNumber = 2, Rule = ProtoFieldRule.Optional)]
         public ulong? SnapshotSequence;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -91,6 +103,9 @@ namespace Brivabex.Protocol.Messages {
 
         [ProtoField(FieldNumber = 4, Rule = ProtoFieldRule.Required)]
         public bool IsCat;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 
     /// <summary>
@@ -118,5 +133,8 @@ namespace Brivabex.Protocol.Messages {
         /// </summary>
         [ProtoField(FieldNumber = 3, Rule = ProtoFieldRule.Optional)]
         public Brivabex.Protocol.Battle.PlayerSettings PlayerSettings;
+
+        protected override MetaInfo Meta { get { return s_metaInfo; } }
+        public static MetaInfo s_metaInfo = null;
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using ProtoSharp;
 
 namespace Brivabex.Protocol.Skills

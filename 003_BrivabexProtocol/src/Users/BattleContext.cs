@@ -4,6 +4,7 @@ using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.Characters;
 using Brivabex.Protocol.EventSourcing;
 using Brivabex.Protocol.Messages;
+using Event = Brivabex.Protocol.EventSourcing.Event;
 
 namespace Brivabex.Protocol.Users
 {

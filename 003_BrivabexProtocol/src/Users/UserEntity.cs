@@ -8,6 +8,10 @@ namespace Brivabex.Protocol.Users
 {
     public sealed partial class UserEntity : Entity<UserSnapshot>
     {
+        public interface IContext
+        {
+        }
+
         private IContext m_context;
         private Random m_random;
         private GameplayContext[] m_gameplays;

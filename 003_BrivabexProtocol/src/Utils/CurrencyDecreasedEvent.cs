@@ -1,6 +1,5 @@
 using System;
 using ProtoSharp;
-using Dvm.Message;
 using ProtoSharp.Inspection;
 using Brivabex.Protocol.EventSourcing;
 
