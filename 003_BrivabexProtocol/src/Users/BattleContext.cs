@@ -5,6 +5,7 @@ using Brivabex.Protocol.Characters;
 using Brivabex.Protocol.EventSourcing;
 using Brivabex.Protocol.Messages;
 using Event = Brivabex.Protocol.EventSourcing.Event;
+using Character = Brivabex.Protocol.Characters.Character;
 
 namespace Brivabex.Protocol.Users
 {
