@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Collections;
 using System.Collections.Generic;
-using Common;
 using ProtoSharp;
 namespace Brivabex.Protocol.Battle {
 public class PlayerScoreTemplateList_Serializer : IProtoSerializer<global::Brivabex.Protocol.Battle.PlayerScoreTemplateList>, global::ProtoSharp.IProtoSerializer, global::ProtoSharp.Inspection.IProtoMetaProvider

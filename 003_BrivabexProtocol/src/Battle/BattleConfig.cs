@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.Battle.AI;
 using Brivabex.Protocol.Utils;

@@ -420,7 +420,7 @@ namespace Brivabex.Protocol.Battle
         {
             var layerMask = TargetTypeUtils.GetMask(targetType, querier.Cat != null ? CollisionLayer.Mouse : CollisionLayer.Cat);
 
-            if (Physics.OverlapCircleAll(out var result, position, radius, layerMask))
+            if (Physics.OverlapCircleAll(out ICollider[] result, position, radius, layerMask))
             {
                 foreach (var collider in result)
                 {

@@ -227,11 +227,11 @@ namespace Brivabex.Protocol.Battle
 
 			OnBuffAdded?.Invoke(this, buffSlot, buff);
 
-			// Only Default slots are handled; any other slot type throws after the buff has
+			// Only Unique slots are handled; any other slot type throws after the buff has
 			// already been stored.
 			switch (buffTemplate.SlotType)
 			{
-				case BuffSlotType.Default:
+				case BuffSlotType.Unique:
 				{
 					// NOTE:
 					// 开始只有一个Buff时才添加所有效果
@@ -278,7 +278,7 @@ namespace Brivabex.Protocol.Battle
 
 			switch (buffTemplate.SlotType)
 			{
-				case BuffSlotType.Default:
+				case BuffSlotType.Unique:
 				{
 					// NOTE:
 					// 没有Buff时才移除所有效果

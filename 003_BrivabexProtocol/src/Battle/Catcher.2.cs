@@ -115,7 +115,7 @@ namespace Brivabex.Protocol.Battle
                         case CatcherWaitingStartedEvent e:
                             State = new CatcherWaitingSnapshot
                             {
-                                StopTime = Item.Settings.EndTime!.Value
+                                StopTime = ((ItemSettings)Item.Settings).EndTime!.Value
                             };
                             OnWaitingStarted?.Invoke(this);
                             break;

@@ -27,10 +27,10 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
 
             var writer = new ProtoWriter();
-            writer.WriteUInt32(1u, message.ModifierId, ProtoFieldEncoding.VInt32);
+            writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.VInt32);
             // ModifierValue is always written, even when false. The reader treats an absent tag 2
             // as an error, not as false.
-            writer.WriteBool(2u, message.ModifierValue);
+            writer.WriteBool(2, message.ModifierValue);
 
             return writer.ToBytesBuffer();
         }

@@ -37,7 +37,7 @@ namespace Brivabex.Protocol.Battle
             // partial buffer.
             if (message == null) { throw new ArgumentNullException("message"); }
             ProtoWriter writer = new ProtoWriter();
-            // Tag 1 must match the case 1u branch in DeserializeFields_Static, and both sides must
+            // Tag 1 must match the case 1 branch in DeserializeFields_Static, and both sides must
             // use Fixed32LittleEndian. If either the tag or the encoding changes on one side only,
             // the required-field check will throw for messages that are otherwise valid.
             writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.Fixed32LittleEndian);
@@ -69,11 +69,11 @@ namespace Brivabex.Protocol.Battle
             {
                 switch (field.Tag)
                 {
-                    case 1u:
+                    case 1:
                         message.ModifierId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
                         hasModifierId = true;
                         break;
-                    case 2u:
+                    case 2:
                         message.FollowTargetEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
                         hasFollowTargetEntityId = true;
                         break;
@@ -83,8 +83,8 @@ namespace Brivabex.Protocol.Battle
             // The checks run only after the whole buffer has been read. Field order on the wire
             // therefore does not matter, and the first missing field, in tag order, is the one
             // reported.
-            if (!hasModifierId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1u, "ModifierId"); }
-            if (!hasFollowTargetEntityId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 2u, "FollowTargetEntityId"); }
+            if (!hasModifierId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1, "ModifierId"); }
+            if (!hasFollowTargetEntityId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 2, "FollowTargetEntityId"); }
         }
 
         /// <summary />
@@ -93,7 +93,7 @@ namespace Brivabex.Protocol.Battle
             // An empty or null input is reported as a missing first required field rather than an
             // argument error. Callers see the same exception type they get for a buffer that is
             // non-empty but has no fields.
-            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1u, "ModifierId"); }
+            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1, "ModifierId"); }
             // start must index an existing byte. A start equal to buffer.Length is rejected even
             // though length is non-zero at this point.
             if (start < 0 || start >= buffer.Length) { throw new ArgumentOutOfRangeException("start"); }

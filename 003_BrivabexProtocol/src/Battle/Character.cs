@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle.Physics;
 using Brivabex.Protocol.Characters;
-using Brivabex.Protocol.Characters.CharacterProps;
+using static Brivabex.Protocol.Characters.CharacterProps;
 using Brivabex.Protocol.Skills;
 using ProtoSharp;
 

@@ -7,7 +7,6 @@ using ProtoSharp;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.DataAdapters;
-using Brivabex.Protocol.Debugging;
 using Brivabex.Protocol.Utils;
 
 namespace Brivabex.Protocol.Battle

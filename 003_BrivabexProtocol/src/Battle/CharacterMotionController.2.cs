@@ -78,7 +78,7 @@ namespace Brivabex.Protocol.Battle {
                     MaxValue = DataConfig.Battle.MaxCharacterMomentumAcceleration
                 },
                 MotionMode = new ChangableEnumProperty {
-                    BaseValue = (uint)CharacterMotionMode.Humanoid
+                    BaseValue = (int)CharacterMotionMode.Humanoid
                 },
                 CollisionLayerMask = NormalBlockLayerMask
             };
@@ -205,7 +205,7 @@ namespace Brivabex.Protocol.Battle {
                 case ChangedToMomentumMotionModeEvent changedToMomentumMotionMode: {
                         // One modifier id covers both the mode and the acceleration change, so the
                         // matching cancel removes both at once.
-                        TheState.MotionMode.AddModifier((InstanceId)changedToMomentumMotionMode.ModifierId, (uint)CharacterMotionMode.Momentum);
+                        TheState.MotionMode.AddModifier((InstanceId)changedToMomentumMotionMode.ModifierId, (int)CharacterMotionMode.Momentum);
                         TheState.MomentumAcceleration.AddModifier((InstanceId)changedToMomentumMotionMode.ModifierId, changedToMomentumMotionMode.AccelerationModifierType, changedToMomentumMotionMode.AccelerationModifierValue);
                         return;
                     }
@@ -217,7 +217,7 @@ namespace Brivabex.Protocol.Battle {
                     }
 
                 case ChangedToUniformMotionModeEvent changedToUniformMotionMode: {
-                        TheState.MotionMode.AddModifier((InstanceId)changedToUniformMotionMode.ModifierId, (uint)CharacterMotionMode.Uniform);
+                        TheState.MotionMode.AddModifier((InstanceId)changedToUniformMotionMode.ModifierId, (int)CharacterMotionMode.Uniform);
                         return;
                     }
 
@@ -227,7 +227,7 @@ namespace Brivabex.Protocol.Battle {
                     }
 
                 case ChangedToFollowMotionModeEvent changedToFollowMotionMode: {
-                        TheState.MotionMode.AddModifier((InstanceId)changedToFollowMotionMode.ModifierId, (uint)CharacterMotionMode.Follow);
+                        TheState.MotionMode.AddModifier((InstanceId)changedToFollowMotionMode.ModifierId, (int)CharacterMotionMode.Follow);
                         // Only one follow target is stored; a later follow modifier overwrites the
                         // target, and cancelling any follow modifier clears it.
                         TheState.FollowTargetEntityId = changedToFollowMotionMode.FollowTargetEntityId;

@@ -4,7 +4,6 @@ using ProtoSharp;
 using ProtoSharp.Inspection;
 using ProtoSharp.Extensions;
 using Pelretix.Protocol.FixedMath;
-using Brivabex.Protocol.Metadata;
 
 
 /// <summary>

@@ -128,7 +128,7 @@ namespace Brivabex.Protocol.Battle
                     // pivot.
                     position -= pivotOffset;
                     // The character faces away from the spawner centre.
-                    rotationAngle = (position - Transform.Position).GetRotationAngle();
+                    rotationAngle = MathUtils.GetRotationAngle(position - Transform.Position);
                     if (currentAttempt >= DataConfig.Battle.SpawnPositionAttemptWarningThreshold)
                     {
                         LogWarning("Too many position attempts to spawn '{0}': {1}", character.Id, currentAttempt);

@@ -71,15 +71,15 @@ namespace Brivabex.Protocol.Battle
             {
                 switch (field.Tag)
                 {
-                    case 1u:
+                    case 1:
                         message.CheeseEaterEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
                         hasCheeseEaterEntityId = true;
                         break;
-                    case 2u:
+                    case 2:
                         message.CheeseEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
                         hasCheeseEntityId = true;
                         break;
-                    case 3u:
+                    case 3:
                         message.EatCompletionTime = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
                         hasEatCompletionTime = true;
                         break;
@@ -88,9 +88,9 @@ namespace Brivabex.Protocol.Battle
 
             // The checks run after the full scan and are ordered by tag. If several fields are
             // missing, only the lowest-numbered one is reported.
-            if (!hasCheeseEaterEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1u, "CheeseEaterEntityId"); }
-            if (!hasCheeseEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 2u, "CheeseEntityId"); }
-            if (!hasEatCompletionTime) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 3u, "EatCompletionTime"); }
+            if (!hasCheeseEaterEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1, "CheeseEaterEntityId"); }
+            if (!hasCheeseEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 2, "CheeseEntityId"); }
+            if (!hasEatCompletionTime) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 3, "EatCompletionTime"); }
         }
 
         /// <summary />
@@ -98,7 +98,7 @@ namespace Brivabex.Protocol.Battle
         {
             // A null buffer, an empty buffer and a zero length all surface as a missing
             // CheeseEaterEntityId, the same error a field-less payload would raise.
-            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1u, "CheeseEaterEntityId"); }
+            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1, "CheeseEaterEntityId"); }
             // This check runs only after the null and empty cases are ruled out, so buffer.Length
             // is safe to read here. start must point at an existing byte.
             if (start < 0 || start >= buffer.Length) { throw new ArgumentOutOfRangeException("start"); }

@@ -31,7 +31,7 @@ namespace Brivabex.Protocol.Battle
                     new CircleColliderSettings {
                         Center = Vector2D.Zero,
                         Radius = m_template.ManualSpawnRadius,
-                        LayerId = (int)CollisionLayer.CheeseSpawnTrigger,
+                        LayerId = (int)CollisionLayer.CheeseSpawner,
                     });
             }
             IsUpdateEnabled = true;

@@ -23,7 +23,7 @@ namespace Brivabex.Protocol.Battle
             Trigger = Entity.AddComponent<BoxCollider>(new BoxColliderSettings {
                 Center = collider.Offset,
                 Size = collider.Size + new Vector2D(t.TriggerSize * 2),
-                LayerId = (int)CollisionLayer.CheeseSpotTrigger
+                LayerId = (int)CollisionLayer.CheeseStorageSpot
             });
         }
     }

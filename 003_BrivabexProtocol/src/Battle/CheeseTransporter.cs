@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle.Physics;
-using Brivabex.Util;
 
 namespace Brivabex.Protocol.Battle
 {

@@ -2,7 +2,6 @@ using System;
 using ProtoSharp;
 using ProtoSharp.Inspection;
 using ProtoSharp.Extensions;
-using Brivabex.Protocol.Metadata;
 
 
 /// <summary>

@@ -96,7 +96,7 @@ namespace Brivabex.Protocol.Battle
 				this.Time = m_fullSyncFrame.Time;
 				m_maxProcessedSyncFrameTime = m_fullSyncFrame.Time;
 
-				var noSnapshotEntities = this.Scene.Entities.Where(e => m_fullSyncFrame.Entities.Any(s => s.EntityId == e.Id.Value)).ToArray();
+				var noSnapshotEntities = this.Scene.Entities.Where(e => !m_fullSyncFrame.Entities.Any(s => s.EntityId == e.Id.Value)).ToArray();
 				foreach (var entity in noSnapshotEntities)
 				{
 					this.Scene.RemoveEntity(entity);
@@ -148,7 +148,7 @@ namespace Brivabex.Protocol.Battle
 
 						foreach (var predictor in m_predictors)
 						{
-							if (!predictor.HasPredictionError(time.Value))
+							if (predictor.HasPredictionError(time.Value))
 							{
 								hasPredictionError = true;
 								break;

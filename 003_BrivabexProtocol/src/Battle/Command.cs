@@ -5,6 +5,10 @@ namespace Brivabex.Protocol.Battle
 {
     public sealed partial class Command
     {
+        public interface IArgs
+        {
+        }
+
         public uint ComponentId { get; private set; }
         public uint Sequence { get; private set; }
         public IArgs Args { get; private set; }

@@ -6,6 +6,14 @@ namespace Brivabex.Protocol.Battle
 {
     public abstract partial class Event
     {
+        public interface IArgs
+        {
+        }
+
+        public interface ISender
+        {
+        }
+
         /// <summary>
         /// Simulator time at which the event happened.
         /// </summary>

@@ -47,7 +47,7 @@ namespace Brivabex.Protocol.Battle
             base.OnInitialize();
             State = new GluePuddleSnapshot
             {
-                EndTime = Item.Settings.EndTime!.Value
+                EndTime = ((ItemSettings)Item.Settings).EndTime!.Value
             };
             IsUpdateEnabled = true;
         }
@@ -124,7 +124,7 @@ namespace Brivabex.Protocol.Battle
             if (IsServer && Simulator.Time > TheState.EndTime)
             {
                 if (Scene.Physics.OverlapCircleAll(
-                    out var foundColliders,
+                    out Physics.ICollider[] foundColliders,
                     Transform.Position + CircleCollider.Center,
                     CircleCollider.Radius,
                     TargetTypeUtils.GetMask(TargetType.Enemies, Owner)))

@@ -203,7 +203,7 @@ namespace Brivabex.Protocol.Battle
 		{
 			// Candidates are enemy characters plus items; GetTargetTransform narrows items to
 			// cheese.
-			if( Scene.Physics.OverlapCircleAll( out var colliders, Transform.Position, m_template.QueryRadius, TargetTypeUtils.GetMask( TargetType.Enemies, Character ) | CollisionLayerUtils.GetItemMask() ) )
+			if( Scene.Physics.OverlapCircleAll( out ICollider[] colliders, Transform.Position, m_template.QueryRadius, TargetTypeUtils.GetMask( TargetType.Enemies, Character ) | CollisionLayerUtils.GetItemMask() ) )
 			{
 				// Characters (order 1) beat cheese (order 2) regardless of distance; within a
 				// group the nearest wins. Only targets within MaxQueryAngle of the move input

@@ -4,7 +4,6 @@ using ProtoSharp.Inspection;
 using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.Skills;
 using Brivabex.Protocol;
-using DvmCommon;
 
 namespace Brivabex.Protocol.Battle
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brivabex;
-using Brivabex.Event;
 namespace Brivabex.Protocol.Battle
 {
 	public abstract class Scene : SimulatorObject

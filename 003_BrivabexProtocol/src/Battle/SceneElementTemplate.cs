@@ -1,5 +1,5 @@
 using Brivabex.Protocol.Utils;
-using DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using ProtoSharp;
 using System.Collections.Generic;
 using System.Linq;

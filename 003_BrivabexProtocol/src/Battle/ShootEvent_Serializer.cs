@@ -29,13 +29,13 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
 
             var writer = new ProtoWriter();
-            writer.WriteBytes(1u, Vector2DSerializer.Instance.Serialize(message.Direction));
-            writer.WriteUInt32(2u, message.ShootTime, ProtoFieldEncoding.VInt32);
-            writer.WriteBytes(3u, Vector2DSerializer.Instance.Serialize(message.Destination));
+            writer.WriteBytes(1, Vector2DSerializer.Instance.Serialize(message.Direction));
+            writer.WriteUInt32(2, message.ShootTime, ProtoFieldEncoding.VInt32);
+            writer.WriteBytes(3, Vector2DSerializer.Instance.Serialize(message.Destination));
             // A null TargetId writes no field at all. On read the property is then left at
             // whatever the new ShootEvent starts with.
             if (message.TargetId.HasValue)
-                writer.WriteUInt32(4u, message.TargetId.Value, ProtoFieldEncoding.VInt32);
+                writer.WriteUInt32(4, message.TargetId.Value, ProtoFieldEncoding.VInt32);
 
             return writer.ToBytesBuffer();
         }

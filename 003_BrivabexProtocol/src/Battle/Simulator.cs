@@ -12,7 +12,7 @@ namespace Brivabex.Protocol.Battle
 			void LogError( SimulatorObject sender, string msg, params object[] args);
 		}
 
-		public delegate void EventAppliedEventHandler(Brivabex.Event.Event @event);
+		public delegate void EventAppliedEventHandler(Event @event);
 		
 		public EventAppliedEventHandler OnEventApplied;
 		
@@ -93,7 +93,7 @@ namespace Brivabex.Protocol.Battle
 			DispatchCommand(command.Receiver, command.Args);
 		}
 		
-		protected void DispatchEvent( Brivabex.Event.Event @event )
+		protected void DispatchEvent( Event @event )
 		{
 			switch(@event)
 			{

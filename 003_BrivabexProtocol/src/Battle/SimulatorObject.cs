@@ -3,6 +3,10 @@ namespace Brivabex.Protocol.Battle
 {
 	public abstract partial class SimulatorObject : Event.ISender
 	{
+		public interface ISettings
+		{
+		}
+
 		/// <summary>
 		/// Ordered so that IsInitialized can test with &gt;= and includes Started and Destroyed.
 		/// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
-using DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using ProtoSharp;
 using static Brivabex.Protocol.Utils.ValidationExtensions;
 

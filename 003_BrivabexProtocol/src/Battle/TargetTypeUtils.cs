@@ -28,7 +28,7 @@ namespace Brivabex.Protocol.Battle
         public static int GetMask(TargetType targetType, Character character)
         {
             // Any role other than Cat is treated as Mice.
-            return GetMask(targetType, character.Role is Cat ? CollisionLayer.Cats : CollisionLayer.Mice);
+            return GetMask(targetType, character.Role is Cat ? CollisionLayer.Cat : CollisionLayer.Mouse);
         }
     }
 }

@@ -1,5 +1,5 @@
 using Brivabex.Physics;
-using Timepoint;
+using static Brivabex.Protocol.Battle.Timepoint;
 
 namespace Brivabex.Protocol.Battle
 {

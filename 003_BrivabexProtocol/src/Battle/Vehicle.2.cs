@@ -486,7 +486,7 @@ namespace Brivabex.Protocol.Battle
                 Velocity = Brivabex.Physics.Vector2D.Zero,
             });
 
-            if (Scene.Physics.OverlapCircleAll(out var hits, Transform.Position + CircleCollider.Center, CircleCollider.Radius, s_vehicleBlockLayerMask))
+            if (Scene.Physics.OverlapCircleAll(out Physics.ICollider[] hits, Transform.Position + CircleCollider.Center, CircleCollider.Radius, s_vehicleBlockLayerMask))
             {
                 // Picks the overlapping vehicle-blocking collider whose center is farthest from
                 // the vehicle center, leaving out the last driver's own collider, and uses it as

@@ -9,7 +9,6 @@
 using Brivabex.Physics;
 using ProtoSharp;
 using ProtoSharp.Extensions;
-using ProtoSharp.Registry;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using IO = System.IO;

@@ -2,10 +2,7 @@
 
 using System;
 using ProtoSharp;
-using ProtoSharp.Collections;
 using ProtoSharp.Inspection;
-using ProtoSharp.Extensions.DataTypes;
-using ProtoSharp.Extensions.Collections;
 
 namespace Brivabex.Protocol.Battle.Physics
 {

@@ -101,7 +101,7 @@ namespace Brivabex.Protocol.Battle.Physics
         {
             direction = direction / direction.Length() * maxDistance;
             var raycastHit = new RaycastHit();
-            if (m_world.Raycast(ref raycastHit, origin, direction, layerMask))
+            if (m_world.Raycast(out raycastHit, origin, direction, layerMask))
             {
                 hit = CreateRaycastHitResult(raycastHit, origin);
             }
@@ -197,7 +197,7 @@ namespace Brivabex.Protocol.Battle.Physics
             hit = new RaycastHitResult();
             direction = direction / direction.Length() * maxDistance;
             var rayCastHit = new RaycastHit();
-            if (m_world.CircleCast(ref rayCastHit, radius, origin, direction, layerMask))
+            if (m_world.CircleCast(out rayCastHit, radius, origin, direction, layerMask))
                 hit = CreateRaycastHitResult(rayCastHit, origin);
             if (m_debugQueries != null)
                 m_debugQueries.Add(new CircleCastDebugQuery(origin, radius, direction, maxDistance, layerMask, hit.Collider == null ? null : new RaycastHitResult[] { hit }));
