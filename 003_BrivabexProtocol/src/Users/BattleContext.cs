@@ -4,6 +4,8 @@ using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.Characters;
 using Brivabex.Protocol.EventSourcing;
 using Brivabex.Protocol.Messages;
+using Event = Brivabex.Protocol.EventSourcing.Event;
+using Character = Brivabex.Protocol.Characters.Character;
 
 namespace Brivabex.Protocol.Users
 {
