@@ -46,7 +46,7 @@ public class PlayerSettings : SimulatorObject.ISettings, DataConfig.IConfg
   /// <summary>
   /// Uses only the first character, so all available characters are expected to share one role.
   /// </summary>
-  public CharacterRole GetAvailableCharacterRole()
+  public Characters.CharacterRole GetAvailableCharacterRole()
   {
     var characterTemplateId = AvailableCharacters[0].TemplateId;
     var characterTemplate = DataConfig.Characters.FindElement(characterTemplateId);
@@ -58,14 +58,14 @@ public class PlayerSettings : SimulatorObject.ISettings, DataConfig.IConfg
   /// default skill.
   /// </summary>
   public static PlayerSettings CreateWithAllCharacters(ulong userId, string userDisplayName, string defaultCharacterTemplateId, string defaultPlayerSkillTemplateId, bool isAI = false,
-      Random random = null)
+      System.Random random = null)
   {
     // A fresh Random is used when none is passed, so the results are not reproducible.
     if (random == null)
-      random = new Random();
+      random = new System.Random();
 
     var characterTemplate = DataConfig.Characters.FindElement(defaultCharacterTemplateId);
-    var isCat = characterTemplate.Role == CharacterRole.Cat;
+    var isCat = characterTemplate.Role == Characters.CharacterRole.Cat;
 
     var playerSkills = GetAllPlayerSkills(isCat);
     var characters = CreateAllCharacters(isCat, playerSkills, defaultPlayerSkillTemplateId, random);
@@ -83,10 +83,10 @@ public class PlayerSettings : SimulatorObject.ISettings, DataConfig.IConfg
   /// The first matching skill becomes the default, and the default character is drawn at random
   /// from all characters of the role.
   /// </summary>
-  public static PlayerSettings CreateWithAllCharacters(ulong userId, string userDisplayName, bool isCat, bool isAI = false, Random random = null)
+  public static PlayerSettings CreateWithAllCharacters(ulong userId, string userDisplayName, bool isCat, bool isAI = false, System.Random random = null)
   {
     if (random == null)
-      random = new Random();
+      random = new System.Random();
 
     var playerSkills = GetAllPlayerSkills(isCat);
     var characters = CreateAllCharacters(isCat, playerSkills, playerSkills[0], random);
@@ -108,7 +108,7 @@ public class PlayerSettings : SimulatorObject.ISettings, DataConfig.IConfg
         .ToArray();
   }
 
-  private static Character[] CreateAllCharacters(bool? isCat, string[] playerSkills, string defaultPlayerSkillTemplateId, Random random)
+  private static Character[] CreateAllCharacters(bool? isCat, string[] playerSkills, string defaultPlayerSkillTemplateId, System.Random random)
   {
     return DataConfig.Characters.GetElements()
         .Where(c => MatchCharacterRole(isCat, c.Role))
@@ -120,14 +120,14 @@ public class PlayerSettings : SimulatorObject.ISettings, DataConfig.IConfg
   /// A null role filter matches everything. True matches only Cat, and false matches every non-Cat
   /// role.
   /// </summary>
-  private static bool MatchCharacterRole(bool? isCat, CharacterRole role)
+  private static bool MatchCharacterRole(bool? isCat, Characters.CharacterRole role)
   {
     return !isCat.HasValue ||
-        (isCat.Value && role == CharacterRole.Cat) ||
-        (!isCat.Value && role != CharacterRole.Cat);
+        (isCat.Value && role == Characters.CharacterRole.Cat) ||
+        (!isCat.Value && role != Characters.CharacterRole.Cat);
   }
 
-  private static Character CreateCharacter(CharacterTemplate characterTemplate, string[] playerSkills, string defaultPlayerSkillTemplateId, Random random)
+  private static Character CreateCharacter(CharacterTemplate characterTemplate, string[] playerSkills, string defaultPlayerSkillTemplateId, System.Random random)
   {
     // Picks one skin uniformly. The skin list must be non-empty.
     var randomSkin = characterTemplate.Skins.Skins[random.Next(0, characterTemplate.Skins.Skins.Length)];
