@@ -8,7 +8,7 @@ using ProtoSharp.Inspection;
 namespace Brivabex.Protocol.Messages
 {
     /// <summary>
-    /// RenewalQuickBattleApplication: no own fields.
+    /// RenewalQuickBattleApplication: own field UserId (1).
     /// </summary>
     public class RenewalQuickBattleApplication_Serializer : IProtoSerializer<RenewalQuickBattleApplication>
     {
@@ -23,6 +23,7 @@ namespace Brivabex.Protocol.Messages
         {
             if (message == null) throw new ArgumentNullException("message");
             var writer = new ProtoWriter();
+            writer.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message) { return Serialize_Static((RenewalQuickBattleApplication)message); }
@@ -30,12 +31,26 @@ namespace Brivabex.Protocol.Messages
         byte[] IProtoSerializer.Serialize(object message) { return Serialize_Static((RenewalQuickBattleApplication)message); }
         public static void DeserializeFields_Static(RenewalQuickBattleApplication message, ProtoReader reader)
         {
-            // No own fields: every tag is skipped.
-            foreach (var field in reader) { }
+            bool hasRead_UserId = false;
+            foreach (var field in reader)
+            {
+                switch (field.Tag)
+                {
+                    case 1:     // UserId
+                    {
+                        message.UserId = field.ToUInt64(ProtoFieldEncoding.Varint);
+                        hasRead_UserId = true;
+                        break;
+                    }
+                    default:
+                        break;
+                }
+            }
+            if (!hasRead_UserId) throw new ProtoMissingRequiredFieldException(typeof(RenewalQuickBattleApplication), 1, "UserId");
         }
         public static RenewalQuickBattleApplication Deserialize_Static(byte[] buffer, int start, int length)
         {
-            if (buffer == null || buffer.Length == 0 || length == 0) return new RenewalQuickBattleApplication();
+            if (buffer == null || buffer.Length == 0 || length == 0) throw new ProtoMissingRequiredFieldException(typeof(RenewalQuickBattleApplication), 1, "UserId");
             if (start < 0 || start >= buffer.Length) throw new ArgumentOutOfRangeException("start");
             if (length < 0 || start + length > buffer.Length) throw new ArgumentOutOfRangeException("length");
             var message = new RenewalQuickBattleApplication();
@@ -50,7 +65,7 @@ namespace Brivabex.Protocol.Messages
     }
 
     /// <summary>
-    /// RemoveQuickBattleApplication: no own fields.
+    /// RemoveQuickBattleApplication: own field UserId (1).
     /// </summary>
     public class RemoveQuickBattleApplication_Serializer : IProtoSerializer<RemoveQuickBattleApplication>
     {
@@ -65,6 +80,7 @@ namespace Brivabex.Protocol.Messages
         {
             if (message == null) throw new ArgumentNullException("message");
             var writer = new ProtoWriter();
+            writer.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message) { return Serialize_Static((RemoveQuickBattleApplication)message); }
@@ -72,12 +88,26 @@ namespace Brivabex.Protocol.Messages
         byte[] IProtoSerializer.Serialize(object message) { return Serialize_Static((RemoveQuickBattleApplication)message); }
         public static void DeserializeFields_Static(RemoveQuickBattleApplication message, ProtoReader reader)
         {
-            // No own fields: every tag is skipped.
-            foreach (var field in reader) { }
+            bool hasRead_UserId = false;
+            foreach (var field in reader)
+            {
+                switch (field.Tag)
+                {
+                    case 1:     // UserId
+                    {
+                        message.UserId = field.ToUInt64(ProtoFieldEncoding.Varint);
+                        hasRead_UserId = true;
+                        break;
+                    }
+                    default:
+                        break;
+                }
+            }
+            if (!hasRead_UserId) throw new ProtoMissingRequiredFieldException(typeof(RemoveQuickBattleApplication), 1, "UserId");
         }
         public static RemoveQuickBattleApplication Deserialize_Static(byte[] buffer, int start, int length)
         {
-            if (buffer == null || buffer.Length == 0 || length == 0) return new RemoveQuickBattleApplication();
+            if (buffer == null || buffer.Length == 0 || length == 0) throw new ProtoMissingRequiredFieldException(typeof(RemoveQuickBattleApplication), 1, "UserId");
             if (start < 0 || start >= buffer.Length) throw new ArgumentOutOfRangeException("start");
             if (length < 0 || start + length > buffer.Length) throw new ArgumentOutOfRangeException("length");
             var message = new RemoveQuickBattleApplication();
