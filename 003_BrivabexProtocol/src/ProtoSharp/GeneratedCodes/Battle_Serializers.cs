@@ -5237,7 +5237,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// ChangableFloatPropertyChangedEvent: own fields ModifierId (1), ModifierType (2), ModifierValue (3).
+    /// ChangableFloatPropertyChangedEvent: own fields ModifierId (1), ModifierType (2),
+    /// ModifierValue (3).
     /// </summary>
     public class ChangableFloatPropertyChangedEvent_Serializer : IProtoSerializer<ChangableFloatPropertyChangedEvent>
     {
@@ -5510,7 +5511,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanAttackChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanAttackChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag
+    /// 127.
     /// </summary>
     public class CanAttackChangedEvent_Serializer : IProtoSerializer<CanAttackChangedEvent>
     {
@@ -5565,7 +5567,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanAttackCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanAttackCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanAttackCancelChangedEvent_Serializer : IProtoSerializer<CanAttackCancelChangedEvent>
     {
@@ -5620,7 +5623,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MaxSpeedChangedEvent: no own fields; ChangableFloatPropertyChangedEvent fields under tag 127.
+    /// MaxSpeedChangedEvent: no own fields; ChangableFloatPropertyChangedEvent fields under tag
+    /// 127.
     /// </summary>
     public class MaxSpeedChangedEvent_Serializer : IProtoSerializer<MaxSpeedChangedEvent>
     {
@@ -5675,7 +5679,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MaxSpeedCancelChangedEvent: no own fields; ChangableFloatPropertyCancelChangedEvent fields under tag 127.
+    /// MaxSpeedCancelChangedEvent: no own fields; ChangableFloatPropertyCancelChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class MaxSpeedCancelChangedEvent_Serializer : IProtoSerializer<MaxSpeedCancelChangedEvent>
     {
@@ -5730,7 +5735,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MomentumAccelerationChangedEvent: no own fields; ChangableFloatPropertyChangedEvent fields under tag 127.
+    /// MomentumAccelerationChangedEvent: no own fields; ChangableFloatPropertyChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class MomentumAccelerationChangedEvent_Serializer : IProtoSerializer<MomentumAccelerationChangedEvent>
     {
@@ -5785,7 +5791,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MomentumAccelerationCancelChangedEvent: no own fields; ChangableFloatPropertyCancelChangedEvent fields under tag 127.
+    /// MomentumAccelerationCancelChangedEvent: no own fields;
+    /// ChangableFloatPropertyCancelChangedEvent fields under tag 127.
     /// </summary>
     public class MomentumAccelerationCancelChangedEvent_Serializer : IProtoSerializer<MomentumAccelerationCancelChangedEvent>
     {
@@ -5840,7 +5847,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MotionModeChangedEvent: no own fields; ChangableEnumPropertyChangedEvent fields under tag 127.
+    /// MotionModeChangedEvent: no own fields; ChangableEnumPropertyChangedEvent fields under tag
+    /// 127.
     /// </summary>
     public class MotionModeChangedEvent_Serializer : IProtoSerializer<MotionModeChangedEvent>
     {
@@ -5895,7 +5903,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// MotionModeCancelChangedEvent: no own fields; ChangableEnumPropertyCancelChangedEvent fields under tag 127.
+    /// MotionModeCancelChangedEvent: no own fields; ChangableEnumPropertyCancelChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class MotionModeCancelChangedEvent_Serializer : IProtoSerializer<MotionModeCancelChangedEvent>
     {
@@ -5950,7 +5959,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanMoveChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanMoveChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag
+    /// 127.
     /// </summary>
     public class CanMoveChangedEvent_Serializer : IProtoSerializer<CanMoveChangedEvent>
     {
@@ -6005,7 +6015,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanMoveCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanMoveCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class CanMoveCancelChangedEvent_Serializer : IProtoSerializer<CanMoveCancelChangedEvent>
     {
@@ -6060,7 +6071,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanRotateChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanRotateChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag
+    /// 127.
     /// </summary>
     public class CanRotateChangedEvent_Serializer : IProtoSerializer<CanRotateChangedEvent>
     {
@@ -6115,7 +6127,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanRotateCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanRotateCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanRotateCancelChangedEvent_Serializer : IProtoSerializer<CanRotateCancelChangedEvent>
     {
@@ -6170,7 +6183,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanTransportCheeseChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanTransportCheeseChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class CanTransportCheeseChangedEvent_Serializer : IProtoSerializer<CanTransportCheeseChangedEvent>
     {
@@ -6225,7 +6239,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanTransportCheeseCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanTransportCheeseCancelChangedEvent: no own fields;
+    /// ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
     /// </summary>
     public class CanTransportCheeseCancelChangedEvent_Serializer : IProtoSerializer<CanTransportCheeseCancelChangedEvent>
     {
@@ -6280,7 +6295,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanBeAttackChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanBeAttackChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under
+    /// tag 127.
     /// </summary>
     public class CanBeAttackChangedEvent_Serializer : IProtoSerializer<CanBeAttackChangedEvent>
     {
@@ -6335,7 +6351,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanBeAttackCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanBeAttackCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanBeAttackCancelChangedEvent_Serializer : IProtoSerializer<CanBeAttackCancelChangedEvent>
     {
@@ -6390,7 +6407,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanDrinkSPPotionChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanDrinkSPPotionChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class CanDrinkSPPotionChangedEvent_Serializer : IProtoSerializer<CanDrinkSPPotionChangedEvent>
     {
@@ -6445,7 +6463,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanDrinkSPPotionCancelChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanDrinkSPPotionCancelChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanDrinkSPPotionCancelChangedEvent_Serializer : IProtoSerializer<CanDrinkSPPotionCancelChangedEvent>
     {
@@ -6500,7 +6519,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanUseSkillChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanUseSkillChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under
+    /// tag 127.
     /// </summary>
     public class CanUseSkillChangedEvent_Serializer : IProtoSerializer<CanUseSkillChangedEvent>
     {
@@ -6555,7 +6575,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanUseSkillCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanUseSkillCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanUseSkillCancelChangedEvent_Serializer : IProtoSerializer<CanUseSkillCancelChangedEvent>
     {
@@ -6610,7 +6631,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// IsHidingCancelAllChangedEvent: no own fields; ChangableBooleanPropertyCancelAllChangedEvent fields under tag 127.
+    /// IsHidingCancelAllChangedEvent: no own fields; ChangableBooleanPropertyCancelAllChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class IsHidingCancelAllChangedEvent_Serializer : IProtoSerializer<IsHidingCancelAllChangedEvent>
     {
@@ -6665,7 +6687,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanDriveVehicleChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields under tag 127.
+    /// CanDriveVehicleChangedEvent: no own fields; ChangableBooleanPropertyChangedEvent fields
+    /// under tag 127.
     /// </summary>
     public class CanDriveVehicleChangedEvent_Serializer : IProtoSerializer<CanDriveVehicleChangedEvent>
     {
@@ -6720,7 +6743,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// CanDriveVehicleCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent fields under tag 127.
+    /// CanDriveVehicleCancelChangedEvent: no own fields; ChangableBooleanPropertyCancelChangedEvent
+    /// fields under tag 127.
     /// </summary>
     public class CanDriveVehicleCancelChangedEvent_Serializer : IProtoSerializer<CanDriveVehicleCancelChangedEvent>
     {
@@ -6775,7 +6799,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// VehicleMomentumMotionPredictiveSnapshot: no own fields; VehicleMomentumMotionSnapshot fields under tag 127.
+    /// VehicleMomentumMotionPredictiveSnapshot: no own fields; VehicleMomentumMotionSnapshot fields
+    /// under tag 127.
     /// </summary>
     public class VehicleMomentumMotionPredictiveSnapshot_Serializer : IProtoSerializer<VehicleMomentumMotionPredictiveSnapshot>
     {
@@ -7270,7 +7295,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// NotTransportingCheeseSnapshot: no own fields; CheeseTransporterSnapshot fields under tag 127.
+    /// NotTransportingCheeseSnapshot: no own fields; CheeseTransporterSnapshot fields under tag
+    /// 127.
     /// </summary>
     public class NotTransportingCheeseSnapshot_Serializer : IProtoSerializer<NotTransportingCheeseSnapshot>
     {
@@ -7325,7 +7351,8 @@ namespace Brivabex.Protocol.Battle
     }
 
     /// <summary>
-    /// NotTransportingTimeBombSnapshot: no own fields; TimeBombTransporterSnapshot fields under tag 127.
+    /// NotTransportingTimeBombSnapshot: no own fields; TimeBombTransporterSnapshot fields under tag
+    /// 127.
     /// </summary>
     public class NotTransportingTimeBombSnapshot_Serializer : IProtoSerializer<NotTransportingTimeBombSnapshot>
     {

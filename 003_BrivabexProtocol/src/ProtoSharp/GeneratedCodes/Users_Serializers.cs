@@ -64,7 +64,8 @@ namespace Brivabex.Protocol.Users
     }
 
     /// <summary>
-    /// UserConfig: own fields MaxPlayerNameLength (1), Currencies (2), PlayerSkillLearningCosts (3), Rankings (4).
+    /// UserConfig: own fields MaxPlayerNameLength (1), Currencies (2), PlayerSkillLearningCosts
+    /// (3), Rankings (4).
     /// </summary>
     public class UserConfig_Serializer : IProtoSerializer<UserConfig>
     {
