@@ -18,8 +18,8 @@ namespace Brivabex.Protocol.Battle
             }
             if ((targetType & TargetType.Enemies) != 0)
             {
-                // A Cats layer with Enemies gives the character mask with the Cats bit cleared,
-                // which leaves Mice.
+                // A Cat layer with Enemies gives the character mask with the Cat bit cleared,
+                // which leaves Mouse.
                 targetMask |= CollisionLayerUtils.GetCharacterMask() & ~selfMask;
             }
             return targetMask;
@@ -27,7 +27,7 @@ namespace Brivabex.Protocol.Battle
 
         public static int GetMask(TargetType targetType, Character character)
         {
-            // Any role other than Cat is treated as Mice.
+            // Any role other than Cat is treated as Mouse.
             return GetMask(targetType, character.Role is Cat ? CollisionLayer.Cat : CollisionLayer.Mouse);
         }
     }
