@@ -12,7 +12,7 @@ namespace Brivabex.Protocol.Tools
     /// <summary>
     /// Builds the minimal map StreetsDoubleRooms (20 x 12 world units, two rooms joined by an open
     /// gap and a door) and writes it with ProtoSerializer&lt;SceneTemplate&gt;.
-    /// Usage: dotnet run --project 003_BrivabexProtocol/Tools/MapMaker [output .bytes path]
+    /// Usage: dotnet run --project tools/MapMaker [output .bytes path]
     /// </summary>
     internal static class Program
     {
