@@ -58,14 +58,14 @@ namespace Brivabex.Protocol.Tools
 
             var elements = new SceneElementTemplateList();
             elements.AddElement(new CatSpawnerTemplate { Id = "CatSpawner", PositionX = 3, PositionY = 9, SpawnRadius = 1.5f, ColliderLayerId = CollisionLayer.CatSpawner, CircleColliderRadius = 1 });
-            elements.AddElement(new MouseSpawnerTemplate { Id = "MouseSpawner", PositionX = 17, PositionY = 5, SpawnRadius = 1.5f, ColliderLayerId = CollisionLayer.MouseSpawner, CircleColliderRadius = 1 });
+            elements.AddElement(new MouseSpawnerTemplate { Id = "MouseSpawner", PositionX = 17.5f, PositionY = 6.5f, SpawnRadius = 1.5f, ColliderLayerId = CollisionLayer.MouseSpawner, CircleColliderRadius = 1 });
             elements.AddElement(new CheeseSpawnerTemplate { Id = "CheeseSpawner", PositionX = 10, PositionY = 6, MaxCheeses = 3, AutoSpawnDuration = 20000 });
             elements.AddElement(new CheeseSpawnableAreaTemplate { Id = "CheeseAreaWest", PositionX = 6, PositionY = 7, Radius = 2 });
             elements.AddElement(new CheeseSpawnableAreaTemplate { Id = "CheeseAreaEast", PositionX = 13.5f, PositionY = 6, Radius = 2 });
             elements.AddElement(new CheeseStorageSpotTemplate { Id = "CheeseStorage", PositionX = 18.5f, PositionY = 10.5f, TriggerSize = 0.1f, ColliderLayerId = CollisionLayer.CheeseStorageSpot, BoxColliderSizeX = 1.2f, BoxColliderSizeY = 1.2f });
             elements.AddElement(new SPPotionSpawnerTemplate { Id = "SPPotionSpawner", PositionX = 10, PositionY = 6, MaxSPPotion = 6, AutoSpawnDuration = 3000, FullSpawnDuration = 20000, CheckSpawnDuration = 1000 });
-            elements.AddElement(new SPPotionSpawnableAreaTemplate { Id = "SPPotionAreaWest", PositionX = 4, PositionY = 6, Radius = 2.5f, MaxSPPotionSpawnCount = 4 });
-            elements.AddElement(new SPPotionSpawnableAreaTemplate { Id = "SPPotionAreaEast", PositionX = 16, PositionY = 3, Radius = 2.5f, MaxSPPotionSpawnCount = 4 });
+            elements.AddElement(new SPPotionSpawnableAreaTemplate { Id = "SPPotionAreaWest", PositionX = 3.5f, PositionY = 5, Radius = 2.5f, MaxSPPotionSpawnCount = 4 });
+            elements.AddElement(new SPPotionSpawnableAreaTemplate { Id = "SPPotionAreaEast", PositionX = 14, PositionY = 2.5f, Radius = 2.5f, MaxSPPotionSpawnCount = 4 });
             elements.AddElement(new NonBlockableElementTemplate { Id = "Bush", AssetPath = "Elements/Bush", PositionX = 15, PositionY = 3, ColliderLayerId = CollisionLayer.NonBlocker, CircleColliderRadius = 1 });
             elements.AddElement(new DoorTemplate { Id = "Door", AssetPath = "Elements/Door", PositionX = 10, PositionY = 9, Direction = Door.Direction.Horizontal, ColliderLayerId = CollisionLayer.Door, BoxColliderSizeX = 0.4f, BoxColliderSizeY = 3 });
 
