@@ -69,6 +69,8 @@ namespace Brivabex.Protocol.Tools
             elements.AddElement(new NonBlockableElementTemplate { Id = "Bush", AssetPath = "Elements/Bush", PositionX = 15, PositionY = 3, ColliderLayerId = CollisionLayer.NonBlocker, CircleColliderRadius = 1 });
             elements.AddElement(new DoorTemplate { Id = "Door", AssetPath = "Elements/Door", PositionX = 10, PositionY = 9, Direction = Door.Direction.Horizontal, ColliderLayerId = CollisionLayer.Door, BoxColliderSizeX = 0.4f, BoxColliderSizeY = 3 });
 
+            elements.AddElement(new SkateboardTemplate { Id = "Skateboard", AssetPath = "Elements/Skateboard", PositionX = 12.5f, PositionY = 10, ColliderLayerId = CollisionLayer.Vehicle, CircleColliderRadius = 0.5f });
+
             return new SceneTemplate
             {
                 Width = (int)(MapWidth / UnitSize),
