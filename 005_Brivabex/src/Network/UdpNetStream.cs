@@ -20,23 +20,25 @@ namespace Brivabex.Network {
 		bool m_disconnected;
 		List<BasicMessage> m_receiveQueue;
 		NetDataWriter m_dataWriter = new NetDataWriter();
+		string m_connectKey;
 
 		public UdpNetStream(IPEndPoint remote, string connectKey = "cm", long disconnectTimeout = 5000) {
 			m_remoteEndPoint = remote;
+			m_connectKey = connectKey;
 
 			var listener = new EventBasedNetListener();
 			listener.PeerConnectedEvent += Listener_PeerConnectedEvent;
 			listener.PeerDisconnectedEvent += Listener_PeerDisconnectedEvent;
 			listener.NetworkReceiveEvent += Listener_NetworkReceiveEvent;
 			listener.NetworkErrorEvent += Listener_NetworkErrorEvent;
-			m_netManager = new NetManager(listener, connectKey);
-			// Lets LiteNetLib merge several small messages into one datagram.
-			m_netManager.MergeEnabled = true;
-			m_netManager.DisconnectTimeout = disconnectTimeout;
+			m_netManager = new NetManager(listener);
+			// Counts the bytes that ReceivedBytes and SentBytes report.
+			m_netManager.EnableStatistics = true;
+			m_netManager.DisconnectTimeout = (int)disconnectTimeout;
 
 			m_netManager.Start();
 
-			m_netManager.Connect(m_remoteEndPoint.Address.ToString(), m_remoteEndPoint.Port);
+			m_netManager.Connect(m_remoteEndPoint.Address.ToString(), m_remoteEndPoint.Port, m_connectKey);
 		}
 
 		protected override void DisposeManaged() {
@@ -56,12 +58,13 @@ namespace Brivabex.Network {
 			m_connectComplete = true;
 		}
 
-		void Listener_NetworkReceiveEvent(NetPeer peer, NetDataReader reader) {
+		void Listener_NetworkReceiveEvent(NetPeer peer, NetPacketReader reader, byte channel, DeliveryMethod deliveryMethod) {
 			if (m_receiveQueue == null) m_receiveQueue = new List<BasicMessage>();
-			m_receiveQueue.Add(BasicMessage.Create(reader.Data));
+			m_receiveQueue.Add(BasicMessage.Create(reader.GetRemainingBytes()));
+			reader.Recycle();
 		}
 
-		void Listener_NetworkErrorEvent(NetEndPoint endPoint, int socketErrorCode) {
+		void Listener_NetworkErrorEvent(IPEndPoint endPoint, SocketError socketErrorCode) {
 			Debug.LogErrorFormat("Listener_NetworkErrorEvent {0}, {1}", endPoint, socketErrorCode);
 		}
 
@@ -88,11 +91,11 @@ namespace Brivabex.Network {
 			m_dataWriter.Reset();
 			m_dataWriter.Put(message.BasicMessage.ToBytes());
 			// m_netPeer is set only after the connect event, so sending before then fails.
-			m_netPeer.Send(m_dataWriter, SendOptions.ReliableOrdered);
+			m_netPeer.Send(m_dataWriter, DeliveryMethod.ReliableOrdered);
 		}
 
 		public bool Connected { get { return m_netPeer != null && m_netPeer.ConnectionState == ConnectionState.Connected && !m_disconnected; } }
-		public ulong ReceivedBytes { get { return m_netPeer.NetManager.BytesReceived; } }
-		public ulong SentBytes { get { return m_netPeer.NetManager.BytesSent; } }
+		public ulong ReceivedBytes { get { return (ulong)m_netPeer.NetManager.Statistics.BytesReceived; } }
+		public ulong SentBytes { get { return (ulong)m_netPeer.NetManager.Statistics.BytesSent; } }
 	}
 }
