@@ -221,6 +221,12 @@ namespace DG.Tweening
             return Tweener.Create(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
         }
 
+        /// <summary>A tween with no getter: from startValue to endValue.</summary>
+        public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
+        {
+            return Tweener.Create(() => startValue, setter, endValue, duration, (a, b, t) => a + (b - a) * t);
+        }
+
         public static Tweener ToAlpha(DOGetter<Color> getter, DOSetter<Color> setter, float endValue, float duration)
         {
             Color end = getter();
@@ -280,6 +286,13 @@ namespace DG.Tweening
                 Vector3 e = startEuler + (endValue - startEuler) * t;
                 target.localRotation = mode == RotateMode.LocalAxisAdd ? start * Quaternion.Euler(e) : Quaternion.Euler(e);
             }) { m_target = target };
+        }
+
+        /// <summary>Shakes the local position by punch, fading out, back to where it was.</summary>
+        public static Tweener DOPunchPosition(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f, bool snapping = false)
+        {
+            Vector3 start = target.localPosition;
+            return new Tweener(duration, t => target.localPosition = start + punch * (Mathf.Sin(t * vibrato * Mathf.PI) * (1f - t))) { m_target = target };
         }
 
         public static Tweener DOColor(this Material target, Color endValue, float duration)

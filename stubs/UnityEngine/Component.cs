@@ -39,7 +39,8 @@ namespace UnityEngine
 
         internal override void DestroyNow()
         {
-            if (m_destroyed) return;
+            if (m_destroyed || m_destroying) return;
+            m_destroying = true;
             if (this is Transform)
             {
                 m_gameObject.DestroyNow();
@@ -53,7 +54,6 @@ namespace UnityEngine
                     b.SendMessageInternal("OnDisable");
                 }
                 if (this is MonoBehaviour mb) mb.StopAllCoroutines();
-                m_destroyed = true;
                 if (b.m_awoken) b.SendMessageInternal("OnDestroy");
             }
             m_destroyed = true;

@@ -267,23 +267,36 @@ namespace UnityEngine
 
         internal override void DestroyNow()
         {
-            if (m_destroyed) return;
+            if (m_destroyed || m_destroying) return;
+            m_destroying = true;
             if (activeInHierarchy) DisableComponents(this);
-            DestroyTree(this);
+            // OnDestroy runs (children first) while the objects still compare non-null.
+            var tree = new List<GameObject>();
+            CollectTree(this, tree);
+            foreach (GameObject go in tree)
+            {
+                go.m_destroying = true;
+                foreach (Component c in go.m_components)
+                    c.m_destroying = true;
+            }
+            foreach (GameObject go in tree)
+                foreach (Component c in go.m_components.ToArray())
+                    if (c is Behaviour b && b.m_awoken && !c.m_destroyed) b.SendMessageInternal("OnDestroy");
+            foreach (GameObject go in tree)
+            {
+                foreach (Component c in go.m_components)
+                    c.m_destroyed = true;
+                go.m_destroyed = true;
+            }
             m_transform.SetParent(null, false);
             PlayerLoop.RemoveRoot(this);
         }
 
-        static void DestroyTree(GameObject go)
+        static void CollectTree(GameObject go, List<GameObject> tree)
         {
             foreach (Transform child in go.m_transform.Children())
-                DestroyTree(child.gameObject);
-            foreach (Component c in go.m_components.ToArray())
-            {
-                c.m_destroyed = true;
-                if (c is Behaviour b && b.m_awoken) b.SendMessageInternal("OnDestroy");
-            }
-            go.m_destroyed = true;
+                CollectTree(child.gameObject, tree);
+            tree.Add(go);
         }
     }
 }

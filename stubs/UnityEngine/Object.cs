@@ -14,6 +14,7 @@ namespace UnityEngine
         readonly int m_instanceId = ++s_nextInstanceId;
         string m_name = "";
         internal bool m_destroyed;
+        internal bool m_destroying;
 
         public virtual string name
         {
