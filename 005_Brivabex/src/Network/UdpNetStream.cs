@@ -20,11 +20,9 @@ namespace Brivabex.Network {
 		bool m_disconnected;
 		List<BasicMessage> m_receiveQueue;
 		NetDataWriter m_dataWriter = new NetDataWriter();
-		string m_connectKey;
 
 		public UdpNetStream(IPEndPoint remote, string connectKey = "cm", long disconnectTimeout = 5000) {
 			m_remoteEndPoint = remote;
-			m_connectKey = connectKey;
 
 			var listener = new EventBasedNetListener();
 			listener.PeerConnectedEvent += Listener_PeerConnectedEvent;
@@ -38,7 +36,7 @@ namespace Brivabex.Network {
 
 			m_netManager.Start();
 
-			m_netManager.Connect(m_remoteEndPoint.Address.ToString(), m_remoteEndPoint.Port, m_connectKey);
+			m_netManager.Connect(m_remoteEndPoint.Address.ToString(), m_remoteEndPoint.Port, connectKey);
 		}
 
 		protected override void DisposeManaged() {
