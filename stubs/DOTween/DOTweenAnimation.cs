@@ -11,8 +11,6 @@ namespace DG.Tweening
         public float delay;
         public float duration = 1f;
         public int loops = 1;
-        public LoopType loopType;
-        public Ease easeType = Ease.OutQuad;
         public string id = "";
         public bool autoPlay = true;
         public Vector3 endValueV3;
@@ -50,11 +48,6 @@ namespace DG.Tweening
         public void DOPause()
         {
             if (m_tween != null) m_tween.Pause();
-        }
-
-        public void DOPlay()
-        {
-            if (m_tween != null) m_tween.Play();
         }
     }
 }

@@ -15,17 +15,10 @@ namespace DG.Tweening
     {
         Unset,
         Linear,
-        InSine,
-        OutSine,
-        InOutSine,
         InQuad,
         OutQuad,
         InOutQuad,
-        InElastic,
-        OutElastic,
-        InOutElastic,
-        OutBack,
-        OutBounce
+        OutElastic
     }
 
     public enum LoopType
@@ -88,11 +81,6 @@ namespace DG.Tweening
             m_killed = true;
         }
 
-        public bool IsPlaying()
-        {
-            return m_playing && !m_killed;
-        }
-
         void Complete()
         {
             m_elapsed = TotalDuration;
@@ -131,14 +119,9 @@ namespace DG.Tweening
             switch (ease)
             {
                 case Ease.Linear: return t;
-                case Ease.InSine: return 1f - Mathf.Cos(t * Mathf.PI / 2f);
-                case Ease.OutSine: return Mathf.Sin(t * Mathf.PI / 2f);
-                case Ease.InOutSine: return -(Mathf.Cos(Mathf.PI * t) - 1f) / 2f;
                 case Ease.InQuad: return t * t;
                 case Ease.InOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-                case Ease.InElastic:
                 case Ease.OutElastic:
-                case Ease.InOutElastic:
                     if (t <= 0f || t >= 1f) return t;
                     return (float)(Math.Pow(2, -10 * t) * Math.Sin((t * 10 - 0.75) * (2 * Math.PI / 3)) + 1);
                 default: return 1f - (1f - t) * (1f - t);

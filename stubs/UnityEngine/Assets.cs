@@ -12,8 +12,8 @@ using System.Threading.Tasks;
 namespace UnityEngine
 {
     /// <summary>
-    /// The host's asset store. Paths are compared without case and with '/' separators; a path
-    /// may be given with or without its extension.
+    /// The host's asset store. Paths are compared without case and with '/' separators; an asset
+    /// registered with an extension is found with or without it.
     /// </summary>
     public static class AssetRegistry
     {
@@ -24,7 +24,10 @@ namespace UnityEngine
 
         public static void Register(string path, Object asset)
         {
-            s_assets[Key(path)] = asset;
+            path = path.Replace('\\', '/');
+            s_assets[path] = asset;
+            string ext = Path.GetExtension(path);
+            if (ext.Length > 0) s_assets[path.Substring(0, path.Length - ext.Length)] = asset;
         }
 
         /// <summary>A new prefab root: in no scene, so its components do not wake (build its children
@@ -36,26 +39,21 @@ namespace UnityEngine
             return go;
         }
 
-        static string Key(string path)
-        {
-            path = path.Replace('\\', '/');
-            string ext = Path.GetExtension(path);
-            return ext.Length > 0 ? path.Substring(0, path.Length - ext.Length) : path;
-        }
-
         /// <summary>The registered asset, a file of the folder, or a placeholder (kept for later loads).</summary>
         public static Object Load(string path, Type type)
         {
+            path = path.Replace('\\', '/');
             Object asset;
-            if (s_assets.TryGetValue(Key(path), out asset) && asset && type.IsInstanceOfType(asset)) return asset;
+            if (!s_assets.TryGetValue(path, out asset))
+                s_assets.TryGetValue(Path.ChangeExtension(path, null), out asset);
+            if (asset && type.IsInstanceOfType(asset)) return asset;
             if (asset is GameObject go && typeof(Component).IsAssignableFrom(type))
             {
                 Component c = go.GetComponent(type);
                 if (c != null) return c;
             }
             asset = LoadFile(path, type) ?? Placeholder(Path.GetFileNameWithoutExtension(path), type);
-            if (asset is Component component) s_assets[Key(path)] = component.gameObject;
-            else s_assets[Key(path)] = asset;
+            Register(path, asset is Component component ? component.gameObject : asset);
             return asset;
         }
 

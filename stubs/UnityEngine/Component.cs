@@ -21,12 +21,6 @@ namespace UnityEngine
             set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; }
         }
 
-        public string tag
-        {
-            get { return m_gameObject.tag; }
-            set { m_gameObject.tag = value; }
-        }
-
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
@@ -200,11 +194,6 @@ namespace UnityEngine
         public bool IsInvoking(string methodName)
         {
             return m_invokes.Exists(i => i.method == methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

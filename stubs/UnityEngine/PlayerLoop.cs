@@ -6,9 +6,13 @@
 // Optional host hooks: missingChild (Transform.Find of a child that does not exist) and
 // missingComponent (GetComponent of a component the object lacks); both unset by default, as in
 // Unity, where the lookups give null.
+// The host's other hooks: SceneManager.sceneBuilder (builds a scene's objects), AssetRegistry
+// (prefabs and files), Input.PressKey/SetAxis, Application.persistentDataPath/streamingAssetsPath
+// and Application.isQuitRequested. A component's Awake runs as soon as it is added to an active
+// object in the scene: build an object whose Awake reads its fields as a prefab (or inactive), set
+// the fields, then Instantiate it (or SetActive(true)).
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 
 namespace UnityEngine
 {
@@ -145,29 +149,17 @@ namespace UnityEngine
 
     public static class Time
     {
-        static readonly Stopwatch s_clock = Stopwatch.StartNew();
-
         public static float time { get; private set; }
 
         public static float deltaTime { get; private set; }
 
-        public static float unscaledTime { get; private set; }
-
-        public static float unscaledDeltaTime { get; private set; }
-
         public static int frameCount { get; private set; }
-
-        public static float timeScale { get; set; } = 1f;
-
-        public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
 
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
-            unscaledTime += dt;
-            deltaTime = dt * timeScale;
-            time += deltaTime;
+            deltaTime = dt;
+            time += dt;
         }
     }
 }

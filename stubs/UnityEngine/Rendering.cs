@@ -12,7 +12,6 @@ namespace UnityEngine
         [SerializeField] float m_nearClipPlane = 0.3f;
         [SerializeField] float m_farClipPlane = 1000f;
         [SerializeField] int m_cullingMask = -1;
-        [SerializeField] bool m_orthographic = true;
         [SerializeField] RenderTexture m_targetTexture;
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
@@ -21,7 +20,7 @@ namespace UnityEngine
             get
             {
                 foreach (Camera c in AllCameras())
-                    if (c.tag == "MainCamera") return c;
+                    if (c.gameObject.tag == "MainCamera") return c;
                 return null;
             }
         }
@@ -38,13 +37,12 @@ namespace UnityEngine
         }
 
         public float orthographicSize { get { return m_orthographicSize; } set { m_orthographicSize = value; } }
-        public bool orthographic { get { return m_orthographic; } set { m_orthographic = value; } }
         public float nearClipPlane { get { return m_nearClipPlane; } set { m_nearClipPlane = value; } }
         public float farClipPlane { get { return m_farClipPlane; } set { m_farClipPlane = value; } }
         public int cullingMask { get { return m_cullingMask; } set { m_cullingMask = value; } }
         public RenderTexture targetTexture { get { return m_targetTexture; } set { m_targetTexture = value; } }
 
-        public float aspect { get { return PixelHeight > 0 ? PixelWidth / PixelHeight : 1f; } }
+        float aspect { get { return PixelHeight > 0 ? PixelWidth / PixelHeight : 1f; } }
 
         float PixelWidth { get { return m_targetTexture != null ? m_targetTexture.width : Screen.width; } }
         float PixelHeight { get { return m_targetTexture != null ? m_targetTexture.height : Screen.height; } }
@@ -63,12 +61,6 @@ namespace UnityEngine
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             return new Vector3(local.x / (m_orthographicSize * aspect) * 0.5f + 0.5f, local.y / m_orthographicSize * 0.5f + 0.5f, local.z);
         }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 v = WorldToViewportPoint(position);
-            return new Vector3(v.x * PixelWidth, v.y * PixelHeight, v.z);
-        }
     }
 
     public class Renderer : Component
@@ -76,11 +68,9 @@ namespace UnityEngine
         [SerializeField] bool m_enabled = true;
         [SerializeField] Material[] m_materials = new Material[0];
         [SerializeField] int m_sortingOrder;
-        [SerializeField] string m_sortingLayerName = "Default";
 
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
         public int sortingOrder { get { return m_sortingOrder; } set { m_sortingOrder = value; } }
-        public string sortingLayerName { get { return m_sortingLayerName; } set { m_sortingLayerName = value; } }
 
         public Material sharedMaterial
         {
@@ -99,8 +89,6 @@ namespace UnityEngine
             }
             set { sharedMaterial = value; }
         }
-
-        public Material[] sharedMaterials { get { return (Material[])m_materials.Clone(); } set { m_materials = (Material[])value.Clone(); } }
 
         public Material[] materials
         {
@@ -131,27 +119,17 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        [SerializeField] Vector3[] m_positions = new Vector3[0];
+        [SerializeField] Vector3[] m_positions = new Vector3[2];
         [SerializeField] float m_startWidth = 1f;
         [SerializeField] float m_endWidth = 1f;
 
         public float startWidth { get { return m_startWidth; } set { m_startWidth = value; } }
         public float endWidth { get { return m_endWidth; } set { m_endWidth = value; } }
 
-        public int positionCount
-        {
-            get { return m_positions.Length; }
-            set { Array.Resize(ref m_positions, value); }
-        }
-
         public void SetPosition(int index, Vector3 position)
         {
+            if (index >= m_positions.Length) Array.Resize(ref m_positions, index + 1);
             m_positions[index] = position;
-        }
-
-        public Vector3 GetPosition(int index)
-        {
-            return m_positions[index];
         }
     }
 
@@ -159,11 +137,9 @@ namespace UnityEngine
     {
         [SerializeField] float m_time = 5f;
         [SerializeField] Color m_startColor = Color.white;
-        [SerializeField] Color m_endColor = Color.white;
 
         public float time { get { return m_time; } set { m_time = value; } }
         public Color startColor { get { return m_startColor; } set { m_startColor = value; } }
-        public Color endColor { get { return m_endColor; } set { m_endColor = value; } }
 
         public void Clear()
         {
@@ -177,8 +153,6 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         [SerializeField] Mesh m_mesh;
-
-        public Mesh sharedMesh { get { return m_mesh; } set { m_mesh = value; } }
 
         public Mesh mesh
         {
@@ -246,7 +220,6 @@ namespace UnityEngine
         [SerializeField] Shader m_shader;
         [SerializeField] Color m_color = Color.white;
         [SerializeField] Vector2 m_mainTextureOffset;
-        [SerializeField] Texture m_mainTexture;
         readonly Dictionary<string, Texture> m_textures = new Dictionary<string, Texture>();
         internal bool m_instance;
 
@@ -261,7 +234,6 @@ namespace UnityEngine
             m_shader = source.m_shader;
             m_color = source.m_color;
             m_mainTextureOffset = source.m_mainTextureOffset;
-            m_mainTexture = source.m_mainTexture;
             foreach (var pair in source.m_textures) m_textures[pair.Key] = pair.Value;
             name = source.name;
         }
@@ -273,17 +245,10 @@ namespace UnityEngine
         public Shader shader { get { return m_shader; } set { m_shader = value; } }
         public Color color { get { return m_color; } set { m_color = value; } }
         public Vector2 mainTextureOffset { get { return m_mainTextureOffset; } set { m_mainTextureOffset = value; } }
-        public Texture mainTexture { get { return m_mainTexture; } set { m_mainTexture = value; } }
 
         public void SetTexture(string name, Texture value)
         {
             m_textures[name] = value;
-        }
-
-        public Texture GetTexture(string name)
-        {
-            Texture texture;
-            return m_textures.TryGetValue(name, out texture) ? texture : null;
         }
     }
 
@@ -331,15 +296,6 @@ namespace UnityEngine
         RenderTexture()
         {
         }
-
-        public bool Create()
-        {
-            return true;
-        }
-
-        public void Release()
-        {
-        }
     }
 
     public sealed class Sprite : Object
@@ -378,34 +334,17 @@ namespace UnityEngine
 
             public float duration { get { return m_system.m_duration; } }
         }
-
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
         readonly Dictionary<string, int> m_integers = new Dictionary<string, int>();
-        readonly Dictionary<string, bool> m_bools = new Dictionary<string, bool>();
         readonly HashSet<string> m_triggers = new HashSet<string>();
 
-        public float speed { get; set; } = 1f;
-
         public void SetTrigger(string name) { m_triggers.Add(name); }
-        public void ResetTrigger(string name) { m_triggers.Remove(name); }
         public void SetFloat(string name, float value) { m_floats[name] = value; }
         public void SetInteger(string name, int value) { m_integers[name] = value; }
-        public void SetBool(string name, bool value) { m_bools[name] = value; }
 
         public float GetFloat(string name)
         {
@@ -418,17 +357,6 @@ namespace UnityEngine
             int value;
             return m_integers.TryGetValue(name, out value) ? value : 0;
         }
-
-        public bool GetBool(string name)
-        {
-            bool value;
-            return m_bools.TryGetValue(name, out value) && value;
-        }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo();
-        }
     }
 
     public struct AnimatorStateInfo
@@ -439,8 +367,6 @@ namespace UnityEngine
         {
             return m_name != null && m_name == name;
         }
-
-        public float normalizedTime { get; internal set; }
     }
 
     /// <summary>Receives state callbacks from an Animator (no states run here).</summary>

@@ -20,8 +20,6 @@ namespace UnityEngine.SceneManagement
 
         public bool isLoaded { get { return m_handle != 0 && m_handle == SceneManager.s_loadedHandle; } }
 
-        public int handle { get { return m_handle; } }
-
         public bool IsValid()
         {
             return m_handle != 0;
@@ -44,11 +42,6 @@ namespace UnityEngine.SceneManagement
         public static Func<string, bool> sceneBuilder;
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-
-        public static Scene GetActiveScene()
-        {
-            return s_active;
-        }
 
         /// <summary>The loaded scene of that name, or an invalid scene.</summary>
         public static Scene GetSceneByName(string name)

@@ -37,7 +37,6 @@ namespace UnityEngine
         public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null"); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message?.ToString() ?? "Null"); }
         public static void LogError(object message, Object context) { LogError(message); }
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
@@ -116,8 +115,6 @@ namespace UnityEngine
         public static event Action quitting;
 
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
-
-        public static bool isEditor { get { return false; } }
 
         /// <summary>The player's version; the host may set it.</summary>
         public static string version { get; set; } = "1.0";

@@ -15,7 +15,6 @@ namespace UnityEngine
         class Store
         {
             public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
-            public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
             public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
         }
 
@@ -48,12 +47,6 @@ namespace UnityEngine
             return Current.Ints.TryGetValue(key, out value) ? value : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            float value;
-            return Current.Floats.TryGetValue(key, out value) ? value : defaultValue;
-        }
-
         public static void SetString(string key, string value)
         {
             Remove(key);
@@ -68,29 +61,10 @@ namespace UnityEngine
             Save();
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            Remove(key);
-            Current.Floats[key] = value;
-            Save();
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Current.Strings.ContainsKey(key) || Current.Ints.ContainsKey(key) || Current.Floats.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            Remove(key);
-            Save();
-        }
-
         static void Remove(string key)
         {
             Current.Strings.Remove(key);
             Current.Ints.Remove(key);
-            Current.Floats.Remove(key);
         }
 
         public static void Save()
@@ -135,12 +109,6 @@ namespace UnityEngine
             using (JsonDocument doc = JsonDocument.Parse(json))
                 obj = ReadObject(doc.RootElement, obj);
             return obj;
-        }
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            using (JsonDocument doc = JsonDocument.Parse(json))
-                ReadObject(doc.RootElement, objectToOverwrite);
         }
 
         static IEnumerable<FieldInfo> Fields(Type type)

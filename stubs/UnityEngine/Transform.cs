@@ -116,16 +116,11 @@ namespace UnityEngine
             if (m_parent != null) SetSiblingIndex(m_parent.m_children.Count - 1);
         }
 
-        public void SetSiblingIndex(int index)
+        void SetSiblingIndex(int index)
         {
             if (m_parent == null) return;
             m_parent.m_children.Remove(this);
             m_parent.m_children.Insert(Mathf.Clamp(index, 0, m_parent.m_children.Count), this);
-        }
-
-        public int GetSiblingIndex()
-        {
-            return m_parent != null ? m_parent.m_children.IndexOf(this) : 0;
         }
 
         /// <summary>A descendant by a path of child names separated by '/'.</summary>
@@ -149,13 +144,6 @@ namespace UnityEngine
                 t = next;
             }
             return t;
-        }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.m_parent)
-                if (t == parent) return true;
-            return false;
         }
 
         // A RectTransform keeps its position relative to its anchors instead.
@@ -201,13 +189,7 @@ namespace UnityEngine
             set { m_localRotation = m_parent != null ? Quaternion.Inverse(m_parent.rotation) * value : value; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return m_parent != null ? Vector3.Scale(m_parent.lossyScale, m_localScale) : m_localScale; }
         }
@@ -247,11 +229,6 @@ namespace UnityEngine
             if (m_parent != null) p = m_parent.InverseTransformPoint(p);
             p = Quaternion.Inverse(m_localRotation) * (p - LocalPositionValue);
             return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
-        }
-
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
         }
     }
 
@@ -376,20 +353,6 @@ namespace UnityEngine
                 var size = new Vector2(m_sizeDelta.x + r.width * (m_anchorMax.x - m_anchorMin.x), m_sizeDelta.y + r.height * (m_anchorMax.y - m_anchorMin.y));
                 return new Rect(-size.x * m_pivot.x, -size.y * m_pivot.y, size.x, size.y);
             }
-        }
-
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
-        {
-            Rect r = ParentRect;
-            int i = (int)axis;
-            if (i == 0) m_sizeDelta.x = size - r.width * (m_anchorMax.x - m_anchorMin.x);
-            else m_sizeDelta.y = size - r.height * (m_anchorMax.y - m_anchorMin.y);
-        }
-
-        public enum Axis
-        {
-            Horizontal,
-            Vertical
         }
     }
 }

@@ -66,8 +66,6 @@ namespace UnityEngine.UI
         [SerializeField] float m_MaxValue = 1f;
         [SerializeField] float m_Value;
 
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; } }
         public float value { get { return m_Value; } set { m_Value = Mathf.Clamp(value, m_MinValue, m_MaxValue); } }
     }
 
@@ -80,20 +78,14 @@ namespace UnityEngine.UI
 
     public class LayoutElement : UIBehaviour
     {
-        [SerializeField] float m_PreferredWidth = -1f;
         [SerializeField] float m_PreferredHeight = -1f;
 
-        public float preferredWidth { get { return m_PreferredWidth; } set { m_PreferredWidth = value; } }
         public float preferredHeight { get { return m_PreferredHeight; } set { m_PreferredHeight = value; } }
     }
 
     public class ContentSizeFitter : UIBehaviour
     {
         public void SetLayoutHorizontal()
-        {
-        }
-
-        public void SetLayoutVertical()
         {
         }
     }

@@ -13,7 +13,6 @@ namespace UnityEngine.EventSystems
 
     public class EventSystem : UIBehaviour
     {
-        public static EventSystem current { get; set; }
     }
 
     public interface IEventSystemHandler
@@ -50,8 +49,6 @@ namespace UnityEngine.EventSystems
 
         /// <summary>Screen position in pixels.</summary>
         public Vector2 position { get; set; }
-
-        public Vector2 delta { get; set; }
 
         public int pointerId { get; set; }
     }

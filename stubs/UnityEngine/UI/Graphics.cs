@@ -17,11 +17,7 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         [SerializeField] string m_Text = "";
         [SerializeField] FontStyle m_FontStyle;
@@ -34,7 +30,7 @@ namespace UnityEngine.UI
         public TextAnchor alignment { get { return m_Alignment; } set { m_Alignment = value; } }
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         [SerializeField] Sprite m_Sprite;
         [SerializeField] float m_FillAmount = 1f;
@@ -45,7 +41,7 @@ namespace UnityEngine.UI
         public bool fillClockwise { get { return m_FillClockwise; } set { m_FillClockwise = value; } }
     }
 
-    public class RawImage : MaskableGraphic
+    public class RawImage : Graphic
     {
         [SerializeField] Texture m_Texture;
         [SerializeField] Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
@@ -57,13 +53,7 @@ namespace UnityEngine.UI
     public class Shadow : UIBehaviour
     {
         [SerializeField] Vector2 m_EffectDistance = new Vector2(1f, -1f);
-        [SerializeField] Color m_EffectColor = new Color(0f, 0f, 0f, 0.5f);
 
         public Vector2 effectDistance { get { return m_EffectDistance; } set { m_EffectDistance = value; } }
-        public Color effectColor { get { return m_EffectColor; } set { m_EffectColor = value; } }
-    }
-
-    public class Outline : Shadow
-    {
     }
 }
