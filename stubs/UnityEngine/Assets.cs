@@ -34,7 +34,7 @@ namespace UnityEngine
         /// as new GameObjects, SetParent them under it, then add their components).</summary>
         public static GameObject NewPrefab(string name)
         {
-            var go = new GameObject(name, false, true);
+            var go = new GameObject(name, false);
             go.m_isAsset = true;
             return go;
         }

@@ -20,19 +20,19 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name) : this(name, false, false)
+        public GameObject(string name) : this(name, false)
         {
             AttachToScene();
         }
 
-        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0, false)
+        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0)
         {
             AttachToScene();
             foreach (Type type in components)
                 if (type != typeof(RectTransform)) AddComponent(type);
         }
 
-        internal GameObject(string name, bool rect, bool detached)
+        internal GameObject(string name, bool rect)
         {
             this.name = name;
             m_transform = rect ? new RectTransform() : new Transform();

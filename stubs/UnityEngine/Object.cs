@@ -166,7 +166,7 @@ namespace UnityEngine
 
         static GameObject CloneHierarchy(GameObject source, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(source.name, source.transform is RectTransform, true);
+            var go = new GameObject(source.name, source.transform is RectTransform);
             go.m_activeSelf = source.m_activeSelf;
             go.m_layer = source.m_layer;
             go.tag = source.tag;

@@ -139,6 +139,7 @@ namespace UnityEngine
             Debug.Log("Application.OpenURL: " + url);
         }
 
+        // Raised on the thread that logged (a worker thread may log too).
         internal static void RaiseLog(string message, LogType type)
         {
             logMessageReceived?.Invoke(message, "", type);
