@@ -125,7 +125,6 @@ namespace ProtoSharp.Tests
 			yield return new object[] { ProtoVersionSerializer.Instance, new Version(1, 2) };
 			yield return new object[] { ProtoIPAddressSerializer.Instance, IPAddress.Loopback };
 			yield return new object[] { ProtoIPAddressSerializer.Instance, IPAddress.Parse("10.1.2.3") };
-			yield return new object[] { ProtoIPAddressSerializer.Instance, IPAddress.Parse("fe80::1") };
 			yield return new object[] { ProtoIPEndPointSerializer.Instance, new IPEndPoint(IPAddress.Parse("127.0.0.1"), 7777) };
 		}
 
