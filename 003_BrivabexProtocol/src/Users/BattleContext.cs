@@ -133,14 +133,12 @@ namespace Brivabex.Protocol.Users
                         }
                         if (ack.GameResult.Type == GameResultType.Complete)
                         {
-                            // If this user is missing or appears only as an AI, the result is Ok
-                            // but GameResult stays unset. The completed handler dereferences
-                            // GameResult on Ok, so this path relies on that handler not being
-                            // reached with a null result.
+                            // A result in which this user is missing or appears only as an AI
+                            // is refused.
                             var myScore = ack.GameResult.PlayerScores.FirstOrDefault(p => p.UserId == User.UserId && !p.IsAI);
                             if (myScore == null)
                             {
-                                ret.R = QuickBattleCompletedEvent.Result.Ok;
+                                ret.R = QuickBattleCompletedEvent.Result.InvalidGameResult;
                                 break;
                             }
                             ret.GameResult = ack.GameResult;

@@ -18,14 +18,13 @@ namespace Brivabex.Protocol.Users
         public PlayerNameChangedEvent ChangePlayerName(ChangePlayerName request)
         {
             PlayerNameChangedEvent ret = User.CreateEvent<PlayerNameChangedEvent>();
-            // NewName is copied before trimming, so the event holds the untrimmed text.
-            ret.NewName = request.NewName;
             if (string.IsNullOrEmpty(request.NewName))
             {
                 ret.R = PlayerNameChangedEvent.Result.InvalidNewName;
                 return ret;
             }
             request.NewName = request.NewName.Trim();
+            ret.NewName = request.NewName;
             // No branch sets Ok, so a name that passes every check keeps the default result.
             if (string.IsNullOrEmpty(request.NewName) || !CharVerify(request.NewName))
                 ret.R = PlayerNameChangedEvent.Result.InvalidNewName;
@@ -57,6 +56,14 @@ namespace Brivabex.Protocol.Users
                 case PlayerNameChangedEvent e:
                     OnPlayerNameChangedEvent(e);
                     break;
+                case CurrencyIncreasedEvent e:
+                    m_gold.OnIncreasedEvent(e);
+                    m_diamonds.OnIncreasedEvent(e);
+                    break;
+                case CurrencyDecreasedEvent e:
+                    m_gold.OnDecreasedEvent(e);
+                    m_diamonds.OnDecreasedEvent(e);
+                    break;
             }
         }
 
@@ -85,10 +92,7 @@ namespace Brivabex.Protocol.Users
 
         public uint Level => State.Level;
 
-        /// <summary>
-        /// Returns Level, the same value as the Level property.
-        /// </summary>
-        public uint Exp => State.Level;
+        public uint Exp => State.Exp;
 
         public CurrencyProperty Gold => m_gold;
 

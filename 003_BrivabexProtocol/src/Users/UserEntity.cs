@@ -38,6 +38,8 @@ namespace Brivabex.Protocol.Users
             Random random = new Random((int)Id);
             Snapshot.UserId = EntityIdHelper.ParseUserEntityId(Snapshot.EntityId);
             Snapshot.Player.DisplayName = $"__{Snapshot.UserId}__";
+            Snapshot.Player.Gold.Value = DataConfig.User.Currencies.FindElement(CurrencyType.Gold).InitialValue;
+            Snapshot.Player.Diamonds.Value = DataConfig.User.Currencies.FindElement(CurrencyType.Diamond).InitialValue;
             Snapshot.Characters.PlayerSkills = DataConfig.PlayerSkills.GetElements().Select(s => s.Id).ToArray();
             Snapshot.Characters.Characters = DataConfig.Characters.GetElements().Select(c => CreateInitialCharacter(c, random)).ToArray();
             Snapshot.Characters.DefaultCatTemplateId = GetDefaultCharacterTemplateId(CharacterRole.Cat);
