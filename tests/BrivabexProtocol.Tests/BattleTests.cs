@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using System.Linq;
+using Brivabex.Physics;
+using Brivabex.Protocol.Battle;
+using Dvm;
+using Xunit;
+
+namespace Brivabex.Protocol.Tests
+{
+    [Collection(GameDataCollection.Name)]
+    public class BattleTests
+    {
+        const uint Step = 50;
+        const string Scene = "StreetsDoubleRooms";
+
+        static BattleSceneSettings Settings(bool catIsAI)
+        {
+            var random = new System.Random(7);
+            return new BattleSceneSettings
+            {
+                SceneName = Scene,
+                Players = new[]
+                {
+                    PlayerSettings.CreateWithAllCharacters(1, "Cat", "BoMao", "Dash", catIsAI, random),
+                    PlayerSettings.CreateWithAllCharacters(2, "Mouse", "HuiShu", "MouseDash", true, random),
+                },
+                TestAI = true,
+            };
+        }
+
+        /// <summary>
+        /// The message as the network carries it: bytes of its BasicMessage, read back through the
+        /// registered serializers.
+        /// </summary>
+        static T Wire<T>(Message message) where T : Message
+        {
+            return Assert.IsType<T>(ProtocolSerializersFixture.Serializers.Deserialize(BasicMessage.Create(message.BasicMessage.ToBytes())));
+        }
+
+        [Fact]
+        public void StandaloneBattleWithAIPlayersRunsToGameOver()
+        {
+            var context = new HeadlessContext();
+            var simulator = new StandaloneSimulator(context, 7, 1);
+            var seen = new HashSet<string>();
+            simulator.OnEventApplied += e => seen.Add(e.Args.GetType().Name);
+            var scene = simulator.Start<BattleScene>(Settings(true));
+
+            for (int i = 0; i < 5000 && !(scene.GameManager?.ProcessController.IsGameOver ?? false); i++)
+                simulator.Simulate(Step);
+
+            var process = scene.GameManager.ProcessController;
+            Assert.True(process.IsGameOver);
+            Assert.False(process.IsConnectionTimeout);
+            Assert.Empty(context.Errors);
+            Assert.Contains(nameof(CharacterSpawnedEvent), seen);
+            Assert.Contains(nameof(DiedEvent), seen);
+            Assert.Contains(nameof(CheeseTransportStartedEvent), seen);
+            Assert.Contains(nameof(CheeseEatingCompletedEvent), seen);
+            Assert.Contains(nameof(SkillReleasingStartedEvent), seen);
+            Assert.Contains(nameof(SPPotionDrunkEvent), seen);
+
+            var result = process.CreateGameResult();
+            Assert.Equal(GameResultType.Complete, result.Type);
+            Assert.Equal(new ulong[] { 1, 2 }, result.PlayerScores.Select(p => p.UserId).OrderBy(id => id));
+            Assert.All(result.PlayerScores, p => Assert.True(p.IsAI));
+            Assert.Equal(process.CatScore, result.PlayerScores.Single(p => p.UserId == 1).TeamScore);
+            Assert.True(result.PlayerScores.Single(p => p.UserId == 1).Score > 0);
+        }
+
+        [Fact]
+        public void ClientFollowsServerFramesAndItsCommandsMoveItsCharacter()
+        {
+            var settings = Settings(false);
+            var server = new ServerSimulator(new HeadlessContext(), 7);
+            var client = new ClientSimulator(new HeadlessContext(), 1);
+            var serverScene = server.Start<BattleScene>(settings);
+            var clientScene = client.Start<BattleScene>(settings);
+
+            void AssertInStep()
+            {
+                Assert.Equal(serverScene.Entities.Select(e => e.Id.Value).OrderBy(id => id), clientScene.Entities.Select(e => e.Id.Value).OrderBy(id => id));
+                foreach (var entity in serverScene.Entities)
+                {
+                    var transform = entity.FindComponent<Transform>();
+                    if (transform != null)
+                        Assert.True(Vector2D.Distance(transform.Position, clientScene.FindEntity(entity.Id).FindComponent<Transform>().Position) < 0.001f, entity.ToString());
+                }
+            }
+
+            void Exchange(bool deliverDelta)
+            {
+                var commands = client.CreateCommandFrame();
+                if (commands != null)
+                    server.OnCommandReceived(1, Wire<CommandFrame>(commands));
+                server.Simulate(Step);
+                var delta = Wire<DeltaSyncFrame>(server.CreateDeltaSyncFrame());
+                if (deliverDelta)
+                    client.ReceiveDeltaSync(delta);
+                client.Simulate(Step);
+            }
+
+            server.Simulate(Step);
+            client.ReceiveFullSync(Wire<FullSyncFrame>(server.CreateFullSyncFrame()));
+            server.CreateDeltaSyncFrame();
+            client.Simulate(Step);
+            AssertInStep();
+
+            // The client's own player connects by a command; its character spawns when choosing ends.
+            var serverPlayer = serverScene.Players.Single(p => p.UserId == 1);
+            var clientPlayer = clientScene.Players.Single(p => p.UserId == 1);
+            client.InputCommand(clientPlayer.ConnectionManager, new PlayerConnectCommand());
+            for (int i = 0; i < 1000 && !serverScene.GameManager.ProcessController.IsGameStarted; i++)
+                Exchange(true);
+            Assert.True(serverPlayer.ConnectionManager.IsConnected);
+            var character = clientPlayer.CharacterManager.CurrentCharacter;
+            Assert.NotNull(character);
+            AssertInStep();
+
+            // The cat spawns in the west room; it walks east along the open floor.
+            var start = serverPlayer.CharacterManager.CurrentCharacter.Transform.Position;
+            for (int i = 0; i < 20; i++)
+            {
+                client.InputCommand(character.Motion, new MoveCharacterCommand { Direction = new Vector2D(1, 0), Magnitude = 1 });
+                Exchange(true);
+            }
+            Exchange(true);
+            var end = serverPlayer.CharacterManager.CurrentCharacter.Transform.Position;
+            Assert.True(end.X - start.X > 1.5f, start + " -> " + end);
+            Assert.True(System.Math.Abs(end.Y - start.Y) < 0.5f, start + " -> " + end);
+            AssertInStep();
+
+            // Frames lost for a while: a new full sync brings the client back in step, removing
+            // what the server removed meanwhile.
+            var before = serverScene.Entities.Select(e => e.Id.Value).ToList();
+            for (int i = 0; i < 200; i++)
+                Exchange(false);
+            Assert.Contains(before, id => serverScene.FindEntity((InstanceId)id) == null);
+            client.ReceiveFullSync(Wire<FullSyncFrame>(server.CreateFullSyncFrame()));
+            client.Simulate(Step);
+            AssertInStep();
+        }
+    }
+}
