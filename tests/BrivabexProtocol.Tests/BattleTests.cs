@@ -140,5 +140,22 @@ namespace Brivabex.Protocol.Tests
             client.Simulate(Step);
             AssertInStep();
         }
+
+        [Fact]
+        public void PlayerWhoNeverConnectsEndsTheBattleWithATimeout()
+        {
+            var server = new ServerSimulator(new HeadlessContext(), 7);
+            var scene = server.Start<BattleScene>(Settings(false));
+            server.Simulate(Step);
+            Assert.Equal(GameResultType.Exception, scene.GameManager.ProcessController.CreateGameResult().Type);
+
+            for (int i = 0; i < 1000 && !scene.GameManager.ProcessController.IsGameOver; i++)
+                server.Simulate(Step);
+
+            Assert.True(scene.GameManager.ProcessController.IsConnectionTimeout);
+            var result = scene.GameManager.ProcessController.CreateGameResult();
+            Assert.Equal(GameResultType.ConnectionTimeout, result.Type);
+            Assert.Null(result.PlayerScores);
+        }
     }
 }

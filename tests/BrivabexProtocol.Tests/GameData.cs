@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle;
@@ -54,7 +55,7 @@ namespace Brivabex.Protocol.Tests
     {
         readonly PhysicsWrapper m_physics = new PhysicsWrapper();
 
-        public readonly System.Collections.Generic.List<string> Errors = new System.Collections.Generic.List<string>();
+        public readonly List<string> Errors = new List<string>();
 
         void Simulator.IContext.LogDebug(SimulatorObject sender, string msg, params object[] args) { }
 
