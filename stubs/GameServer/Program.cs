@@ -3,6 +3,7 @@
 // e.g. dotnet run --project stubs/GameServer -- 127.0.0.1 6000 5000
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace Brivabex.Servers
@@ -20,15 +21,17 @@ namespace Brivabex.Servers
             GameServer.LoadData(dataDirectory);
 
             var stop = new ManualResetEvent(false);
-            Console.CancelKeyPress += (sender, e) =>
+            Action<PosixSignalContext> onSignal = context =>
             {
-                e.Cancel = true;
+                context.Cancel = true;
                 stop.Set();
             };
+            using (PosixSignalRegistration.Create(PosixSignal.SIGINT, onSignal))
+            using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, onSignal))
             using (var server = new GameServer(args[0], int.Parse(args[1]), int.Parse(args[2]), dataDirectory))
             {
                 server.Start();
-                Console.WriteLine("Stand-in game server: lobby {0}:{1}, battle {0}:{2}, data {3}; Ctrl+C stops it", args[0], server.LobbyPort, server.BattlePort, dataDirectory);
+                Console.WriteLine("Stand-in game server: lobby {0}:{1}, battle {0}:{2}, data {3}; Ctrl+C (or SIGTERM) stops it", args[0], server.LobbyPort, server.BattlePort, dataDirectory);
                 stop.WaitOne();
             }
             return 0;
