@@ -47,11 +47,12 @@ namespace Brivabex.Servers
 
         /// <summary>
         /// The shipped game data (XML tables, ForbiddenKeywords.txt, RandomAINames) and the message
-        /// serializers; data already loaded in this process is kept.
+        /// serializers. Data already loaded in this process is kept unless it lacks RandomAINames
+        /// (the client loads none), which the AI players need.
         /// </summary>
         public static void LoadData(string dataDirectory)
         {
-            if (!DataConfig.IsInitialized)
+            if (!DataConfig.IsInitialized || DataConfig.RandomAINames == null)
                 DataConfig.Initialize(new DataConfigXmlLoader(dataDirectory), new KeywordsTxtLoader(dataDirectory), true, true);
             ProtocolMessages.InitializeSerializers();
         }

@@ -7,12 +7,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Brivabex.Protocol;
 using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.EventSourcing;
 using Brivabex.Protocol.Messages;
 using Brivabex.Protocol.Users;
-using Brivabex.Protocol;
 using Dvm;
 
 using Event = Brivabex.Protocol.EventSourcing.Event;
