@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Brivabex.Protocol;
-using Brivabex.Protocol.DataConfig;
+using static Brivabex.Protocol.DataConfig;
 using Brivabex.Protocol.Utils;
 using ProtoSharp;
 

@@ -1,9 +1,8 @@
+using Brivabex.Assets;
 using Brivabex.Bundles;
-using Brivabex.Bundles.Explorer;
 using Brivabex.Localization;
 using Brivabex.Platforms;
 using Brivabex.Protocol;
-using Brivabex.Protocol.Data;
 using Brivabex.Protocol.Messages;
 using Brivabex.UI;
 using Brivabex.Users;

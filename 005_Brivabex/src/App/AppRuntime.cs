@@ -1,7 +1,6 @@
 using Brivabex.Bundles;
 using Brivabex.Localization;
 using Brivabex.Platforms;
-using Brivabex.Protocol.Data;
 using Brivabex.Users;
 using UnityEngine;
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Brivabex.Assets;
 using Brivabex.Platforms;
 using Brivabex.Protocol.Messages;
 using Brivabex.UI;

@@ -1,3 +1,4 @@
+using Brivabex.App;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+using Brivabex.App;
+
 namespace Brivabex.Assets
 {
     /// <summary>

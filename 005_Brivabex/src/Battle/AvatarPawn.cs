@@ -6,6 +6,7 @@ namespace Brivabex.Battle
     using Brivabex.Protocol.Messages;
     using DG.Tweening;
     using UnityEngine;
+    using Transform = UnityEngine.Transform;
     using UnityEngine.Rendering;
 
     internal class AvatarPawn : EntityModelPawn

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Transform = UnityEngine.Transform;
 using Brivabex.Protocol;
 using Brivabex.Protocol.Battle;
 using DG.Tweening;

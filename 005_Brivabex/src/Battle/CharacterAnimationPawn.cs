@@ -87,7 +87,7 @@ namespace Brivabex.Battle
 			if ( m_character.IsMouse && m_character.Life.IsDead )
 			{
 				// A mouse that is already dead when shown starts in the Arrested pose.
-				OnDied( null, null, DiedEvent.DeathReason.Other );
+				OnDied( null, null, DiedEvent.DeathReason.Attack );
 			}
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Brivabex.Protocol.Battle;
 using UnityEngine;
+using Transform = UnityEngine.Transform;
 
 namespace Brivabex.Battle
 {

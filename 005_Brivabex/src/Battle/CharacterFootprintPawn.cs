@@ -1,4 +1,5 @@
 using UnityEngine;
+using Transform = UnityEngine.Transform;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.Battle.Physics;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Transform = UnityEngine.Transform;
 using Brivabex.Protocol.Battle;
 using Brivabex.App;
 using Brivabex.Characters;

@@ -2,18 +2,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Brivabex.Protocol.Battle;
-using Brivabex.Protocol.Battle.CharacterAbilities;
 using Brivabex.Protocol.DataAdapters;
 using UnityEngine;
+using Component = Brivabex.Protocol.Battle.Component;
 
 namespace Brivabex.Battle
 {
-    using Actions;
     using App;
     using Bundles;
     using UI;
     using Main;
-    using Proto;
 
     class CharacterSelectionDirector : GameDirector
     {

@@ -47,7 +47,7 @@ class CharacterSelectionWindow : PopupWindow {
         // character or skill.
         m_characterWidgets = UIHelpers.FillScrollView(scroll, characters, (character, parent) => {
             var widget = Instantiate(m_characterWidgetPrefab);
-            widget.Initialize(character.TemplateId, character.Template.Role == Protocol.Characters.CharacterRole.Normal, parent);
+            widget.Initialize(character.TemplateId, character.Template.Role == Protocol.Characters.CharacterRole.Cat, parent);
             if (character.TemplateId == defaultCharacterId) {
                 widget.Selected = true;
                 LastSelectedCharacterWidget = widget;

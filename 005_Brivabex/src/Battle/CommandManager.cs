@@ -1,7 +1,7 @@
 using System.Linq;
 using Brivabex.Physics;
 using Brivabex.Protocol.Battle;
-using Brivabex.Protocol.Battle.Command;
+using static Brivabex.Protocol.Battle.Command;
 using UnityStandardAssets.CrossPlatformInput;
 
 namespace Brivabex.Battle
@@ -110,7 +110,7 @@ namespace Brivabex.Battle
                     if (transporter != null)
                     {
                         component = transporter;
-                        command = transporter.CreateAbortCommand();
+                        command = ((IAbortable)transporter).CreateAbortCommand();
                         return true;
                     }
                 }
@@ -126,7 +126,7 @@ namespace Brivabex.Battle
                     if (transporter != null)
                     {
                         component = transporter;
-                        command = transporter.CreateAbortCommand();
+                        command = ((IAbortable)transporter).CreateAbortCommand();
                         return true;
                     }
                 }
@@ -147,14 +147,14 @@ namespace Brivabex.Battle
             if (GetPlayerSkillButton() && LocalCharacter.PlayerSkill.CanUseSkill())
             {
                 component = LocalCharacter.PlayerSkill;
-                command = LocalCharacter.PlayerSkill.CreateUserSkillCommand(LocalCharacter.PlayerSkill.CreateSkillArgs());
+                command = LocalCharacter.PlayerSkill.CreateUserSkillCommand();
                 return true;
             }
 
             if (GetCharacterSkillButton() && LocalCharacter.CharacterSkill.CanUseSkill())
             {
                 component = LocalCharacter.CharacterSkill;
-                command = LocalCharacter.CharacterSkill.CreateUserSkillCommand(LocalCharacter.CharacterSkill.CreateSkillArgs());
+                command = LocalCharacter.CharacterSkill.CreateUserSkillCommand();
                 return true;
             }
 
@@ -180,6 +180,24 @@ namespace Brivabex.Battle
         public bool CanAbort()
         {
             return GetAbortableComponent() != null;
+        }
+
+        /// <summary>
+        /// Reads the virtual joystick axes that VirtualJoystick registers. True only when the
+        /// input differs from the last one read, so a held stick sends one command and a release
+        /// sends one with zero magnitude (keeping the last direction).
+        /// </summary>
+        private bool GetJoystickDirection(out Vector2D direction, out float magnitude)
+        {
+            var input = new Vector2D(CrossPlatformInputManager.GetAxis("Horizontal"), CrossPlatformInputManager.GetAxis("Vertical"));
+            magnitude = System.Math.Min(input.Length(), 1f);
+            direction = magnitude > 0 ? Vector2D.Normalize(input) : m_lastJoystickDirection;
+            if (direction == m_lastJoystickDirection && magnitude == m_lastJoystickMagnitude)
+                return false;
+
+            m_lastJoystickDirection = direction;
+            m_lastJoystickMagnitude = magnitude;
+            return true;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ namespace Brivabex.Battle
 {
     using Brivabex.Protocol.Battle;
     using UnityEngine;
+    using Transform = UnityEngine.Transform;
 
     /// <summary>
     /// Shows door and lock sprites matching the door state: closed and unlocked shows only the

@@ -10,6 +10,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Transform = Brivabex.Protocol.Battle.Transform;
+using Component = Brivabex.Protocol.Battle.Component;
 #endregion
 
 namespace Brivabex.Battle
@@ -462,17 +464,17 @@ namespace Brivabex.Battle
             // Reasons other than these three leave the barrage text null.
             switch (reason)
             {
-                case DiedEvent.DeathReason.Killed:
+                case DiedEvent.DeathReason.Attack:
                     barrageItem = string.Format(AppRuntime.StringTable["InBattleWindow.Barrage.Kill"],
                         killer.Player.UserDisplayName.ToCatName(),
                         sender.Player.UserDisplayName.ToMouseName());
                     break;
-                case DiedEvent.DeathReason.Bombed:
+                case DiedEvent.DeathReason.TimeBomb:
                     barrageItem = string.Format(AppRuntime.StringTable["InBattleWindow.Barrage.Bomb"],
                         killer.Player.UserDisplayName.ToCatName(),
                         sender.Player.UserDisplayName.ToMouseName());
                     break;
-                case DiedEvent.DeathReason.Tunnelled:
+                case DiedEvent.DeathReason.Tunnel:
                     barrageItem = string.Format(AppRuntime.StringTable["InBattleWindow.Barrage.Tunnel"],
                         sender.Player.UserDisplayName.ToMouseName());
                     break;
@@ -848,7 +850,8 @@ namespace Brivabex.Battle
                    (uint)css.Entity.Id,
                    InBattleWindow.UIMapIconType.CheeseStorageSpot,
                    null,
-                   css.Transform);
+                   css.Transform,
+                   false);
             }
         }
 
@@ -862,7 +865,8 @@ namespace Brivabex.Battle
                         (uint)cheese.Entity.Id,
                         InBattleWindow.UIMapIconType.Cheese,
                         null,
-                        cheese.Transform));
+                        cheese.Transform,
+                        false));
                 }
             }
         }
@@ -910,14 +914,15 @@ namespace Brivabex.Battle
         InBattleWindow.UIMapIconData CreateCatMapIconData(Cat cat)
         {
             var iconType = cat.IsLocalCharacter
-                    ? InBattleWindow.UIMapIconType.CatLocalPlayer
-                    : InBattleWindow.UIMapIconType.CatFriend;
+                    ? InBattleWindow.UIMapIconType.LocalCat
+                    : InBattleWindow.UIMapIconType.OtherCat;
 
             return m_window.GetUIMapIconData(
                 (uint)cat.Character.Id,
                 iconType,
                 cat.CharacterTemplate.Id,
-                cat.Transform);
+                cat.Transform,
+                false);
         }
 
         InBattleWindow.UIMapIconData CreateMouseMapIconData(Mouse mouse)
@@ -928,20 +933,21 @@ namespace Brivabex.Battle
                 // Friendly mice have a separate icon while they carry cheese, both for the local
                 // player and for teammates.
                 iconType = mouse.CheeseTransporter.Cheese == null
-                    ? InBattleWindow.UIMapIconType.MouseLocalPlayer
-                    : InBattleWindow.UIMapIconType.MouseLocalPlayerCarry;
+                    ? InBattleWindow.UIMapIconType.LocalMouse
+                    : InBattleWindow.UIMapIconType.LocalMouseCarryCheese;
             }
             else
             {
                 iconType = mouse.CheeseTransporter.Cheese == null
-                    ? InBattleWindow.UIMapIconType.MouseFriend
-                    : InBattleWindow.UIMapIconType.MouseFriendCarry;
+                    ? InBattleWindow.UIMapIconType.OtherMouse
+                    : InBattleWindow.UIMapIconType.OtherMouseCarryCheese;
             }
             return m_window.GetUIMapIconData(
                 (uint)mouse.Character.Id,
                 iconType,
                 mouse.CharacterTemplate.Id,
-                mouse.Transform);
+                mouse.Transform,
+                false);
         }
 
         #endregion

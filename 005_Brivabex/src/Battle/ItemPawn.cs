@@ -1,6 +1,7 @@
 namespace Brivabex.Battle
 {
     using UnityEngine;
+    using Transform = UnityEngine.Transform;
     using Brivabex.Protocol.Battle;
 
     /// <summary>

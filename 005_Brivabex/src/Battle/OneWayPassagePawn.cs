@@ -1,6 +1,7 @@
 namespace Brivabex.Battle
 {
     using UnityEngine;
+    using Transform = UnityEngine.Transform;
     using Brivabex.Physics;
     using Brivabex.Protocol.Battle;
     using Brivabex.Protocol.Battle.Physics;

@@ -39,7 +39,7 @@ namespace Brivabex.Battle
                     yield return request;
 
                     e = (QuickBattleCompletedEvent)request.ResponseMessage;
-                    if (e.R != QuickBattleCompletedEvent.Result.Busy)
+                    if (e.R != QuickBattleCompletedEvent.Result.NoGameResult)
                         break;
 
                     yield return waitForRequest;

@@ -1,5 +1,6 @@
 using Brivabex.Protocol.Battle;
 using UnityEngine;
+using Transform = UnityEngine.Transform;
 using UnityEngine.UI;
 using DG.Tweening;
 using Brivabex.UI;

@@ -6,6 +6,8 @@ using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.Characters;
 using UnityEngine;
 using Transform = Brivabex.Protocol.Battle.Transform;
+using Character = Brivabex.Protocol.Battle.Character;
+using CharacterRole = Brivabex.Protocol.Characters.CharacterRole;
 
 namespace Brivabex.Battle
 {

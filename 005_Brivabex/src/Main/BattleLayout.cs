@@ -1,6 +1,5 @@
 using UnityEngine;
 using Brivabex.App;
-using Cm.Common;
 using Brivabex.UI;
 
 namespace Brivabex.Main

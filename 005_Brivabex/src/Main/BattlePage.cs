@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using Brivabex.Users;
 using Brivabex.App;
 using Brivabex.Users;
-using Brivabex.Hive;
 
 namespace Brivabex.Main {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Cm.Common;
 using Brivabex.UI;
 using Brivabex.App;
 using Brivabex.Protocol;

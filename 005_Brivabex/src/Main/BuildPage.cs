@@ -1,5 +1,3 @@
-using C;
-using Cm.Common;
 using Brivabex.Protocol;
 using Brivabex.Protocol.Characters;
 using UnityEngine;

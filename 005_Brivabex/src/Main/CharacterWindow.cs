@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using Dvm;
-using DvmCommon.Extensions.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using Brivabex.App;
 using Brivabex.Bundles;
-using Cm.Common;
 using Brivabex.Protocol;
 using Brivabex.Protocol.DataAdapters;
-using Brivabex.Protocol.Errors;
 using Brivabex.Protocol.Characters;
-using Brivabex.Protocol.Contents;
-using Brivabex.Protocol.Applications.Confirmation;
 using Brivabex.UI;
 
 namespace Brivabex.Main

@@ -37,15 +37,21 @@ namespace Brivabex.Main
 		/// </summary>
 		private IEnumerator MainCoroutine()
 		{
-			using (var startup = AppRuntime.Window.Load<BattleStartupWindow>("MainWindow:BattleTab:GameplayDirector:BattleStartup"))
+			using (var startup = BattleStartupWindow.Create())
 			{
-				startup.OnBattleStartup += (camp, players) => CreateCoroutine(OnBattleStartup(startup, camp, players));
+				startup.OnStart += (camp, players) => CreateCoroutine(OnBattleStartup(startup, camp, players));
+				// The queue opens once the application is accepted; closing the startup window
+				// first ends the director.
+				while (startup && !m_applied)
+					yield return null;
+				if (!m_applied)
+					yield break;
 
-				using (var queue = AppRuntime.Window.Load<BattleQueueWindow>("MainWindow:BattleTab:GameplayDirector:Queue"))
+				using (var queue = BattleQueueWindow.Create())
 				{
-					queue.OnAbortQueue += () => CreateCoroutine(OnAbortQueue(queue));
+					queue.OnAbort += () => CreateCoroutine(OnAbortQueue(queue));
 
-					yield return RefreshQueueStatus(queue);
+					yield return m_refreshQueueStatus = CreateCoroutine(RefreshQueueStatus(queue));
 				}
 			}
 
@@ -53,8 +59,7 @@ namespace Brivabex.Main
 			// or failed queue leaves it null and no battle director is pushed.
 			if (m_battleSceneName != null)
 			{
-				PushDirector = GameDirector.CreateDefault<Brivabex.Battles.BattleDirector>();
-				(PushDirector as Brivabex.Battles.BattleDirector).Initialize(m_battleServerAddress, m_battleServerToken, m_battleSceneName);
+				PushDirector = Brivabex.Battle.BattleRootDirector.CreateNetwork(m_battleServerAddress, AppRuntime.User.Entity.UserId, m_battleServerToken, m_battleSceneName);
 			}
 		}
 
@@ -66,13 +71,13 @@ namespace Brivabex.Main
 		{
 			var cp = AsCp(camp);
 			var brsp = AsBrsp(players);
-			var request = AppRuntime.User.ApplyQuickBattle(m_gameplay, brsp, cp, ApplyQuickBattle.AISubtitutionMode.Open);
+			var request = AppRuntime.User.ApplyQuickBattle(m_gameplay, brsp, cp, ApplyQuickBattle.AISubtitutionMode.Default);
 			yield return request;
 
 			var ack = (QuickBattleAppliedEvent)request.ResponseMessage;
 			switch (ack.R)
 			{
-				case QuickBattleAppliedEvent.Result.Success:
+				case QuickBattleAppliedEvent.Result.Ok:
 					m_applied = true;
 					window.Dispose();
 					break;
@@ -84,8 +89,7 @@ namespace Brivabex.Main
 		}
 
 		/// <summary>
-		/// Whatever maps to the Maximum room size, not to any random choice; an unmapped value
-		/// throws.
+		/// Whatever maps to the Random room size; an unmapped value throws.
 		/// </summary>
 		private static ApplyQuickBattle.BattleRoomSizePreference AsBrsp(BattleStartupWindow.Players players)
 		{
@@ -101,7 +105,7 @@ namespace Brivabex.Main
 					return ApplyQuickBattle.BattleRoomSizePreference.Large;
 
 				case BattleStartupWindow.Players.Whatever:
-					return ApplyQuickBattle.BattleRoomSizePreference.Maximum;
+					return ApplyQuickBattle.BattleRoomSizePreference.Random;
 
 				default: throw new ArgumentException("Unknown players", "players");
 			}
@@ -118,7 +122,7 @@ namespace Brivabex.Main
 					return ApplyQuickBattle.CharacterPreference.Mouse;
 
 				case BattleStartupWindow.Camp.Whatever:
-					return ApplyQuickBattle.CharacterPreference.RandomCatOrMouse;
+					return ApplyQuickBattle.CharacterPreference.Random;
 
 				default: throw new ArgumentException("Unknown camp", "camp");
 			}
@@ -152,7 +156,7 @@ namespace Brivabex.Main
 				var ack = (QuickBattleStartedEvent)request.ResponseMessage;
 				switch (ack.R)
 				{
-					case QuickBattleStartedEvent.Result.Success:
+					case QuickBattleStartedEvent.Result.Ok:
 						// Address is formed as host:port, for example a host and port 7777 give
 						// "host:7777".
 						m_battleServerAddress = string.Format("{0}:{1}", ack.ServerHost, ack.ServerPort);
@@ -161,14 +165,14 @@ namespace Brivabex.Main
 						queue.Dispose();
 						yield break;
 
-					case QuickBattleStartedEvent.Result.UserBusy:
+					case QuickBattleStartedEvent.Result.RoomPreparing:
 						// The room is being prepared, so the abort button is hidden from this
 						// point.
 						queue.VisibleAbort = false;
 						queue.Status = AppRuntime.StringTable["BattleQueueWindow.Status.RoomPreparing"];
 						break;
 
-					case QuickBattleStartedEvent.Result.WaitForPlayers:
+					case QuickBattleStartedEvent.Result.InQueue:
                         string lackOfPlayers;
                         // A null or zero count means no player of that side is missing; when both
                         // are missing, only the generic waiting text is shown.

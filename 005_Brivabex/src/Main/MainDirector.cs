@@ -34,7 +34,7 @@ namespace Brivabex.Main
 			{
 				case "CheeseGrabbing":
 					var dir = GameDirector.CreateDefault<GameplayDirector>();
-					dir.Initialize(BattleGameplay.CheeseGrabbing);
+					dir.Initialize(BattleGameplay.Cheese);
 					PushDirector = dir;
 					break;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using LiteNetLib;
 using System.Net;
 using System.Net.Sockets;
-using Protocol;
 using System.Collections.Generic;
 using LiteNetLib.Utils;
 

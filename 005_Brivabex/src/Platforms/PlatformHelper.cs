@@ -21,7 +21,7 @@ namespace Brivabex.Platforms
                         return PlatformId.Android;
 
                     case RuntimePlatform.IPhonePlayer:
-                        return PlatformId.IOS;
+                        return PlatformId.Ios;
 
                     case RuntimePlatform.WindowsPlayer:
                         return PlatformId.Windows;

@@ -64,14 +64,14 @@ namespace Brivabex.Telbebex
                             {
                                 CreateCoroutine(OnBattleStartup(startup, camp,
                                     BattleStartupWindow.Players.Small,
-                                    ApplyQuickBattle.AISubtitutionMode.On));
+                                    ApplyQuickBattle.AISubtitutionMode.Fast));
                             });
                     }
                     else
                     {
                         CreateCoroutine(OnBattleStartup(startup, camp,
                             BattleStartupWindow.Players.Small,
-                            ApplyQuickBattle.AISubtitutionMode.OffWhenNeed));
+                            ApplyQuickBattle.AISubtitutionMode.Default));
                     }
                 };
 
@@ -121,16 +121,16 @@ namespace Brivabex.Telbebex
             switch (players)
             {
                 case BattleStartupWindow.Players.Small:
-                    return ApplyQuickBattle.BattleRoomSizePreference.TwoVsTwo;
+                    return ApplyQuickBattle.BattleRoomSizePreference.Small;
 
                 case BattleStartupWindow.Players.Medium:
-                    return ApplyQuickBattle.BattleRoomSizePreference.ThreeVsThree;
+                    return ApplyQuickBattle.BattleRoomSizePreference.Medium;
 
                 case BattleStartupWindow.Players.Large:
-                    return ApplyQuickBattle.BattleRoomSizePreference.FourVsFour;
+                    return ApplyQuickBattle.BattleRoomSizePreference.Large;
 
                 case BattleStartupWindow.Players.Whatever:
-                    return ApplyQuickBattle.BattleRoomSizePreference.Whatever;
+                    return ApplyQuickBattle.BattleRoomSizePreference.Random;
             }
 
             throw new ArgumentException("Unknown players", "players");
@@ -141,13 +141,13 @@ namespace Brivabex.Telbebex
             switch (camp)
             {
                 case BattleStartupWindow.Camp.Cats:
-                    return ApplyQuickBattle.CharacterPreference.Cats;
+                    return ApplyQuickBattle.CharacterPreference.Cat;
 
                 case BattleStartupWindow.Camp.Mice:
-                    return ApplyQuickBattle.CharacterPreference.Mice;
+                    return ApplyQuickBattle.CharacterPreference.Mouse;
 
                 case BattleStartupWindow.Camp.Whatever:
-                    return ApplyQuickBattle.CharacterPreference.Whatever;
+                    return ApplyQuickBattle.CharacterPreference.Random;
             }
 
             throw new ArgumentException("Unknown camp", "camp");
@@ -182,10 +182,10 @@ namespace Brivabex.Telbebex
         private IEnumerator RefreshQueueStatus(BattleQueueWindow queue)
         {
             var waitForRefreshStatus = new WaitForSeconds(m_refreshStatusInterval);
-            // The estimate is fixed once at the start for a two-versus-two room, whatever size was
+            // The estimate is fixed once at the start for a small room, whatever size was
             // asked for.
             var waitEndTime = Time.time +
-                              DataConfig.Battle.Lobby.CalculateEstimatedWaitTime(BattleRoomSize.TwoVsTwo);
+                              DataConfig.Battle.Lobby.CalculateEstimatedWaitTime(BattleRoomSize.Small);
             while (true)
             {
                 if (!m_pause)
@@ -210,7 +210,7 @@ namespace Brivabex.Telbebex
                             yield break;
                         }
 
-                        case QuickBattleStartedEvent.Result.WarmingUp:
+                        case QuickBattleStartedEvent.Result.RoomPreparing:
                         {
                             // The room is being built, so abort is hidden from here on.
                             queue.VisibleAbort = false;
@@ -218,7 +218,7 @@ namespace Brivabex.Telbebex
                             break;
                         }
 
-                        case QuickBattleStartedEvent.Result.NotEnoughPlayers:
+                        case QuickBattleStartedEvent.Result.InQueue:
                         {
                             if (ack.IsLobbyFull == true)
                             {

@@ -1,5 +1,4 @@
 using System;
-using Cm.DataProviders.Interface;
 using UnityEngine;
 using UnityEngine.UI;
 

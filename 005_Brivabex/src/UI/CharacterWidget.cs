@@ -1,8 +1,6 @@
 using System;
-using C;
 using Brivabex.App;
 using Brivabex.Bundles;
-using Cm.Common;
 using Brivabex.Protocol.DataAdapters;
 using Dvm;
 using UnityEngine;

@@ -12,7 +12,7 @@ namespace Brivabex.UI
         /// 100 with spacing 10 and padding 5/5 gives 330. The view is then scrolled to the top.
         /// </summary>
         public static List<TElement> FillScrollView<TElement, TParam>(
-            Transform scrollView,
+            this Transform scrollView,
             IEnumerable<TParam> createParams,
             System.Func<TParam, Transform, TElement> createElement)
         {
@@ -50,7 +50,7 @@ namespace Brivabex.UI
         /// first item at the top and the last at the bottom. Only active rows that have exactly one
         /// child are counted, which skips the placeholder, and the test is applied to that child.
         /// </summary>
-        public static void EnsureScrollViewPosition(Transform scrollView, System.Func<Transform, bool> isInterestingItem)
+        public static void EnsureScrollViewPosition(this Transform scrollView, System.Func<Transform, bool> isInterestingItem)
         {
             var content = scrollView.Find("Viewport/Content");
 

@@ -12,7 +12,7 @@ namespace Brivabex.Users
         {
             // The first window shown gets the normal backdrop; later ones stack with a transparent
             // one.
-            ModelBackground = (UIRoot.GetInstance().transform.childCount == 0) ? ModelBackground.Normal : ModelBackground.Transparent;
+            ModelBackground = (UIRoot.GetInstance().transform.childCount == 0) ? ModelBackground.Normal : ModelBackground.TransparentView;
             base.Start();
         }
 

@@ -53,7 +53,7 @@ namespace Brivabex.Users
             request.OnResponseReceived += () =>
             {
                 var response = ((LoginUserAck)request.ResponseMessage);
-                if (response.R == LoginUserAck.Result.Success)
+                if (response.R == LoginUserAck.Result.Ok)
                 {
                     m_sessionToken = response.SessionToken;
                     m_entity = new UserEntity(response.UserSnapshot, this);
@@ -84,7 +84,7 @@ namespace Brivabex.Users
             return request;
         }
 
-        public IRequest ApplyQuickBattle(BattleGameplay gameplayMode, ApplyQuickBattle.BattleRoomSizePreference roomSizePref, ApplyQuickBattle.CharacterPreference characterPref, ApplyQuickBattle.AISubtitutionMode aiSubtitutionMode = Brivabex.Protocol.Messages.ApplyQuickBattle.AISubtitutionMode.Negative)
+        public IRequest ApplyQuickBattle(BattleGameplay gameplayMode, ApplyQuickBattle.BattleRoomSizePreference roomSizePref, ApplyQuickBattle.CharacterPreference characterPref, ApplyQuickBattle.AISubtitutionMode aiSubtitutionMode = Brivabex.Protocol.Messages.ApplyQuickBattle.AISubtitutionMode.None)
         {
             var request = this.CreateRequest(new ApplyQuickBattle() { GameplayMode = gameplayMode, RoomSizePref = roomSizePref, CharacterPref = characterPref, AISubMode = aiSubtitutionMode});
             request.OnResponseReceived += () =>
@@ -165,7 +165,7 @@ namespace Brivabex.Users
             return m_request;
         }
 
-        void TryApplyEvent(Event e)
+        void TryApplyEvent(Brivabex.Protocol.EventSourcing.Event e)
         {
             // Events with sequence zero change nothing and leave the stored sequence as it is.
             if (e.Sequence > 0)

@@ -75,6 +75,10 @@ namespace SolvoRio.Parent
 			_IOSTorvoLia_Connect(gameObject.name,functionName);
 		}
 
+		public void InitGASDK (string gameid,string gameName,bool isLandScape)
+		{
+			InitIXTAVIA (gameid, gameName, isLandScape);
+		}
 		public void InitIXTAVIA (string gameid,string gameName,bool isLandScape)
 		{
 			//设置回调
@@ -240,26 +244,26 @@ namespace SolvoRio.Parent
 			switch (what) {
 			// Four actions share the login handler, which receives the native code and msg
 			// unchanged.
-			case (int)SDKActionDefine.ACTION_CALLBACK_LOGIN:
-			case (int)SDKActionDefine.ACTION_CALLBACK_VIEW_DESTROY:
-			case (int)SDKActionDefine.ACTION_CALLBACK_GUEST_LOGIN:
-			case (int)SDKActionDefine.ACTION_CALLBACK_MAIN_SHOW:
+			case (int)SolvoRioType.NORRAVEL_LOGIN:
+			case (int)SolvoRioType.NORRAVEL_ACCOUNT_BIND:
+			case (int)SolvoRioType.NORRAVEL_REALNAME_AUTH:
+			case (int)SolvoRioType.NORRAVEL_SCANCODE_LOGIN:
 				SolvoRioEngine.LoginResult (retCode, msg);
 				break;
-			case (int)SDKActionDefine.ACTION_CALLBACK_PAY:
+			case (int)SolvoRioType.NORRAVEL_PAY:
 				SolvoRioEngine.PayResult (retCode, msg);
 				break;
-			case (int)SDKActionDefine.ACTION_CALLBACK_INIT:
+			case (int)SolvoRioType.NORRAVEL_INIT:
 				SolvoRioEngine.InitResult (retCode);
 				break;
-			case (int)SDKActionDefine.ACTION_CALLBACK_LOGOUT:
+			case (int)SolvoRioType.NORRAVEL_LOGOUT:
 				// Logout and exit hand their handlers the action id, not the code field.
-				SolvoRioEngine.LogoutResult ((int)SDKActionDefine.ACTION_CALLBACK_LOGOUT);
+				SolvoRioEngine.LogoutResult ((int)SolvoRioType.NORRAVEL_LOGOUT);
 				break;
-			case (int)SDKActionDefine.ACTION_CALLBACK_EXIT:
-				SolvoRioEngine.QuitGameResult ((int)SDKActionDefine.ACTION_CALLBACK_EXIT);
+			case (int)SolvoRioType.NORRAVEL_QUIT:
+				SolvoRioEngine.QuitGameResult ((int)SolvoRioType.NORRAVEL_QUIT);
 				break;
-			case (int)SDKActionDefine.ACTION_CALLBACK_OFFLINE_LOGIN:
+			case (int)SolvoRioType.NORRAVEL_OFFLINE_LOGIN:
 				SolvoRioEngine.OfflineLoginResult(retCode,msg);
 				break;
 			}

@@ -5,6 +5,10 @@ namespace SolvoRio.Parent
 {
 	public class SolvoRio_PC:SolvoRioSingletonForMono<SolvoRio_PC> ,ISolvoRio
 	{
+		public void InitGASDK (string gameid,string gameName,bool isLandScape)
+		{
+			InitIXTAVIA (gameid, gameName, isLandScape);
+		}
 		public void InitIXTAVIA (string gameid,string gameName,bool isLandScape)
 		{
 			Debug.Log ("PC Event InitIXTAVIA!");
