@@ -31,6 +31,7 @@ namespace UnityEngine.SceneManagement
         static Scene s_active;
         static string s_pending;
         static AsyncOperation s_pendingOperation;
+        static int s_pendingFrame;
         static int s_nextHandle;
         internal static int s_loadedHandle;
 
@@ -49,7 +50,7 @@ namespace UnityEngine.SceneManagement
             return s_active.IsValid() && s_active.name == name ? s_active : new Scene();
         }
 
-        /// <summary>Loads at the end of this frame (of the next frame when called outside one).</summary>
+        /// <summary>Loads at the end of the next frame, so that objects made this frame have started.</summary>
         public static void LoadScene(string sceneName)
         {
             LoadSceneAsync(sceneName);
@@ -63,13 +64,14 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             s_pending = sceneName;
+            s_pendingFrame = Time.frameCount;
             s_pendingOperation = new AsyncOperation();
             return s_pendingOperation;
         }
 
         internal static void RunPendingLoad()
         {
-            if (s_pending == null) return;
+            if (s_pending == null || Time.frameCount <= s_pendingFrame) return;
             string name = s_pending;
             AsyncOperation operation = s_pendingOperation;
             s_pending = null;
