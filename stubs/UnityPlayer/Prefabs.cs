@@ -1,0 +1,276 @@
+// Stand-in for the Unity player (not in the repository): the scenes and prefabs the editor held,
+// built in code. Art is not built: a prefab is its root component with the references its
+// serialized fields hold filled as an author would have wired them (a field named ...Prefab
+// points at a prefab of its type, another component field at a child named after the field, a
+// [Serializable] class at a new instance), plus the settings below. A child or component that the
+// code looks up and no prefab holds is made blank when it is asked for (PlayerLoop.missingChild
+// and missingComponent).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Brivabex.App;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
+
+namespace UnityPlayer
+{
+    static class Prefabs
+    {
+        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        // The battle's standalone players (BattleRootDirector.m_players): the local player first.
+        static readonly string[,] s_standalonePlayers =
+        {
+            { "Player", "BoMao", "Dash" },
+            { "Tom", "HeiMao", "Roar" },
+            { "Jerry", "HuiShu", "MouseDash" },
+            { "Nibbles", "BaiShu", "Hide" },
+        };
+
+        static readonly Dictionary<Type, Component> s_prefabs = new Dictionary<Type, Component>();
+        static GameApp s_gameAppPrefab;
+        static Type[] s_clientTypes;
+
+        public static Assembly Client { get { return typeof(GameApp).Assembly; } }
+
+        /// <summary>A type of the client by its simple name (most of them are internal).</summary>
+        public static Type ClientType(string name)
+        {
+            if (s_clientTypes == null)
+                s_clientTypes = Client.GetTypes();
+            return s_clientTypes.FirstOrDefault(t => t.Name == name);
+        }
+
+        /// <summary>
+        /// Registers the prefabs the client loads by path, builds the GameApp prefab for the entry
+        /// director, and hooks the scene builder and the blank children and components.
+        /// </summary>
+        public static void Register(string entryDirectorType)
+        {
+            PlayerLoop.missingChild = BlankChild;
+            PlayerLoop.missingComponent = BlankComponent;
+            SceneManager.sceneBuilder = BuildScene;
+
+            foreach (var type in Client.GetTypes().Where(t => t.IsSubclassOf(typeof(GameDirector)) && !t.IsAbstract))
+                AssetRegistry.Register(string.Format("Prefabs/Directors/{0}.prefab", type.Name), Prefab(type));
+            foreach (var name in new[] { "MessageBox", "BattleRewardWindow", "BattleQueueWindow", "CharacterWindow", "BattleStartupWindow" })
+                AssetRegistry.Register(string.Format("Prefabs/UI/{0}.prefab", name), Prefab(ClientType(name)).gameObject);
+            foreach (var name in new[] { "ScenePawn", "CameraPawn" })
+                AssetRegistry.Register(string.Format("Prefabs/Battle/{0}.prefab", name), Prefab(ClientType(name)).gameObject);
+
+            var uiRoot = (Brivabex.UI.UIRoot)Prefab(typeof(Brivabex.UI.UIRoot));
+            uiRoot.gameObject.AddComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = new Vector2(1920f, 1080f);
+            AssetRegistry.Register("Prefabs/UI/UIRoot.prefab", uiRoot.gameObject);
+
+            var appDirector = (AppDirector)Prefab(typeof(AppDirector));
+            appDirector.AlwaysDevChannel = true;
+            appDirector.UpdateVersion = false;
+
+            var gameApp = AssetRegistry.NewPrefab("GameApp");
+            var camera = new GameObject("DefaultCamera");
+            camera.transform.SetParent(gameApp.transform, false);
+            camera.AddComponent<Camera>();
+            s_gameAppPrefab = gameApp.AddComponent<GameApp>();
+            s_gameAppPrefab.m_appDirectorPrefab = appDirector;
+            Set(s_gameAppPrefab, "m_entryDirectorType", entryDirectorType);
+        }
+
+        /// <summary>The prefab whose root holds a component of <paramref name="type"/> (built once).</summary>
+        public static Component Prefab(Type type)
+        {
+            Component component;
+            if (s_prefabs.TryGetValue(type, out component))
+                return component;
+
+            var root = AssetRegistry.NewPrefab(type.Name);
+            if (IsUI(type))
+                root.AddComponent<RectTransform>();
+            component = root.AddComponent(type);
+            s_prefabs.Add(type, component);
+            Fill(component);
+
+            if (type.IsSubclassOf(typeof(GameDirector)))
+                Set(component, "m_windowPrefab", WindowOf(type));
+            switch (type.Name)
+            {
+                case "BattleRootDirector":
+                    root.AddComponent(ClientType("BattleUser"));
+                    var playerType = type.GetNestedType("Player");
+                    var players = Array.CreateInstance(playerType, s_standalonePlayers.GetLength(0));
+                    for (int i = 0; i < players.Length; ++i)
+                    {
+                        var player = Activator.CreateInstance(playerType);
+                        playerType.GetField("Name").SetValue(player, s_standalonePlayers[i, 0]);
+                        playerType.GetField("Character").SetValue(player, s_standalonePlayers[i, 1]);
+                        playerType.GetField("Skill").SetValue(player, s_standalonePlayers[i, 2]);
+                        players.SetValue(player, i);
+                    }
+                    Set(component, "m_players", players);
+                    break;
+                case "MainWindow":
+                    // The pages, in the entry bar's order; a gameplay entry on the battle page.
+                    var pages = Child(root.transform, "Pages");
+                    foreach (var page in new[] { "Home", "Battle", "Build", "Shop", "Match" })
+                        Child(pages, page).gameObject.AddComponent(ClientType(page + "Page"));
+                    Child(pages.Find("Battle"), "CheeseGrabbing");
+                    break;
+            }
+            return component;
+        }
+
+        /// <summary>The window prefab a director's prefab holds: XDirector has an XWindow.</summary>
+        static Component WindowOf(Type directorType)
+        {
+            var name = directorType.Name == "PreBattleDirector" ? "LoadingWindow" : directorType.Name.Replace("Director", "Window");
+            var windowType = ClientType(name);
+            if (windowType == null || !windowType.IsSubclassOf(typeof(Brivabex.UI.Window)))
+                return null;
+            return Prefab(windowType);
+        }
+
+        static bool IsUI(Type type)
+        {
+            return type.IsSubclassOf(typeof(Brivabex.UI.Window)) || type.Namespace == "Brivabex.UI" || type.Namespace == "Brivabex.Main" || typeof(UnityEngine.EventSystems.UIBehaviour).IsAssignableFrom(type);
+        }
+
+        /// <summary>Wires the serialized references of a client component (or plain object) that are unset.</summary>
+        static void Fill(object target, Component owner = null, int depth = 0)
+        {
+            owner = owner ?? target as Component;
+            if (depth > 4 || target.GetType().Assembly != Client)
+                return;
+            for (var t = target.GetType(); t != null && t.Assembly == Client; t = t.BaseType)
+            {
+                foreach (var field in t.GetFields(Fields))
+                {
+                    if (field.IsInitOnly || field.IsNotSerialized || !(field.IsPublic || field.IsDefined(typeof(SerializeField), true)))
+                        continue;
+                    var current = field.GetValue(target);
+                    if (current is Object)
+                        continue;
+                    if (current != null)
+                    {
+                        Fill(current, owner, depth + 1);
+                        continue;
+                    }
+                    var value = Wire(field, owner, depth);
+                    if (value != null)
+                        field.SetValue(target, value);
+                }
+            }
+        }
+
+        static object Wire(FieldInfo field, Component owner, int depth)
+        {
+            var type = field.FieldType;
+            if (type.IsValueType || type == typeof(string) || type.IsArray || type.IsInterface)
+                return null;
+            if (!typeof(Object).IsAssignableFrom(type))
+            {
+                if (!type.IsDefined(typeof(SerializableAttribute), false) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null || type.IsGenericType)
+                    return null;
+                var value = Activator.CreateInstance(type);
+                Fill(value, owner, depth + 1);
+                return value;
+            }
+            bool prefab = field.Name.EndsWith("Prefab", StringComparison.Ordinal) || field.Name.EndsWith("Prefabs", StringComparison.Ordinal);
+            if (owner == null && !prefab && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+                return null;
+            if (type == typeof(GameObject))
+                return prefab ? AssetRegistry.NewPrefab(FieldTitle(field.Name)) : Child(owner.transform, FieldTitle(field.Name)).gameObject;
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract || type.IsSubclassOf(typeof(GameDirector)) || type == typeof(GameDirector))
+                    return null;
+                if (prefab)
+                    return type.Assembly == Client ? Prefab(type) : AssetRegistry.NewPrefab(FieldTitle(field.Name)).AddComponent(type);
+                var child = Child(owner.transform, FieldTitle(field.Name));
+                if (type == typeof(Transform) || type == typeof(RectTransform))
+                    return type == typeof(RectTransform) ? child.gameObject.AddComponent<RectTransform>() : child;
+                var component = child.gameObject.AddComponent(type);
+                Fill(component, component, depth + 1);
+                return component;
+            }
+            if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+                return null;
+            // An art asset (sprite, material, texture, config): a blank one.
+            var asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = FieldTitle(field.Name);
+            Fill(asset, null, depth + 1);
+            return asset;
+        }
+
+        // m_characterPawnPrefab -> CharacterPawnPrefab, m_frame -> Frame.
+        static string FieldTitle(string fieldName)
+        {
+            var name = fieldName.StartsWith("m_", StringComparison.Ordinal) ? fieldName.Substring(2) : fieldName.TrimStart('_');
+            return name.Length == 0 ? fieldName : char.ToUpperInvariant(name[0]) + name.Substring(1);
+        }
+
+        static Transform Child(Transform parent, string name)
+        {
+            var existing = parent.Cast<Transform>().FirstOrDefault(c => c.name == name);
+            if (existing != null)
+                return existing;
+            var go = parent is RectTransform ? new GameObject(name, typeof(RectTransform)) : new GameObject(name);
+            go.transform.SetParent(parent, false);
+            return go.transform;
+        }
+
+        static Transform BlankChild(Transform parent, string name)
+        {
+            return Child(parent, name);
+        }
+
+        static Component BlankComponent(GameObject go, Type type)
+        {
+            if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type) || type == typeof(Transform))
+                return null;
+            var component = go.AddComponent(type);
+            if (component != null && !component.Equals(null))
+                Fill(component);
+            return component;
+        }
+
+        /// <summary>
+        /// The scenes: "Launcher" holds the Launcher object pointing at the GameApp prefab; a
+        /// battle map (a map file in the store) is an empty scene; any other name does not exist.
+        /// </summary>
+        static bool BuildScene(string name)
+        {
+            if (name == "Launcher")
+            {
+                var go = new GameObject("Launcher");
+                go.SetActive(false);
+                var launcher = go.AddComponent<Launcher>();
+                Set(launcher, "m_gameAppPrefab", s_gameAppPrefab);
+                go.SetActive(true);
+                return true;
+            }
+            return AssetStore.HasMap(name);
+        }
+
+        /// <summary>Sets a serialized field by name, as the editor's inspector does.</summary>
+        public static void Set(object target, string fieldName, object value)
+        {
+            for (var t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var field = t.GetField(fieldName, Fields);
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, fieldName);
+        }
+
+        /// <summary>The entry director the GameApp prefab starts (its m_entryDirectorType).</summary>
+        public static void SetEntry(string entryDirectorType)
+        {
+            Set(s_gameAppPrefab, "m_entryDirectorType", entryDirectorType);
+        }
+    }
+}
