@@ -2,12 +2,14 @@
 // touches and clicks. Each command is applied between frames:
 //   show                          the open windows: texts, input fields (= text), toggles ([x])
 //   buttons                       the handlers the windows' buttons call
-//   set <Window>/<path> <text>    fill an input field (e.g. set LoginWindow/Login/Server 127.0.0.1:6000)
+//   set <Window>/<path> <text>    fill an input field (e.g. set LoginWindow/Login/Server 127.0.0.1:6000),
+//                                 or move a slider (0 to 1; its value-changed handler above it is called)
 //   toggle <Window>/<path> on|off set a toggle; the Event_OnValueChanged... handler above it is called
 //   press <handler> [arg]         call a handler as its button would (e.g. press OnClickDirectEnter);
 //                                 [Window.]handler picks the window; arg picks the widget (a name on
 //                                 its path or its id) or is the handler's argument (a number, or the
 //                                 name of the object the button passes)
+//   drag <Window>/<path> <dx> <dy>  touch an object, drag it by (dx, dy) screen pixels, let go
 //   axis <x> <y>                  the joystick (Horizontal, Vertical), from -1 to 1
 //   skill 1|2, abort              the battle's skill and abort buttons
 //   key <name>                    a key pressed for one frame
@@ -48,6 +50,8 @@ namespace UnityPlayer
                         return Toggle(rest);
                     case "press":
                         return Press(rest);
+                    case "drag":
+                        return Drag(rest);
                     case "axis":
                         var xy = rest.Split(' ');
                         SetAxis("Horizontal", float.Parse(xy[0], CultureInfo.InvariantCulture));
@@ -67,10 +71,15 @@ namespace UnityPlayer
                         return "Unknown command '" + parts[0] + "' (show, buttons, set, toggle, press, axis, skill, abort, key, quit)";
                 }
             }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                // A handler that throws is logged, as the engine's event system logs it.
+                Debug.LogException(e.InnerException ?? e);
+                return null;
+            }
             catch (Exception e)
             {
-                var inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-                return string.Format("{0}: {1}", inner.GetType().Name, inner.Message);
+                return string.Format("{0}: {1}", e.GetType().Name, e.Message);
             }
         }
 
@@ -79,9 +88,33 @@ namespace UnityPlayer
             var parts = rest.Split(new[] { ' ' }, 2);
             var go = Control(parts[0]);
             var input = go.GetComponents<InputField>().FirstOrDefault();
+            var slider = go.GetComponents<Slider>().FirstOrDefault();
+            if (slider != null)
+            {
+                slider.value = float.Parse(parts[1], CultureInfo.InvariantCulture);
+                ValueChanged(go, slider);
+                return null;
+            }
             if (input == null)
                 return "No input field at " + parts[0];
             input.text = parts.Length > 1 ? parts[1] : "";
+            return null;
+        }
+
+        static string Drag(string rest)
+        {
+            var parts = rest.Split(' ');
+            var go = Control(parts[0]);
+            var delta = new Vector2(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture));
+            var start = new Vector2(go.transform.position.x, go.transform.position.y);
+            var data = new UnityEngine.EventSystems.PointerEventData(null) { pointerId = 1, position = start };
+            foreach (var handler in go.GetComponents<MonoBehaviour>().OfType<UnityEngine.EventSystems.IPointerDownHandler>().ToList())
+                handler.OnPointerDown(data);
+            data.position = start + delta;
+            foreach (var handler in go.GetComponents<MonoBehaviour>().OfType<UnityEngine.EventSystems.IDragHandler>().ToList())
+                handler.OnDrag(data);
+            foreach (var handler in go.GetComponents<MonoBehaviour>().OfType<UnityEngine.EventSystems.IPointerUpHandler>().ToList())
+                handler.OnPointerUp(data);
             return null;
         }
 
@@ -96,21 +129,27 @@ namespace UnityPlayer
             if (toggle.isOn == on)
                 return null;
             toggle.isOn = on;
-            // The prefab's toggle calls the value-changed handler of the behaviour above it.
+            ValueChanged(go, toggle);
+            return null;
+        }
+
+        // The prefab's control calls the value-changed handler of the nearest behaviour above it
+        // that has one (Event_On...ValueChange..., with no argument or the control).
+        static void ValueChanged(GameObject go, Selectable control)
+        {
             for (var t = go.transform; t != null; t = t.parent)
             {
                 foreach (var component in t.GetComponents<MonoBehaviour>())
                 {
-                    var method = component.GetType().GetMethods().FirstOrDefault(m => m.Name.StartsWith("Event_OnValueChanged", StringComparison.Ordinal)
-                        && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(UnityEngine.UI.Toggle));
+                    var method = component.GetType().GetMethods().FirstOrDefault(m => m.Name.StartsWith("Event_On", StringComparison.Ordinal) && m.Name.Contains("ValueChange")
+                        && (m.GetParameters().Length == 0 || m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(control)));
                     if (method != null)
                     {
-                        method.Invoke(component, new object[] { toggle });
-                        return null;
+                        method.Invoke(component, method.GetParameters().Length == 0 ? new object[0] : new object[] { control });
+                        return;
                     }
                 }
             }
-            return null;
         }
 
         // "<Window>/<path>" or a path in any open window (the last opened first).

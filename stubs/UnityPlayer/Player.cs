@@ -39,6 +39,12 @@ namespace UnityPlayer
                     UnityEngine.Object.DestroyImmediate(root);
                 Prefabs.SetEntry(entryDirectorType);
             }
+            // The login window's servers default to addresses of the maker's network: a new
+            // player's settings point them at this machine.
+            if (PlayerPrefs.GetString("Login.Server", null) == null)
+                PlayerPrefs.SetString("Login.Server", "127.0.0.1:6000");
+            if (PlayerPrefs.GetString("Login.BattleServer", null) == null)
+                PlayerPrefs.SetString("Login.BattleServer", "127.0.0.1:5000");
             lock (s_commands)
                 s_commands.Clear();
             SceneManager.LoadScene("Launcher");

@@ -110,10 +110,15 @@ namespace UnityPlayer
                     Set(component, "m_players", players);
                     break;
                 case "MainWindow":
-                    // The pages, in the entry bar's order; a gameplay entry on the battle page.
+                    // The pages, in the entry bar's order, hidden until their entry is chosen; a
+                    // gameplay entry on the battle page.
                     var pages = Child(root.transform, "Pages");
                     foreach (var page in new[] { "Home", "Battle", "Build", "Shop", "Match" })
-                        Child(pages, page).gameObject.AddComponent(ClientType(page + "Page"));
+                    {
+                        var pageObject = Child(pages, page).gameObject;
+                        pageObject.AddComponent(ClientType(page + "Page"));
+                        pageObject.SetActive(false);
+                    }
                     Child(pages.Find("Battle"), "CheeseGrabbing");
                     break;
             }
