@@ -30,6 +30,7 @@ namespace UnityEngine.SceneManagement
     {
         static Scene s_active;
         static string s_pending;
+        static int s_pendingFrame;
         static AsyncOperation s_pendingOperation;
         static int s_nextHandle;
         internal static int s_loadedHandle;
@@ -49,7 +50,8 @@ namespace UnityEngine.SceneManagement
             return s_active.IsValid() && s_active.name == name ? s_active : new Scene();
         }
 
-        /// <summary>Loads at the end of this frame (of the next frame when called outside one).</summary>
+        /// <summary>Loads at the end of the next frame, as the engine loads a scene in a later frame
+        /// than the call.</summary>
         public static void LoadScene(string sceneName)
         {
             LoadSceneAsync(sceneName);
@@ -62,6 +64,7 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
+            s_pendingFrame = Time.frameCount;
             s_pending = sceneName;
             s_pendingOperation = new AsyncOperation();
             return s_pendingOperation;
@@ -69,7 +72,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void RunPendingLoad()
         {
-            if (s_pending == null) return;
+            if (s_pending == null || s_pendingFrame == Time.frameCount) return;
             string name = s_pending;
             AsyncOperation operation = s_pendingOperation;
             s_pending = null;
