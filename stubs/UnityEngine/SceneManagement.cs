@@ -30,8 +30,8 @@ namespace UnityEngine.SceneManagement
     {
         static Scene s_active;
         static string s_pending;
-        static AsyncOperation s_pendingOperation;
         static int s_pendingFrame;
+        static AsyncOperation s_pendingOperation;
         static int s_nextHandle;
         internal static int s_loadedHandle;
 
@@ -50,7 +50,8 @@ namespace UnityEngine.SceneManagement
             return s_active.IsValid() && s_active.name == name ? s_active : new Scene();
         }
 
-        /// <summary>Loads at the end of the next frame, so that objects made this frame have started.</summary>
+        /// <summary>Loads at the end of the next frame, as the engine loads a scene in a later frame
+        /// than the call.</summary>
         public static void LoadScene(string sceneName)
         {
             LoadSceneAsync(sceneName);
@@ -63,15 +64,15 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            s_pending = sceneName;
             s_pendingFrame = Time.frameCount;
+            s_pending = sceneName;
             s_pendingOperation = new AsyncOperation();
             return s_pendingOperation;
         }
 
         internal static void RunPendingLoad()
         {
-            if (s_pending == null || Time.frameCount <= s_pendingFrame) return;
+            if (s_pending == null || s_pendingFrame == Time.frameCount) return;
             string name = s_pending;
             AsyncOperation operation = s_pendingOperation;
             s_pending = null;
