@@ -69,6 +69,31 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
+        public void HumanCatPushedAboutStaysInsideTheMapWalls()
+        {
+            var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);
+            var scene = simulator.Start<BattleScene>(Settings(false));
+            for (int i = 0; i < 1000 && !(scene.GameManager?.ProcessController.IsGameStarted ?? false); i++)
+                simulator.Simulate(Step);
+            var character = scene.Players.Single(p => p.UserId == 1).CharacterManager.CurrentCharacter;
+
+            // Each direction is held long enough to cross the map and press against its walls.
+            var random = new System.Random(3);
+            for (int i = 0; i < 40; i++)
+            {
+                var angle = random.NextDouble() * 2 * System.Math.PI;
+                var direction = new Vector2D((float)System.Math.Cos(angle), (float)System.Math.Sin(angle));
+                for (int j = 0; j < 40; j++)
+                {
+                    simulator.InputCommand(character.Motion, new MoveCharacterCommand { Direction = direction, Magnitude = 1 });
+                    simulator.Simulate(Step);
+                    var position = character.Transform.Position;
+                    Assert.True(position.X > 0 && position.X < 20 && position.Y > 0 && position.Y < 12, i + "/" + j + ": " + position);
+                }
+            }
+        }
+
+        [Fact]
         public void ClientFollowsServerFramesAndItsCommandsMoveItsCharacter()
         {
             var settings = Settings(false);

@@ -159,7 +159,12 @@ namespace Brivabex.Protocol.Battle
             if ((layerMask & s_boundaryblockableLayerMask) != 0)
                 collider.Physics.CircleCast(out raycastHitResult, origin, radius, direction, distance, s_boundaryblockableLayerMask);
             if ((layerMask & s_blockableLayerMask) != 0)
-                collider.Physics.CircleCast(out raycastHitResult, origin, radius, direction, distance, s_blockableLayerMask);
+            {
+                RaycastHitResult blockableRaycastHitResult;
+                collider.Physics.CircleCast(out blockableRaycastHitResult, origin, radius, direction, distance, s_blockableLayerMask);
+                if (blockableRaycastHitResult.Collider != null && (raycastHitResult.Collider == null || blockableRaycastHitResult.Distance < raycastHitResult.Distance))
+                    raycastHitResult = blockableRaycastHitResult;
+            }
             if ((layerMask & s_doorLayerMask) != 0)
             {
                 RaycastHitResult doorRaycastHitResult;
