@@ -82,6 +82,13 @@ namespace UnityEngine
             }
             var asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
+            // As a loaded asset's serialized arrays and lists: empty, never null.
+            foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (field.IsInitOnly || field.IsNotSerialized || !(field.IsPublic || field.IsDefined(typeof(SerializeField), true)) || field.GetValue(asset) != null) continue;
+                if (field.FieldType.IsArray) field.SetValue(asset, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+                else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>)) field.SetValue(asset, Activator.CreateInstance(field.FieldType));
+            }
             return asset;
         }
     }

@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Brivabex.App;
 using Brivabex.Protocol;
@@ -20,6 +21,10 @@ namespace UnityPlayer
 {
     static class AssetStore
     {
+        /// <summary>The characters' models (Characters/&lt;path&gt;.prefab) with the names of the cloth
+        /// pieces their skins colour, from the table.</summary>
+        public static Dictionary<string, string[]> CharacterModels { get; private set; }
+
         /// <summary>
         /// Writes the files into <paramref name="folder"/> from the data under
         /// <paramref name="dataDirectory"/> (Protocol/ and Client/), and registers the config.
@@ -37,7 +42,8 @@ namespace UnityPlayer
             Directory.CreateDirectory(tables);
             DataConfig.ILoader xml = new DataConfigXmlLoader(protocolData);
             WriteTable<Brivabex.Protocol.Battle.BattleConfig>(xml, tables, "Battle");
-            WriteTable<Brivabex.Protocol.Characters.CharacterTemplateList>(xml, tables, "Characters");
+            var characters = WriteTable<Brivabex.Protocol.Characters.CharacterTemplateList>(xml, tables, "Characters");
+            CharacterModels = characters.Characters.GroupBy(c => c.AssetPath).ToDictionary(g => g.Key, g => g.SelectMany(c => c.Skins.Skins).SelectMany(s => s.CustomParameterNames).Distinct().ToArray());
             WriteTable<Brivabex.Protocol.Skills.PlayerSkillTemplateList>(xml, tables, "PlayerSkills");
             WriteTable<Brivabex.Protocol.Skills.CharacterSkillTemplateList>(xml, tables, "CharacterSkills");
             WriteTable<Brivabex.Protocol.Battle.ItemTemplateList>(xml, tables, "Items");
@@ -62,17 +68,19 @@ namespace UnityPlayer
             AssetRegistry.folder = folder;
         }
 
-        /// <summary>The names of the maps in the store (a battle scene of that name exists).</summary>
-        public static bool HasMap(string sceneName)
+        /// <summary>The map of that name in the store (a battle scene of that name exists), or null.</summary>
+        public static Brivabex.Protocol.Battle.SceneTemplate Map(string sceneName)
         {
-            return AssetRegistry.folder != null && File.Exists(Path.Combine(AssetRegistry.folder, "Maps", "Scenes", sceneName + ".bytes"));
+            var file = AssetRegistry.folder == null ? null : Path.Combine(AssetRegistry.folder, "Maps", "Scenes", sceneName + ".bytes");
+            return file != null && File.Exists(file) ? ProtoSerializer<Brivabex.Protocol.Battle.SceneTemplate>.Deserialize(File.ReadAllBytes(file)) : null;
         }
 
-        static void WriteTable<T>(DataConfig.ILoader loader, string directory, string name) where T : DataConfig.IConfg, new()
+        static T WriteTable<T>(DataConfig.ILoader loader, string directory, string name) where T : DataConfig.IConfg, new()
         {
             var table = loader.Load<T>(name);
             table.Validate();
             File.WriteAllBytes(Path.Combine(directory, name + ".proto.bytes"), ProtoSerializer<T>.Serialize(table));
+            return table;
         }
 
         /// <summary>"key TAB text" lines ('#' starts a comment line; \n is a line break) as pairs of

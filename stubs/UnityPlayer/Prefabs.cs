@@ -60,6 +60,26 @@ namespace UnityPlayer
             foreach (var name in new[] { "ScenePawn", "CameraPawn" })
                 AssetRegistry.Register(string.Format("Prefabs/Battle/{0}.prefab", name), Prefab(ClientType(name)).gameObject);
 
+            // The characters' models: an avatar with the cloth pieces its skins colour, and an animator.
+            foreach (var character in AssetStore.CharacterModels)
+            {
+                var model = AssetRegistry.NewPrefab(character.Key);
+                Fill(model.AddComponent(ClientType("AvatarPawn")));
+                var clothShading = model.AddComponent(ClientType("ClothShading"));
+                var pieceType = clothShading.GetType().GetNestedType("Piece");
+                var pieces = Array.CreateInstance(pieceType, character.Value.Length);
+                for (int i = 0; i < pieces.Length; ++i)
+                {
+                    var piece = Activator.CreateInstance(pieceType);
+                    Set(piece, "m_name", character.Value[i]);
+                    Fill(piece, clothShading);
+                    pieces.SetValue(piece, i);
+                }
+                Set(clothShading, "m_cloth", pieces);
+                model.AddComponent<Animator>();
+                AssetRegistry.Register(string.Format("Characters/{0}.prefab", character.Key), model);
+            }
+
             var uiRoot = (Brivabex.UI.UIRoot)Prefab(typeof(Brivabex.UI.UIRoot));
             uiRoot.gameObject.AddComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = new Vector2(1920f, 1080f);
             AssetRegistry.Register("Prefabs/UI/UIRoot.prefab", uiRoot.gameObject);
@@ -69,7 +89,7 @@ namespace UnityPlayer
             appDirector.UpdateVersion = false;
 
             var gameApp = AssetRegistry.NewPrefab("GameApp");
-            var camera = new GameObject("DefaultCamera");
+            var camera = new GameObject("DefaultCamera") { tag = "MainCamera" };
             camera.transform.SetParent(gameApp.transform, false);
             camera.AddComponent<Camera>();
             s_gameAppPrefab = gameApp.AddComponent<GameApp>();
@@ -108,6 +128,26 @@ namespace UnityPlayer
                         players.SetValue(player, i);
                     }
                     Set(component, "m_players", players);
+                    break;
+                case "ScenePawn":
+                    Set(component, "m_skillConfigAssetPath", "Prefabs/Battle/Skills/{0}.asset");
+                    break;
+                case "CharacterPawn":
+                    // A character's pawns, in the order they initialize (the later ones read the
+                    // avatar and the context the first ones set).
+                    foreach (var pawn in new[] { "TransformPawn", "CharacterAnimationPawn", "CharacterSkillPawn", "CharacterBuffPawn", "CharacterFootprintPawn" })
+                        Fill(root.AddComponent(ClientType(pawn)));
+                    break;
+                case "SceneElementPawn":
+                case "ItemPawn":
+                    Fill(root.AddComponent(ClientType("TransformPawn")));
+                    break;
+                case "CameraPawn":
+                    // The camera under the rig, with its shake (played when asked for).
+                    var camera = Child(root.transform, "Camera").gameObject;
+                    camera.tag = "MainCamera";
+                    camera.AddComponent<Camera>();
+                    camera.AddComponent<DG.Tweening.DOTweenAnimation>().autoPlay = false;
                     break;
                 case "MainWindow":
                     // The pages, in the entry bar's order, hidden until their entry is chosen; a
@@ -170,7 +210,12 @@ namespace UnityPlayer
         static object Wire(FieldInfo field, Component owner, int depth)
         {
             var type = field.FieldType;
-            if (type.IsValueType || type == typeof(string) || type.IsArray || type.IsInterface)
+            // Serialized arrays and lists are empty, never null.
+            if (type.IsArray)
+                return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                return Activator.CreateInstance(type);
+            if (type.IsValueType || type == typeof(string) || type.IsInterface)
                 return null;
             if (!typeof(Object).IsAssignableFrom(type))
             {
@@ -254,7 +299,21 @@ namespace UnityPlayer
                 go.SetActive(true);
                 return true;
             }
-            return AssetStore.HasMap(name);
+            var template = AssetStore.Map(name);
+            if (template == null)
+                return false;
+            // A map scene's level statics: the level mesh (the map's extent, its depth the layers
+            // down to the dynamic stuffs' one) and the map sprite of the battle's mini map.
+            var statics = new GameObject("LevelStatics");
+            var size = new Vector3(template.Width * template.UnitSize, template.Height * template.UnitSize, template.Height * template.DepthInterval * (template.DynamicStuffsLayerIndex + 1));
+            var levelMesh = new GameObject("LevelMesh");
+            levelMesh.transform.SetParent(statics.transform, false);
+            levelMesh.AddComponent<MeshFilter>().mesh.bounds = new Bounds(size / 2f, size);
+            var holder = new GameObject("MapWidgetSpriteHolder");
+            holder.transform.SetParent(statics.transform, false);
+            var texture = new Texture2D(template.Width * 32, template.Height * 32) { name = name };
+            holder.AddComponent<Brivabex.Battle.MapWidgetSpriteHolder>().Map = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            return true;
         }
 
         /// <summary>Sets a serialized field by name, as the editor's inspector does.</summary>
