@@ -13,6 +13,8 @@
 //   axis <x> <y>                  the joystick (Horizontal, Vertical), from -1 to 1
 //   skill 1|2, abort              the battle's skill and abort buttons
 //   key <name>                    a key pressed for one frame
+//   open <Director>               create a director from its prefab, as a button of a window that
+//                                 is not in the build would (e.g. open CustomBattleLayoutDirector)
 //   quit                          quit the player
 using System;
 using System.Globalization;
@@ -61,6 +63,8 @@ namespace UnityPlayer
                         return Button("Skill" + rest);
                     case "abort":
                         return Button("Abort");
+                    case "open":
+                        return Open(rest);
                     case "key":
                         Input.PressKey(rest);
                         return null;
@@ -68,7 +72,7 @@ namespace UnityPlayer
                         Application.Quit();
                         return null;
                     default:
-                        return "Unknown command '" + parts[0] + "' (show, buttons, set, toggle, press, axis, skill, abort, key, quit)";
+                        return "Unknown command '" + parts[0] + "' (show, buttons, set, toggle, press, drag, axis, skill, abort, key, open, quit)";
                 }
             }
             catch (System.Reflection.TargetInvocationException e)
@@ -81,6 +85,16 @@ namespace UnityPlayer
             {
                 return string.Format("{0}: {1}", e.GetType().Name, e.Message);
             }
+        }
+
+        // GameDirector.Create<T>(), as TelbebexGameplayDirector opens the battle layout editor.
+        static string Open(string name)
+        {
+            var type = Prefabs.ClientType(name);
+            if (type == null || !type.IsSubclassOf(typeof(Brivabex.App.GameDirector)) || type.IsAbstract)
+                return "No director '" + name + "'";
+            typeof(Brivabex.App.GameDirector).GetMethod("Create", Type.EmptyTypes).MakeGenericMethod(type).Invoke(null, null);
+            return null;
         }
 
         static string Set(string rest)

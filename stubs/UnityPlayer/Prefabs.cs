@@ -149,6 +149,37 @@ namespace UnityPlayer
                     camera.AddComponent<Camera>();
                     camera.AddComponent<DG.Tweening.DOTweenAnimation>().autoPlay = false;
                     break;
+                case "InBattleWindow":
+                    // The score panel's columns: a row per child of Grid (the column's capacity,
+                    // PersonalScoreDetailWidget's 12); the second column hidden until needed.
+                    var detail = Child(root.transform, "PersonalScoreDetail");
+                    foreach (var list in new[] { "FirstList", "SecondList" })
+                    {
+                        var grid = Child(Child(detail, list), "Grid");
+                        for (int i = 0; i < 12; ++i)
+                            Child(grid, "Item" + i);
+                    }
+                    detail.Find("SecondList").gameObject.SetActive(false);
+                    break;
+                case "CustomBattleLayoutDirector":
+                    // The layout the editor starts from: the battle window's controls (its
+                    // CustomLayout children), places as fractions of the screen, sizes in cm.
+                    Set(component, "m_defaultJson", "{\"Name\":\"Default\",\"Elements\":[{\"Name\":\"Skill1\",\"CmSize\":2.0,\"Position\":{\"x\":0.8,\"y\":0.15}},"
+                        + "{\"Name\":\"Skill2\",\"CmSize\":2.0,\"Position\":{\"x\":0.9,\"y\":0.3}},{\"Name\":\"Abort\",\"CmSize\":1.5,\"Position\":{\"x\":0.7,\"y\":0.1}}]}");
+                    break;
+                case "CustomBattleLayoutWindow":
+                    // The scale slider, and the controls to place under Anchor, each with its
+                    // highlight, kept below the top separator (the middle of the screen).
+                    Child(Child(root.transform, "Controls"), "ScaleSlider").gameObject.AddComponent<UnityEngine.UI.Slider>();
+                    var separator = (RectTransform)Child(root.transform, "TopSeparator");
+                    var anchor = Child(root.transform, "Anchor");
+                    foreach (var control in new[] { "Skill1", "Skill2", "Abort" })
+                    {
+                        var item = Child(anchor, control);
+                        Child(item, "Highlight").gameObject.SetActive(false);
+                        Set(item.gameObject.AddComponent(ClientType("CustomBattleLayoutItem")), "m_topSeparator", separator);
+                    }
+                    break;
                 case "MainWindow":
                     // The pages, in the entry bar's order, hidden until their entry is chosen; a
                     // gameplay entry on the battle page.

@@ -1,0 +1,112 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Brivabex.App;
+using UnityEngine;
+using UnityPlayer;
+using Xunit;
+
+using BattleScene = Brivabex.Protocol.Battle.BattleScene;
+using Character = Brivabex.Protocol.Battle.Character;
+using Item = Brivabex.Protocol.Battle.Item;
+using SPPotion = Brivabex.Protocol.Battle.SPPotion;
+
+namespace Brivabex.Tests
+{
+    /// <summary>
+    /// The battle jobs of the client, driven frame by frame as the host drives them (one process,
+    /// see ClientProcess).
+    /// </summary>
+    [Collection("Client")]
+    public class BattleJobsTests
+    {
+        const float LoadingSeconds = 3000f;
+
+        readonly ClientProcess m_process;
+
+        public BattleJobsTests(ClientProcess process)
+        {
+            m_process = process;
+        }
+
+        static bool Open(string window)
+        {
+            return Screens.Find(window) != null;
+        }
+
+        static string Press(string command)
+        {
+            return Commands.Execute("press " + command);
+        }
+
+        static string Shown(string window, string path)
+        {
+            string value;
+            return Screens.Controls(Screens.Find(window)).TryGetValue(path, out value) ? value : null;
+        }
+
+        // The BattleUser of the running BattleRootDirector (on the director's prefab, under GameApp).
+        static object BattleUserProperty(string name)
+        {
+            var type = typeof(GameApp).Assembly.GetType("Brivabex.Battle.BattleUser");
+            var user = GameApp.Instance.transform.Cast<Transform>().SelectMany(t => t.GetComponents<Component>()).First(c => type.IsInstanceOfType(c));
+            return type.GetProperty(name).GetValue(user);
+        }
+
+        [Fact]
+        public void StandaloneBattle_SelectionPlayGameOverScoresAndReturn()
+        {
+            Player.Boot("BattleRootDirector");
+            Assert.True(Player.RunUntil(() => Open("CharacterSelectionWindow"), LoadingSeconds));
+            Assert.Null(Press("CharacterSelectionWindow.OnClickWidget HeiMao"));
+            Player.Run(0.2f);
+            Assert.Equal("Hei Mao", Shown("CharacterWindow", "LargeName"));
+            Assert.Null(Press("OnClickStart"));
+            Assert.True(Player.RunUntil(() => Open("InBattleWindow") && BattleUserProperty("LocalCharacter") != null, 20f));
+
+            var scene = (BattleScene)BattleUserProperty("Scene");
+            var local = (Character)BattleUserProperty("LocalCharacter");
+            Assert.Equal("HeiMao", local.Template.Id);
+
+            // The joystick moves the local character; the skill button starts its skill.
+            var start = local.Transform.Position;
+            Assert.Null(Commands.Execute("axis 1 0"));
+            Player.Run(1f);
+            Assert.Null(Commands.Execute("axis 0 0"));
+            Assert.True(local.Transform.Position.X > start.X + 0.5f, "moved from " + start.X + " to " + local.Transform.Position.X);
+            // Skill 1 is the player skill; a skill needs SP: steer to the nearest SP potion until one is drunk.
+            Assert.True(Player.RunUntil(() =>
+            {
+                var potion = scene.FindEntities<Item, SPPotion>().Select(p => p.Entity.FindComponent<Brivabex.Protocol.Battle.Transform>().Position)
+                    .OrderBy(p => (p - local.Transform.Position).Length()).First();
+                var way = potion - local.Transform.Position;
+                Commands.Execute(string.Format(CultureInfo.InvariantCulture, "axis {0} {1}", way.X / way.Length(), way.Y / way.Length()));
+                return local.SkillManager.SP > 0;
+            }, 30f));
+            Assert.Null(Commands.Execute("axis 0 0"));
+            Assert.True(local.PlayerSkill.IsIdle);
+            Assert.Null(Commands.Execute("skill 1"));
+            Player.Run(0.2f);
+            Assert.False(local.PlayerSkill.IsIdle);
+
+            // The AI players play the game out.
+            Assert.True(Player.RunUntil(() => scene.GameManager.ProcessController.IsGameOver, 200f));
+            Player.Run(0.5f);
+            Assert.Contains(scene.Players, p => p.IsAI && p.ScoreManager.Score > 0);
+            // The score panel: the players ranked, and the teams' result.
+            Assert.Equal("1", Shown("InBattleWindow", "PersonalScoreDetail/FirstList/Grid/Item0/Rank"));
+            Assert.Equal("4", Shown("InBattleWindow", "PersonalScoreDetail/FirstList/Grid/Item3/Rank"));
+            Assert.Matches("Cats [0-9]+.* : .*[0-9]+ Mice", Shown("InBattleWindow", "GameOver/Title"));
+
+            // Closing the score panel returns to the launch scene; the entry director is done, so
+            // the application ends.
+            lock (m_process.Log)
+                m_process.Log.Clear();
+            Assert.Null(Press("OnClickCloseReward"));
+            Assert.True(Player.RunUntil(() => !Open("InBattleWindow") && GameObject.Find("LevelStatics") == null, 5f));
+            Player.Run(0.5f);
+            lock (m_process.Log)
+                Assert.Contains(m_process.Log, l => l.Contains("Application ends because no more game director"));
+        }
+    }
+}
