@@ -169,9 +169,10 @@ namespace UnityPlayer
                     break;
                 case "CustomBattleLayoutWindow":
                     // The scale slider, and the controls to place under Anchor, each with its
-                    // highlight, kept below the top separator (the middle of the screen).
+                    // highlight, kept below the top separator (half the 1080 canvas up).
                     Child(Child(root.transform, "Controls"), "ScaleSlider").gameObject.AddComponent<UnityEngine.UI.Slider>();
                     var separator = (RectTransform)Child(root.transform, "TopSeparator");
+                    separator.anchoredPosition = new Vector2(0f, 540f);
                     var anchor = Child(root.transform, "Anchor");
                     foreach (var control in new[] { "Skill1", "Skill2", "Abort" })
                     {

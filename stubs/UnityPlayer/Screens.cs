@@ -3,6 +3,7 @@
 // (Event_On... methods) that its buttons call.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -59,7 +60,8 @@ namespace UnityPlayer
             return window.GetType().Name;
         }
 
-        /// <summary>The controls of a window: path -> what it shows ("text", "= input", "[x]").</summary>
+        /// <summary>The controls of a window: path -> what it shows ("text", "= input", "[x]", a
+        /// slider's "&lt;0.50&gt;", a draggable's "at (x, y) size w x h").</summary>
         public static Dictionary<string, string> Controls(Window window)
         {
             var controls = new Dictionary<string, string>();
@@ -69,7 +71,13 @@ namespace UnityPlayer
                 var input = go.GetComponents<InputField>().FirstOrDefault();
                 var toggle = go.GetComponents<Toggle>().FirstOrDefault();
                 var text = go.GetComponents<Text>().FirstOrDefault();
-                if (input != null)
+                var slider = go.GetComponents<Slider>().FirstOrDefault();
+                var dragged = go.GetComponents<MonoBehaviour>().OfType<UnityEngine.EventSystems.IDragHandler>().Any() ? go.transform as RectTransform : null;
+                if (slider != null)
+                    controls[pair.Key] = string.Format(CultureInfo.InvariantCulture, "<{0:0.00}>", slider.value);
+                else if (dragged != null)
+                    controls[pair.Key] = string.Format(CultureInfo.InvariantCulture, "at ({0:0}, {1:0}) size {2:0}x{3:0}", dragged.anchoredPosition.x, dragged.anchoredPosition.y, dragged.sizeDelta.x, dragged.sizeDelta.y);
+                else if (input != null)
                     controls[pair.Key] = "= " + input.text;
                 else if (toggle != null)
                     controls[pair.Key] = toggle.isOn ? "[x]" : "[ ]";

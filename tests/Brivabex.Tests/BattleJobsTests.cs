@@ -108,5 +108,39 @@ namespace Brivabex.Tests
             lock (m_process.Log)
                 Assert.Contains(m_process.Log, l => l.Contains("Application ends because no more game director"));
         }
+
+        [Fact]
+        public void CustomBattleLayout_MoveAndScaleSaveResetAndCancel()
+        {
+            Player.Boot("RootDirector");
+            Assert.True(Player.RunUntil(() => Open("LoginWindow"), LoadingSeconds));
+            Assert.Null(Commands.Execute("open CustomBattleLayoutDirector"));
+            Player.Run(0.2f);
+            Assert.Equal("at (1536, 162) size 113x113", Shown("CustomBattleLayoutWindow", "Anchor/Skill1"));
+
+            // Drag selects the item and moves it; the slider scales the selection.
+            Assert.Null(Commands.Execute("drag CustomBattleLayoutWindow/Anchor/Skill1 -100 50"));
+            Assert.Null(Commands.Execute("set CustomBattleLayoutWindow/Controls/ScaleSlider 1"));
+            Player.Run(0.1f);
+            Assert.Equal("at (1436, 212) size 340x340", Shown("CustomBattleLayoutWindow", "Anchor/Skill1"));
+
+            // Reset goes back to the default layout; Save keeps the layout in PlayerPrefs.
+            Assert.Null(Press("OnClickReset"));
+            Assert.Equal("at (1536, 162) size 113x113", Shown("CustomBattleLayoutWindow", "Anchor/Skill1"));
+            Assert.Null(Commands.Execute("drag CustomBattleLayoutWindow/Anchor/Abort 20 700"));
+            Assert.Null(Press("OnClickSave"));
+            Assert.True(Player.RunUntil(() => !Open("CustomBattleLayoutWindow"), 1f));
+            var json = PlayerPrefs.GetString("CustomBattleLayout", "");
+            Assert.Matches("\"Name\": \"Abort\",\\s*\"CmSize\": 1.5[0-9]*,\\s*\"Position\": \\{\\s*\"x\": 0.71[0-9]*,\\s*\"y\": 0.5\\s", json);
+
+            // The saved layout is where the editor starts; Cancel leaves it as it was.
+            Assert.Null(Commands.Execute("open CustomBattleLayoutDirector"));
+            Player.Run(0.2f);
+            Assert.Equal("at (1364, 540) size 85x85", Shown("CustomBattleLayoutWindow", "Anchor/Abort"));
+            Assert.Null(Commands.Execute("drag CustomBattleLayoutWindow/Anchor/Abort -300 -100"));
+            Assert.Null(Press("OnClickCancel"));
+            Assert.True(Player.RunUntil(() => !Open("CustomBattleLayoutWindow"), 1f));
+            Assert.Equal(json, PlayerPrefs.GetString("CustomBattleLayout", ""));
+        }
     }
 }
