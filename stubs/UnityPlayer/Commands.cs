@@ -129,6 +129,16 @@ namespace UnityPlayer
             if (toggle.isOn == on)
                 return null;
             toggle.isOn = on;
+            // The toggles under a "Toggles" object form a group: one on at a time.
+            if (on && go.transform.parent != null && go.transform.parent.name == "Toggles")
+            {
+                foreach (Transform sibling in go.transform.parent)
+                {
+                    var other = sibling.GetComponent<UnityEngine.UI.Toggle>();
+                    if (sibling != go.transform && other != null)
+                        other.isOn = false;
+                }
+            }
             ValueChanged(go, toggle);
             return null;
         }

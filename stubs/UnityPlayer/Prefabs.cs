@@ -121,8 +121,22 @@ namespace UnityPlayer
                     }
                     Child(pages.Find("Battle"), "CheeseGrabbing");
                     break;
+                case "BattleStartupWindow":
+                    // Two toggle groups named after the window's Camp and Players values, the
+                    // first of each on.
+                    ToggleGroup(root.transform, "Camps/Toggles", "Whatever", "Cats", "Mice");
+                    ToggleGroup(root.transform, "Players/Toggles", "Whatever", "Small", "Medium", "Large");
+                    break;
             }
             return component;
+        }
+
+        static void ToggleGroup(Transform parent, string path, params string[] names)
+        {
+            foreach (var part in path.Split('/'))
+                parent = Child(parent, part);
+            for (int i = 0; i < names.Length; ++i)
+                Child(parent, names[i]).gameObject.AddComponent<UnityEngine.UI.Toggle>().isOn = i == 0;
         }
 
         /// <summary>The window prefab a director's prefab holds: XDirector has an XWindow.</summary>

@@ -56,10 +56,11 @@ namespace Brivabex.Main
 			}
 
 			// The scene name is set only when the server reports a started battle, so an aborted
-			// or failed queue leaves it null and no battle director is pushed.
+			// or failed queue leaves it null and no battle director is pushed. Yielded, it is
+			// pushed and waited on: the end of this coroutine would end the director first.
 			if (m_battleSceneName != null)
 			{
-				PushDirector = Brivabex.Battle.BattleRootDirector.CreateNetwork(m_battleServerAddress, AppRuntime.User.Entity.UserId, m_battleServerToken, m_battleSceneName);
+				yield return Brivabex.Battle.BattleRootDirector.CreateNetwork(m_battleServerAddress, AppRuntime.User.Entity.UserId, m_battleServerToken, m_battleSceneName);
 			}
 		}
 
