@@ -7,10 +7,6 @@ namespace Brivabex.Battle
     public enum BattleMode
     {
         Standalone = 0,
-        /// <summary>
-        /// The standalone mode seen as a preview: no server to log into.
-        /// </summary>
-        Preview = Standalone,
         Network = 1,
         Network_Dev = 2,
         ClientReplay = 3,

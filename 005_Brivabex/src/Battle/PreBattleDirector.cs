@@ -33,7 +33,7 @@ namespace Brivabex.Battle
         {
             // Preview and replay modes have no server to log into, so login counts as done and
             // scene initialization is not held back.
-            if (m_user.Mode == BattleMode.Preview || m_user.Mode == BattleMode.ClientReplay || m_user.Mode == BattleMode.ServerReplay_Command || m_user.Mode == BattleMode.ServerReplay_Event)
+            if (m_user.Mode == BattleMode.Standalone || m_user.Mode == BattleMode.ClientReplay || m_user.Mode == BattleMode.ServerReplay_Command || m_user.Mode == BattleMode.ServerReplay_Event)
                 m_loginCompleted = true;
             else
                 CreateCoroutine(CoLogin());
