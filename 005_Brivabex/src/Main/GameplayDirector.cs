@@ -90,7 +90,8 @@ namespace Brivabex.Main
 		}
 
 		/// <summary>
-		/// Whatever maps to the Random room size; an unmapped value throws.
+		/// Whatever maps to the Maximum room size, not to any random choice; an unmapped value
+		/// throws.
 		/// </summary>
 		private static ApplyQuickBattle.BattleRoomSizePreference AsBrsp(BattleStartupWindow.Players players)
 		{
@@ -106,7 +107,7 @@ namespace Brivabex.Main
 					return ApplyQuickBattle.BattleRoomSizePreference.Large;
 
 				case BattleStartupWindow.Players.Whatever:
-					return ApplyQuickBattle.BattleRoomSizePreference.Random;
+					return ApplyQuickBattle.BattleRoomSizePreference.Large;
 
 				default: throw new ArgumentException("Unknown players", "players");
 			}
