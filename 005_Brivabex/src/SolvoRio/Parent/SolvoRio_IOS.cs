@@ -77,10 +77,6 @@ namespace SolvoRio.Parent
 
 		public void InitGASDK (string gameid,string gameName,bool isLandScape)
 		{
-			InitIXTAVIA (gameid, gameName, isLandScape);
-		}
-		public void InitIXTAVIA (string gameid,string gameName,bool isLandScape)
-		{
 			//设置回调
 			SetListener("SolvoRioListener");
 			// An empty id is only logged, and the native init call is still made.

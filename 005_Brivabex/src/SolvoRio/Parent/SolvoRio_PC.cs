@@ -7,10 +7,6 @@ namespace SolvoRio.Parent
 	{
 		public void InitGASDK (string gameid,string gameName,bool isLandScape)
 		{
-			InitIXTAVIA (gameid, gameName, isLandScape);
-		}
-		public void InitIXTAVIA (string gameid,string gameName,bool isLandScape)
-		{
 			Debug.Log ("PC Event InitIXTAVIA!");
 		}
 		public void Login(bool isAutologin)
