@@ -15,7 +15,6 @@ namespace Brivabex.Bundles
     {
         class Bundle
         {
-            public string Name;
             public int RefCount;
         }
 
@@ -96,22 +95,16 @@ namespace Brivabex.Bundles
             }
         }
 
-        string m_dataDirectory;
-        string m_streamingDirectory;
-        string m_extension;
         string m_language;
         Dictionary<string, Bundle> m_bundles = new Dictionary<string, Bundle>();
         bool m_disposedBundles;
 
-        /// <param name="dataDirectory">下载的bundle目录</param>
-        /// <param name="streamingDirectory">包内的bundle目录</param>
-        /// <param name="extension">bundle文件扩展名</param>
+        /// <param name="dataDirectory">下载的bundle目录（资产从引擎的资源库加载，不读它）</param>
+        /// <param name="streamingDirectory">包内的bundle目录（同上）</param>
+        /// <param name="extension">bundle文件扩展名（同上）</param>
         /// <param name="language">替换路径中"*"的语言</param>
         public AssetDepot(string dataDirectory, string streamingDirectory, string extension, string language)
         {
-            m_dataDirectory = dataDirectory;
-            m_streamingDirectory = streamingDirectory;
-            m_extension = extension;
             m_language = language;
         }
 
@@ -124,7 +117,7 @@ namespace Brivabex.Bundles
                 var asset = Resources.Load<T>(assetPath);
                 if (asset == null)
                     throw new FileNotFoundException(string.Format("Asset '{0}' of type {1} not found", assetPath, typeof(T).Name), assetPath);
-                return new AssetRef<T>(asset, assetPath, locker);
+                return new AssetRef<T>(asset, locker);
             }
             catch
             {
@@ -146,7 +139,7 @@ namespace Brivabex.Bundles
             Bundle bundle;
             if (!m_bundles.TryGetValue(bundleName, out bundle))
             {
-                bundle = new Bundle { Name = bundleName };
+                bundle = new Bundle();
                 m_bundles.Add(bundleName, bundle);
             }
             return new BundleLocker(this, bundle);
