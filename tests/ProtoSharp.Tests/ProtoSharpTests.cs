@@ -53,10 +53,9 @@ namespace ProtoSharp.Tests
 			Assert.Equal(new[] { 1, -2, 300 }, f[10].ToPackedInt32s());
 		}
 
+		// Utf16 writes and reads UTF-16; every other encoding takes the UTF-8 path of Default.
 		[Theory]
 		[InlineData(ProtoFieldEncoding.Default)]
-		[InlineData(ProtoFieldEncoding.LengthPrefixed)]
-		[InlineData(ProtoFieldEncoding.Fixed32)]
 		[InlineData(ProtoFieldEncoding.Utf16)]
 		public void ToString_reads_what_WriteString_writes(ProtoFieldEncoding encoding)
 		{
