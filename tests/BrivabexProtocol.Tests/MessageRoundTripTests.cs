@@ -11,7 +11,6 @@ using Dvm;
 using ProtoSharp;
 using Xunit;
 using BattleEvent = Brivabex.Protocol.Battle.Event;
-using Event = Brivabex.Protocol.EventSourcing.Event;
 
 namespace Brivabex.Protocol.Tests
 {
@@ -58,6 +57,10 @@ namespace Brivabex.Protocol.Tests
                 .Select(f => new object[] { f.Name, (uint)f.GetRawConstantValue() });
         }
 
+        /// <summary>
+        /// Every field is filled down the base chain, so a derived event also shows that it keeps
+        /// its own id and its base EntityId, Sequence and Timestamp.
+        /// </summary>
         [Theory]
         [MemberData(nameof(RegisteredIds))]
         public void RegisteredMessageRoundTripsThroughBasicMessage(string name, uint id)
@@ -76,23 +79,11 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
-        public void RequestCarryingLoginUserComesBackWhole()
+        public void RequestAndResponseCarryTheirMessagesWhole()
         {
             var serializers = ProtocolSerializersFixture.Serializers;
             var login = (LoginUser)Fill(typeof(LoginUser), 0);
             var request = new RequestMessage { Sequence = 300, Message = login.BasicMessage };
-
-            var back = Assert.IsType<RequestMessage>(serializers.Deserialize(BasicMessage.Create(request.BasicMessage.ToBytes())));
-
-            Assert.Equal(300u, back.Sequence);
-            Assert.Equal(ProtocolMessages.LoginUser, back.Message.Id);
-            AssertSame(login, Assert.IsType<LoginUser>(serializers.Deserialize(back.Message)), "LoginUser");
-        }
-
-        [Fact]
-        public void ResponseCarryingLoginUserAckWithSnapshotComesBackWhole()
-        {
-            var serializers = ProtocolSerializersFixture.Serializers;
             var ack = new LoginUserAck
             {
                 R = LoginUserAck.Result.Ok,
@@ -101,28 +92,15 @@ namespace Brivabex.Protocol.Tests
             };
             var response = new ResponseMessage { Sequence = 7, Message = ack.BasicMessage };
 
-            var back = Assert.IsType<ResponseMessage>(serializers.Deserialize(BasicMessage.Create(response.BasicMessage.ToBytes())));
+            var requestBack = Assert.IsType<RequestMessage>(serializers.Deserialize(BasicMessage.Create(request.BasicMessage.ToBytes())));
+            var responseBack = Assert.IsType<ResponseMessage>(serializers.Deserialize(BasicMessage.Create(response.BasicMessage.ToBytes())));
 
-            Assert.Equal(7u, back.Sequence);
-            var ackBack = Assert.IsType<LoginUserAck>(serializers.Deserialize(back.Message));
+            Assert.Equal(300u, requestBack.Sequence);
+            AssertSame(login, Assert.IsType<LoginUser>(serializers.Deserialize(requestBack.Message)), "LoginUser");
+            Assert.Equal(7u, responseBack.Sequence);
+            var ackBack = Assert.IsType<LoginUserAck>(serializers.Deserialize(responseBack.Message));
             Assert.NotNull(ackBack.UserSnapshot);
             AssertSame(ack, ackBack, "LoginUserAck");
-        }
-
-        [Fact]
-        public void DerivedEventKeepsItsOwnIdAndBaseFields()
-        {
-            var serializers = ProtocolSerializersFixture.Serializers;
-            var aborted = new QuickBattleAbortedEvent { EntityId = 1UL << 40, Sequence = 12, Timestamp = -1234567890123 };
-
-            var basic = aborted.BasicMessage;
-            var back = Assert.IsType<QuickBattleAbortedEvent>(serializers.Deserialize(BasicMessage.Create(basic.ToBytes())));
-
-            Assert.Equal(ProtocolMessages.QuickBattleAbortedEvent, basic.Id);
-            Assert.Equal(ProtocolMessages.Event, new Event { EntityId = 1 }.BasicMessage.Id);
-            Assert.Equal(1UL << 40, back.EntityId);
-            Assert.Equal(12UL, back.Sequence);
-            Assert.Equal(-1234567890123, back.Timestamp);
         }
 
         [Fact]
