@@ -5,6 +5,7 @@ using Brivabex.App;
 using UnityEngine;
 using UnityPlayer;
 using Xunit;
+using static Brivabex.Tests.Ui;
 
 using BattleScene = Brivabex.Protocol.Battle.BattleScene;
 using Character = Brivabex.Protocol.Battle.Character;
@@ -20,29 +21,11 @@ namespace Brivabex.Tests
     [Collection("Client")]
     public class BattleJobsTests
     {
-        const float LoadingSeconds = 3000f;
-
         readonly ClientProcess m_process;
 
         public BattleJobsTests(ClientProcess process)
         {
             m_process = process;
-        }
-
-        static bool Open(string window)
-        {
-            return Screens.Find(window) != null;
-        }
-
-        static string Press(string command)
-        {
-            return Commands.Execute("press " + command);
-        }
-
-        static string Shown(string window, string path)
-        {
-            string value;
-            return Screens.Controls(Screens.Find(window)).TryGetValue(path, out value) ? value : null;
         }
 
         // The BattleUser of the running BattleRootDirector (on the director's prefab, under GameApp).

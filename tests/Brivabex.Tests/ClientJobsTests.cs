@@ -8,6 +8,7 @@ using Brivabex.Protocol.Messages;
 using UnityEngine;
 using UnityPlayer;
 using Xunit;
+using static Brivabex.Tests.Ui;
 
 namespace Brivabex.Tests
 {
@@ -42,34 +43,41 @@ namespace Brivabex.Tests
     {
     }
 
-    [Collection("Client")]
-    public class ClientJobsTests
+    /// <summary>
+    /// What the client tests read from and type into the player's windows.
+    /// </summary>
+    static class Ui
     {
         // The data load runs on the client's own thread while frames go on: a long bound in game
         // time, left as soon as the window is up.
-        const float LoadingSeconds = 3000f;
+        public const float LoadingSeconds = 3000f;
 
+        public static bool Open(string window)
+        {
+            return Screens.Find(window) != null;
+        }
+
+        public static string Press(string command)
+        {
+            return Commands.Execute("press " + command);
+        }
+
+        public static string Shown(string window, string path)
+        {
+            string value;
+            var w = Screens.Find(window);
+            return w != null && Screens.Controls(w).TryGetValue(path, out value) ? value : null;
+        }
+    }
+
+    [Collection("Client")]
+    public class ClientJobsTests
+    {
         readonly ClientProcess m_process;
 
         public ClientJobsTests(ClientProcess process)
         {
             m_process = process;
-        }
-
-        static bool Open(string window)
-        {
-            return Screens.Find(window) != null;
-        }
-
-        static string Press(string command)
-        {
-            return Commands.Execute("press " + command);
-        }
-
-        static string Shown(string window, string path)
-        {
-            string value;
-            return Screens.Controls(Screens.Find(window)).TryGetValue(path, out value) ? value : null;
         }
 
         [Fact]

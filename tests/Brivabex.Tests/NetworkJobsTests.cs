@@ -15,6 +15,7 @@ using UnityPlayer;
 
 using Player = UnityPlayer.Player;
 using Xunit;
+using static Brivabex.Tests.Ui;
 
 namespace Brivabex.Tests
 {
@@ -25,30 +26,11 @@ namespace Brivabex.Tests
     [Collection("Client")]
     public class NetworkJobsTests
     {
-        const float LoadingSeconds = 3000f;
-
         readonly ClientProcess m_process;
 
         public NetworkJobsTests(ClientProcess process)
         {
             m_process = process;
-        }
-
-        static bool Open(string window)
-        {
-            return Screens.Find(window) != null;
-        }
-
-        static string Press(string command)
-        {
-            return Commands.Execute("press " + command);
-        }
-
-        static string Shown(string window, string path)
-        {
-            string value;
-            var w = Screens.Find(window);
-            return w != null && Screens.Controls(w).TryGetValue(path, out value) ? value : null;
         }
 
         /// <summary>
