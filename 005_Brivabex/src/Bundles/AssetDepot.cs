@@ -117,7 +117,7 @@ namespace Brivabex.Bundles
                 var asset = Resources.Load<T>(assetPath);
                 if (asset == null)
                     throw new FileNotFoundException(string.Format("Asset '{0}' of type {1} not found", assetPath, typeof(T).Name), assetPath);
-                return new AssetRef<T>(asset, locker);
+                return new AssetRef<T>(asset, assetPath, locker);
             }
             catch
             {

@@ -10,9 +10,10 @@ namespace Brivabex.Bundles
     {
         IDisposable m_bundleLocker;
 
-        internal AssetRef(T asset, IDisposable bundleLocker)
+        internal AssetRef(T asset, string assetPath, IDisposable bundleLocker)
         {
             Asset = asset;
+            AssetPath = assetPath;
             m_bundleLocker = bundleLocker;
         }
 
@@ -20,6 +21,11 @@ namespace Brivabex.Bundles
         /// 资产。
         /// </summary>
         public T Asset { get; private set; }
+
+        /// <summary>
+        /// 资产路径（语言通配符"*"已替换）。
+        /// </summary>
+        public string AssetPath { get; private set; }
 
         public void Dispose()
         {

@@ -240,26 +240,26 @@ namespace SolvoRio.Parent
 			switch (what) {
 			// Four actions share the login handler, which receives the native code and msg
 			// unchanged.
-			case (int)SolvoRioType.NORRAVEL_LOGIN:
-			case (int)SolvoRioType.NORRAVEL_ACCOUNT_BIND:
-			case (int)SolvoRioType.NORRAVEL_REALNAME_AUTH:
-			case (int)SolvoRioType.NORRAVEL_SCANCODE_LOGIN:
+			case (int)SDKActionDefine.ACTION_CALLBACK_LOGIN:
+			case (int)SDKActionDefine.ACTION_CALLBACK_VIEW_DESTROY:
+			case (int)SDKActionDefine.ACTION_CALLBACK_GUEST_LOGIN:
+			case (int)SDKActionDefine.ACTION_CALLBACK_MAIN_SHOW:
 				SolvoRioEngine.LoginResult (retCode, msg);
 				break;
-			case (int)SolvoRioType.NORRAVEL_PAY:
+			case (int)SDKActionDefine.ACTION_CALLBACK_PAY:
 				SolvoRioEngine.PayResult (retCode, msg);
 				break;
-			case (int)SolvoRioType.NORRAVEL_INIT:
+			case (int)SDKActionDefine.ACTION_CALLBACK_INIT:
 				SolvoRioEngine.InitResult (retCode);
 				break;
-			case (int)SolvoRioType.NORRAVEL_LOGOUT:
+			case (int)SDKActionDefine.ACTION_CALLBACK_LOGOUT:
 				// Logout and exit hand their handlers the action id, not the code field.
-				SolvoRioEngine.LogoutResult ((int)SolvoRioType.NORRAVEL_LOGOUT);
+				SolvoRioEngine.LogoutResult ((int)SDKActionDefine.ACTION_CALLBACK_LOGOUT);
 				break;
-			case (int)SolvoRioType.NORRAVEL_QUIT:
-				SolvoRioEngine.QuitGameResult ((int)SolvoRioType.NORRAVEL_QUIT);
+			case (int)SDKActionDefine.ACTION_CALLBACK_EXIT:
+				SolvoRioEngine.QuitGameResult ((int)SDKActionDefine.ACTION_CALLBACK_EXIT);
 				break;
-			case (int)SolvoRioType.NORRAVEL_OFFLINE_LOGIN:
+			case (int)SDKActionDefine.ACTION_CALLBACK_OFFLINE_LOGIN:
 				SolvoRioEngine.OfflineLoginResult(retCode,msg);
 				break;
 			}
