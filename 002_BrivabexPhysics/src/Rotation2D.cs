@@ -31,12 +31,12 @@ namespace Brivabex.Physics
 
         public Vector2D Rotate(Vector2D v)
         {
-            return new Vector2D(C * v.X - S * v.Y, S * v.X + C * v.Y);
+            return MathUtils.Mul(ref this, v);
         }
 
         public Vector2D InverseRotate(Vector2D v)
         {
-            return new Vector2D(C * v.X + S * v.Y, -S * v.X + C * v.Y);
+            return MathUtils.MulT(ref this, v);
         }
     }
 }

@@ -16,12 +16,12 @@ namespace Brivabex.Physics
 
         public Vector2D Transform(Vector2D v)
         {
-            return Q.Rotate(v) + P;
+            return MathUtils.Mul(ref this, v);
         }
 
         public Vector2D InverseTransform(Vector2D v)
         {
-            return Q.InverseRotate(v - P);
+            return MathUtils.MulT(ref this, ref v);
         }
     }
 }
