@@ -63,17 +63,17 @@ namespace Brivabex.Physics
 
         public static Vector2D Cross(Vector2D a, float s)
         {
-            return new Vector2D(s * a.Y, -s * a.X);
+            return MathUtils.Cross(ref a, ref s);
         }
 
         public static Vector2D Min(Vector2D a, Vector2D b)
         {
-            return new Vector2D(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y));
+            return MathUtils.Min(ref a, ref b);
         }
 
         public static Vector2D Max(Vector2D a, Vector2D b)
         {
-            return new Vector2D(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+            return MathUtils.Max(ref a, ref b);
         }
 
         public static float Distance(Vector2D a, Vector2D b)
