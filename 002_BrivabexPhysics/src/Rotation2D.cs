@@ -12,8 +12,7 @@ namespace Brivabex.Physics
 
         public Rotation2D(float radian)
         {
-            S = (float)Math.Sin(radian);
-            C = (float)Math.Cos(radian);
+            Radian = radian;
         }
 
         /// <summary>
