@@ -30,11 +30,6 @@ namespace Brivabex.Physics
 			return writer.ToBytesBuffer();
 		}
 
-		public static byte[] SerializeObject_Static(object message)
-		{
-			return Serialize_Static((Rotation2D)message);
-		}
-
 		public byte[] Serialize(Rotation2D message)
 		{
 			return Serialize_Static(message);
@@ -79,11 +74,6 @@ namespace Brivabex.Physics
 			DeserializeFields_Static(ref message, reader);
 
 			return message;
-		}
-
-		public static object DeserializeObject_Static(byte[] buffer, int start, int length)
-		{
-			return Deserialize_Static(buffer, start, length);
 		}
 
 		public Rotation2D Deserialize(byte[] buffer, int start, int length)
