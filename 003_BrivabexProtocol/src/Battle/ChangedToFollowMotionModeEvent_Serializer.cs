@@ -83,8 +83,8 @@ namespace Brivabex.Protocol.Battle
             // The checks run only after the whole buffer has been read. Field order on the wire
             // therefore does not matter, and the first missing field, in tag order, is the one
             // reported.
-            if (!hasModifierId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1, "ModifierId"); }
-            if (!hasFollowTargetEntityId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 2, "FollowTargetEntityId"); }
+            if (!hasModifierId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1u, "ModifierId"); }
+            if (!hasFollowTargetEntityId) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 2u, "FollowTargetEntityId"); }
         }
 
         /// <summary />
@@ -93,7 +93,7 @@ namespace Brivabex.Protocol.Battle
             // An empty or null input is reported as a missing first required field rather than an
             // argument error. Callers see the same exception type they get for a buffer that is
             // non-empty but has no fields.
-            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1, "ModifierId"); }
+            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(ChangedToFollowMotionModeEvent), 1u, "ModifierId"); }
             // start must index an existing byte. A start equal to buffer.Length is rejected even
             // though length is non-zero at this point.
             if (start < 0 || start >= buffer.Length) { throw new ArgumentOutOfRangeException("start"); }

@@ -88,9 +88,9 @@ namespace Brivabex.Protocol.Battle
 
             // The checks run after the full scan and are ordered by tag. If several fields are
             // missing, only the lowest-numbered one is reported.
-            if (!hasCheeseEaterEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1, "CheeseEaterEntityId"); }
-            if (!hasCheeseEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 2, "CheeseEntityId"); }
-            if (!hasEatCompletionTime) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 3, "EatCompletionTime"); }
+            if (!hasCheeseEaterEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1u, "CheeseEaterEntityId"); }
+            if (!hasCheeseEntityId) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 2u, "CheeseEntityId"); }
+            if (!hasEatCompletionTime) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 3u, "EatCompletionTime"); }
         }
 
         /// <summary />
@@ -98,7 +98,7 @@ namespace Brivabex.Protocol.Battle
         {
             // A null buffer, an empty buffer and a zero length all surface as a missing
             // CheeseEaterEntityId, the same error a field-less payload would raise.
-            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1, "CheeseEaterEntityId"); }
+            if (buffer == null || buffer.Length == 0 || length == 0) { throw new ProtoMissingRequiredFieldException(typeof(CheeseEatingStartedEvent), 1u, "CheeseEaterEntityId"); }
             // This check runs only after the null and empty cases are ruled out, so buffer.Length
             // is safe to read here. start must point at an existing byte.
             if (start < 0 || start >= buffer.Length) { throw new ArgumentOutOfRangeException("start"); }
