@@ -982,20 +982,16 @@ namespace ProtoSharp
 		/// <summary>
 		/// Reads this current field as a value of type <see cref="System.String"/>.
 		/// </summary>
-		/// <param name="encoding">One of four values: see the remarks.</param>
+		/// <param name="encoding">The encoding: see the remarks.</param>
 		/// <returns>The value.</returns>
 		/// <remarks>
-		/// <paramref name="encoding" /> must be <see cref="F:ProtoSharp.ProtoFieldEncoding.None" /> or <see cref="F:ProtoSharp.ProtoFieldEncoding.Utf8" /> or <see cref="F:ProtoSharp.ProtoFieldEncoding.Utf16" />.
-		/// <see cref="F:ProtoSharp.ProtoFieldEncoding.None" /> is actually equal to <see cref="F:ProtoSharp.ProtoFieldEncoding.Utf8" />.
+		/// <see cref="F:ProtoSharp.ProtoFieldEncoding.Utf16" /> reads UTF-16; any other <paramref name="encoding" /> reads UTF-8.
 		/// </remarks>
 		/// <exception cref="ProtoIncorrectWireTypeException">
 		/// The expected wire type doesn't match the actual wire type.
 		/// </exception>
 		/// <exception cref="ProtoTruncatedMessageException">
 		/// There is no more data to read.
-		/// </exception>
-		/// <exception cref="System.ArgumentException">
-		/// <paramref name="encoding" /> is not one of four specified values.
 		/// </exception>
 		public string ToString(ProtoFieldEncoding encoding = ProtoFieldEncoding.Default)
 		{

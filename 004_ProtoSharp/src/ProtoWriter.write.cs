@@ -429,8 +429,7 @@ namespace ProtoSharp
         }
 
         /// <summary>
-        /// Null throws. Only Default/Utf8 (UTF-8) and Utf16 (UTF-16 little-endian) are accepted,
-        /// for empty strings too.
+        /// Null throws. Utf16 writes UTF-16 little-endian; any other encoding writes UTF-8.
         /// </summary>
         public void WriteString(int tag, string value, ProtoFieldEncoding encoding = ProtoFieldEncoding.Default)
         {
@@ -448,7 +447,6 @@ namespace ProtoSharp
 
             byte[] temp = null;
 
-            // Utf16 writes little-endian UTF-16; every other encoding writes UTF-8.
             switch (encoding)
             {
                 case ProtoFieldEncoding.Utf16:
