@@ -8,11 +8,9 @@ namespace Anima2D
     {
         [SerializeField] Color m_Color = Color.white;
         [SerializeField] int m_SortingOrder;
-        [SerializeField] string m_SortingLayerName = "Default";
 
         public Color color { get { return m_Color; } set { m_Color = value; } }
         public int sortingOrder { get { return m_SortingOrder; } set { m_SortingOrder = value; } }
-        public string sortingLayerName { get { return m_SortingLayerName; } set { m_SortingLayerName = value; } }
     }
 
     public class IkLimb2D : MonoBehaviour

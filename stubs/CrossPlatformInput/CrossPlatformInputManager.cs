@@ -10,8 +10,6 @@ namespace UnityStandardAssets.CrossPlatformInput
     public static class CrossPlatformInputManager
     {
         static readonly Dictionary<string, VirtualAxis> s_axes = new Dictionary<string, VirtualAxis>();
-        static readonly HashSet<string> s_held = new HashSet<string>();
-        static readonly Dictionary<string, int> s_downFrames = new Dictionary<string, int>();
         static readonly Dictionary<string, int> s_upFrames = new Dictionary<string, int>();
 
         public static void RegisterVirtualAxis(VirtualAxis axis)
@@ -40,18 +38,6 @@ namespace UnityStandardAssets.CrossPlatformInput
             return s_axes.TryGetValue(name, out axis) ? axis.GetValue : Input.GetAxis(name);
         }
 
-        public static bool GetButton(string name)
-        {
-            return s_held.Contains(name);
-        }
-
-        /// <summary>True during the frame after the button went down.</summary>
-        public static bool GetButtonDown(string name)
-        {
-            int frame;
-            return s_downFrames.TryGetValue(name, out frame) && frame == Time.frameCount;
-        }
-
         /// <summary>True during the frame after the button was released.</summary>
         public static bool GetButtonUp(string name)
         {
@@ -61,13 +47,10 @@ namespace UnityStandardAssets.CrossPlatformInput
 
         public static void SetButtonDown(string name)
         {
-            s_held.Add(name);
-            s_downFrames[name] = Time.frameCount + 1;
         }
 
         public static void SetButtonUp(string name)
         {
-            s_held.Remove(name);
             s_upFrames[name] = Time.frameCount + 1;
         }
 

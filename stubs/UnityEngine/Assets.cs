@@ -100,16 +100,6 @@ namespace UnityEngine
             return (T)AssetRegistry.Load(path, typeof(T));
         }
 
-        public static Object Load(string path)
-        {
-            return AssetRegistry.Load(path, typeof(Object));
-        }
-
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            return AssetRegistry.Load(path, systemTypeInstance);
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             return new AsyncOperation { m_isDone = true };
@@ -124,26 +114,16 @@ namespace UnityEngine
         {
         }
 
-        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
-        {
-        }
-
         public TextAsset(byte[] bytes)
         {
             m_bytes = bytes;
         }
 
         public byte[] bytes { get { return m_bytes; } }
-
-        public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
     }
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)Activator.CreateInstance(typeof(T), true);
-        }
     }
 
     /// <summary>An HTTP GET that runs in the background.</summary>
@@ -163,8 +143,6 @@ namespace UnityEngine
         public bool isDone { get { return m_task.IsCompleted; } }
 
         public float progress { get { return isDone ? 1f : 0f; } }
-
-        public string error { get { return m_task.IsFaulted ? m_task.Exception.InnerException.Message : null; } }
 
         public byte[] bytes { get { return m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0]; } }
 

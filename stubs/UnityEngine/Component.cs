@@ -23,8 +23,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-
         public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
 
         public T GetComponentInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
@@ -143,12 +141,6 @@ namespace UnityEngine
             if (routine != null && routine.m_owner == this) routine.Stop();
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_coroutines.ToArray())
-                if (c.m_routine == routine) c.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_coroutines.ToArray())
@@ -173,22 +165,11 @@ namespace UnityEngine
             PlayerLoop.AddInvoke(invocation);
         }
 
-        public void CancelInvoke()
-        {
-            foreach (var i in m_invokes) i.cancelled = true;
-            m_invokes.Clear();
-        }
-
         public void CancelInvoke(string methodName)
         {
             foreach (var i in m_invokes)
                 if (i.method == methodName) i.cancelled = true;
             m_invokes.RemoveAll(i => i.method == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return m_invokes.Count > 0;
         }
 
         public bool IsInvoking(string methodName)

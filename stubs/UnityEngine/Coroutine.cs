@@ -32,8 +32,6 @@ namespace UnityEngine
             m_owner.m_coroutines.Remove(this);
         }
 
-        internal bool WaitsForEndOfFrame { get { return m_wait is WaitForEndOfFrame; } }
-
         // True when the thing yielded last lets the coroutine go on now.
         internal bool Ready(bool endOfFrame)
         {
@@ -128,9 +126,5 @@ namespace UnityEngine
         public bool isDone { get { return m_isDone; } }
 
         public float progress { get { return m_isDone ? 1f : m_progress; } }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 }

@@ -16,10 +16,6 @@ namespace UnityEngine
         internal bool m_isAsset;
         Transform m_transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, false)
         {
             AttachToScene();

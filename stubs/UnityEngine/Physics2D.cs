@@ -70,8 +70,5 @@ namespace UnityEngine
             }
             return mask;
         }
-
-        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-        public static implicit operator LayerMask(int value) { return new LayerMask { m_Mask = value }; }
     }
 }

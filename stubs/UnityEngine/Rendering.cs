@@ -100,21 +100,15 @@ namespace UnityEngine
             }
             set { m_materials = (Material[])value.Clone(); }
         }
-
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
     public class SpriteRenderer : Renderer
     {
         [SerializeField] Sprite m_sprite;
         [SerializeField] Color m_color = Color.white;
-        [SerializeField] bool m_flipX;
-        [SerializeField] bool m_flipY;
 
         public Sprite sprite { get { return m_sprite; } set { m_sprite = value; } }
         public Color color { get { return m_color; } set { m_color = value; } }
-        public bool flipX { get { return m_flipX; } set { m_flipX = value; } }
-        public bool flipY { get { return m_flipY; } set { m_flipY = value; } }
     }
 
     public class LineRenderer : Renderer
@@ -242,7 +236,6 @@ namespace UnityEngine
         {
         }
 
-        public Shader shader { get { return m_shader; } set { m_shader = value; } }
         public Color color { get { return m_color; } set { m_color = value; } }
         public Vector2 mainTextureOffset { get { return m_mainTextureOffset; } set { m_mainTextureOffset = value; } }
 
@@ -276,9 +269,7 @@ namespace UnityEngine
 
     public enum RenderTextureFormat
     {
-        ARGB32 = 0,
-        Depth = 1,
-        Default = 7
+        ARGB32 = 0
     }
 
     public sealed class RenderTexture : Texture
@@ -305,8 +296,6 @@ namespace UnityEngine
         [SerializeField] float m_pixelsPerUnit = 100f;
 
         public Texture2D texture { get { return m_texture; } }
-
-        public Rect rect { get { return m_rect; } }
 
         /// <summary>Centred on the pivot, in world units.</summary>
         public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(m_rect.width / m_pixelsPerUnit, m_rect.height / m_pixelsPerUnit, 0f)); } }
@@ -379,7 +368,6 @@ namespace UnityEngine
 
     public static class Graphics
     {
-        public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat) { }
     }
 

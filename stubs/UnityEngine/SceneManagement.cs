@@ -8,8 +8,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single,
-        Additive
+        Single
     }
 
     public struct Scene
@@ -53,11 +52,6 @@ namespace UnityEngine.SceneManagement
         /// <summary>Loads at the end of the next frame, as the engine loads a scene in a later frame
         /// than the call.</summary>
         public static void LoadScene(string sceneName)
-        {
-            LoadSceneAsync(sceneName);
-        }
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             LoadSceneAsync(sceneName);
         }

@@ -194,24 +194,6 @@ namespace UnityEngine
             get { return m_parent != null ? Vector3.Scale(m_parent.lossyScale, m_localScale) : m_localScale; }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        }
-
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-            set { rotation = Quaternion.FromToRotation(Vector3.forward, value); }
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             for (Transform t = this; t != null; t = t.m_parent)
@@ -312,12 +294,6 @@ namespace UnityEngine
         {
             get { return m_anchorMax; }
             set { m_anchorMax = value; }
-        }
-
-        public Vector2 pivot
-        {
-            get { return m_pivot; }
-            set { m_pivot = value; }
         }
 
         public Vector2 offsetMin

@@ -14,7 +14,6 @@ namespace UnityEngine.UI
             Normal,
             Highlighted,
             Pressed,
-            Selected,
             Disabled
         }
 

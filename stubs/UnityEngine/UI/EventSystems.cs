@@ -6,9 +6,6 @@ namespace UnityEngine.EventSystems
     {
         protected virtual void Awake() { }
         protected virtual void OnEnable() { }
-        protected virtual void OnDisable() { }
-        protected virtual void Start() { }
-        protected virtual void OnDestroy() { }
     }
 
     public class EventSystem : UIBehaviour

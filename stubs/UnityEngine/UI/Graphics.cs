@@ -8,11 +8,9 @@ namespace UnityEngine.UI
     {
         [SerializeField] Color m_Color = Color.white;
         [SerializeField] bool m_RaycastTarget = true;
-        [SerializeField] Material m_Material;
 
         public virtual Color color { get { return m_Color; } set { m_Color = value; } }
         public bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
-        public virtual Material material { get { return m_Material; } set { m_Material = value; } }
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
@@ -22,12 +20,10 @@ namespace UnityEngine.UI
         [SerializeField] string m_Text = "";
         [SerializeField] FontStyle m_FontStyle;
         [SerializeField] int m_FontSize = 14;
-        [SerializeField] TextAnchor m_Alignment;
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
         public FontStyle fontStyle { get { return m_FontStyle; } set { m_FontStyle = value; } }
         public int fontSize { get { return m_FontSize; } set { m_FontSize = value; } }
-        public TextAnchor alignment { get { return m_Alignment; } set { m_Alignment = value; } }
     }
 
     public class Image : Graphic
