@@ -1,6 +1,6 @@
 // Stand-in for Unity's Standard Assets cross-platform input (UnityStandardAssets.CrossPlatformInput),
 // not in the repository: named virtual axes and buttons that on-screen controls (or the host, with
-// SetAxis, SetButtonDown and SetButtonUp) feed and the game reads. An axis that no control
+// SetAxis and SetButtonUp) feed and the game reads. An axis that no control
 // registered reads Input.GetAxis.
 using System.Collections.Generic;
 using UnityEngine;
@@ -43,10 +43,6 @@ namespace UnityStandardAssets.CrossPlatformInput
         {
             int frame;
             return s_upFrames.TryGetValue(name, out frame) && frame == Time.frameCount;
-        }
-
-        public static void SetButtonDown(string name)
-        {
         }
 
         public static void SetButtonUp(string name)

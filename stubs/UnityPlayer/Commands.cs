@@ -293,7 +293,6 @@ namespace UnityPlayer
 
         static string Button(string name)
         {
-            CrossPlatformInputManager.SetButtonDown(name);
             CrossPlatformInputManager.SetButtonUp(name);
             return null;
         }
