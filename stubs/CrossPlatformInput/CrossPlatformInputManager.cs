@@ -62,19 +62,12 @@ namespace UnityStandardAssets.CrossPlatformInput
         {
             float m_value;
 
-            public VirtualAxis(string name) : this(name, true)
-            {
-            }
-
-            public VirtualAxis(string name, bool matchToInputSettings)
+            public VirtualAxis(string name)
             {
                 this.name = name;
-                matchWithInputManager = matchToInputSettings;
             }
 
             public string name { get; private set; }
-
-            public bool matchWithInputManager { get; private set; }
 
             public float GetValue { get { return m_value; } }
 

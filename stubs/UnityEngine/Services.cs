@@ -105,9 +105,6 @@ namespace UnityEngine
         /// <summary>Every Debug message, as it is written.</summary>
         public static event LogCallback logMessageReceived;
 
-        /// <summary>Raised by Quit.</summary>
-        public static event Action quitting;
-
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 
         /// <summary>The player's version; the host may set it.</summary>
@@ -125,7 +122,6 @@ namespace UnityEngine
         public static void Quit()
         {
             isQuitRequested = true;
-            quitting?.Invoke();
         }
 
         public static void OpenURL(string url)

@@ -43,7 +43,16 @@ namespace Brivabex.Protocol.Tests
             var context = new HeadlessContext();
             var simulator = new StandaloneSimulator(context, 7, 1);
             var seen = new HashSet<string>();
-            simulator.OnEventApplied += e => seen.Add(e.Args.GetType().Name);
+            var drinks = new Dictionary<ulong, int>();
+            var drinkAwards = new Dictionary<ulong, int>();
+            simulator.OnEventApplied += e =>
+            {
+                seen.Add(e.Args.GetType().Name);
+                if (e.Sender is SkillManager sm && e.Args is SPPotionDrunkEvent)
+                    drinks[sm.Character.Player.UserId] = drinks.GetValueOrDefault(sm.Character.Player.UserId) + 1;
+                if (e.Sender is ScoreManager score && e.Args is PlayerScoreChangedEvent changed && changed.Reason == PlayerScoreReason.DrinkSPPotion)
+                    drinkAwards[score.Player.UserId] = drinkAwards.GetValueOrDefault(score.Player.UserId) + 1;
+            };
             var scene = simulator.Start<BattleScene>(Settings(true));
 
             for (int i = 0; i < 5000 && !(scene.GameManager?.ProcessController.IsGameOver ?? false); i++)
@@ -66,6 +75,8 @@ namespace Brivabex.Protocol.Tests
             Assert.All(result.PlayerScores, p => Assert.True(p.IsAI));
             Assert.Equal(process.CatScore, result.PlayerScores.Single(p => p.UserId == 1).TeamScore);
             Assert.True(result.PlayerScores.Single(p => p.UserId == 1).Score > 0);
+            // One DrinkSPPotion award for every DrinkSPPotionCount (5) of the player's own drinks.
+            Assert.Equal(drinks.Keys.Select(id => drinks[id] / 5), drinks.Keys.Select(id => drinkAwards.GetValueOrDefault(id)));
         }
 
         [Fact]

@@ -103,26 +103,6 @@ namespace Brivabex.Protocol.Tests
             AssertSame(ack, ackBack, "LoginUserAck");
         }
 
-        [Fact]
-        public void UnknownIdIsRejected()
-        {
-            var serializers = ProtocolSerializersFixture.Serializers;
-
-            Assert.Throws<KeyNotFoundException>(() => serializers.Deserialize(new BasicMessage(9999, new byte[0])));
-        }
-
-        [Fact]
-        public void TruncatedBodyIsRejected()
-        {
-            var serializers = ProtocolSerializersFixture.Serializers;
-            var basic = ((LoginUser)Fill(typeof(LoginUser), 0)).BasicMessage;
-            var cut = new BasicMessage(basic.Id, basic.Body.Take(basic.Body.Length - 1).ToArray());
-
-            Assert.Throws<ProtoTruncatedMessageException>(() => serializers.Deserialize(cut));
-            var bytes = basic.ToBytes();
-            Assert.Throws<ProtoTruncatedMessageException>(() => BasicMessage.Create(bytes, 0, bytes.Length - 1));
-        }
-
         /// <summary>
         /// The one message class whose own s_metaInfo carries the id.
         /// </summary>

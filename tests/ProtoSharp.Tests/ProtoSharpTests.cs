@@ -120,6 +120,7 @@ namespace ProtoSharp.Tests
 			yield return new object[] { ProtoDateTimeSerializer.Instance, new DateTime(2017, 5, 6, 7, 8, 9, 10, DateTimeKind.Utc) };
 			yield return new object[] { ProtoTimeSpanSerializer.Instance, TimeSpan.FromMilliseconds(-1234567) };
 			yield return new object[] { ProtoUriSerializer.Instance, new Uri("http://127.0.0.1:8080/a?b=c") };
+			yield return new object[] { ProtoUriSerializer.Instance, new Uri("a/b?c=d", UriKind.Relative) };
 			yield return new object[] { ProtoVersionSerializer.Instance, new Version(1, 2, 3, 4) };
 			yield return new object[] { ProtoVersionSerializer.Instance, new Version(1, 2) };
 			yield return new object[] { ProtoIPAddressSerializer.Instance, IPAddress.Loopback };
@@ -169,6 +170,15 @@ namespace ProtoSharp.Tests
 			Assert.Equal("0004:4 \tLength: 2", lines[4]);
 			Assert.Contains("0x68, 0x69", text);                  // "hi"
 			Assert.EndsWith("0007:7 End\n", text);
+		}
+
+		[Fact]
+		public void Inspector_shows_a_64_bit_zigzag_value()
+		{
+			var w = new ProtoWriter();
+			w.WriteInt64(1, -9000000000L, ProtoFieldEncoding.VarintZigZag);
+
+			Assert.Contains("int_zz(-9000000000)", ProtoInspector.DecodeBuffer(w.ToBytesBuffer()));
 		}
 	}
 }

@@ -86,7 +86,7 @@ namespace Brivabex.Protocol.Battle
                 // early once DrinkSPPotionCount - 1 are found. With a count of 3, the third drink
                 // since the last award scores and the counter starts over.
                 int scoreCounter = 1 + CountEventsBefore(@event,
-                    e1 => e1.Sender is SkillManager && CurrentCharacterId == sm.Character.Id.Value && e1.Args is SPPotionDrunkEvent,
+                    e1 => e1.Sender is SkillManager sm1 && CurrentCharacterId == sm1.Character.Id.Value && e1.Args is SPPotionDrunkEvent,
                     (e1, c) => c >= (score.DrinkSPPotionCount - 1) ? true : (e1.Sender == this && e1.Args is PlayerScoreChangedEvent sc && sc.Reason == PlayerScoreReason.DrinkSPPotion));
 
 

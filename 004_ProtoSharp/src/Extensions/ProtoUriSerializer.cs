@@ -38,8 +38,7 @@ namespace ProtoSharp.Extensions
             ProtoBufferRef.Check(buffer, start, length, lengthSize + uriSize);
 
             var host = Encoding.UTF8.GetString(buffer, start + lengthSize, uriSize);
-            // The Uri is rebuilt as absolute; relative text stored by Serialize throws here.
-            value = new Uri(host);
+            value = new Uri(host, UriKind.RelativeOrAbsolute);
 
             return lengthSize + uriSize;
         }

@@ -148,10 +148,9 @@ namespace ProtoSharp.Inspection {
             int result = (int)ProtoFieldDecodingError.InvalidEncoding;
             switch (encoding) {
             case ProtoFieldEncoding.Default:
-            // The signed 64-bit ZigZag path reads only a 32-bit unsigned varint before mapping it.
             case ProtoFieldEncoding.VarintZigZag:
                 if ((result = ValidWireTypeAndLength(ProtoWireType.Varint, offset, 1)) == 0) {
-                    uint uvalue;
+                    ulong uvalue;
                     var resultTmp = ProtoVarint.Read(out uvalue, _value, offset, _length - offset);
                     value = ProtoVarint.DecodeZigZag(uvalue);
                     return resultTmp;
