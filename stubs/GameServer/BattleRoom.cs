@@ -1,9 +1,12 @@
 // Stand-in for the game's server, which is not in the repository: one battle, a ServerSimulator
 // with the peers of its human players. Commands come in; a full sync frame goes to a player who
-// joins, delta sync frames go out every step.
+// joins, delta sync frames go out every step. Each step up to game over is recorded in Replay.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brivabex.Protocol;
 using Brivabex.Protocol.Battle;
+using Brivabex.Protocol.Messages;
 using Dvm;
 using LiteNetLib;
 
@@ -15,6 +18,8 @@ namespace Brivabex.Servers
         private readonly HashSet<ulong> m_needFullSync = new HashSet<ulong>();
         private readonly List<ulong> m_connecting = new List<ulong>();
         private readonly List<ulong> m_disconnecting = new List<ulong>();
+        private readonly List<CommandFrame> m_receivedCommandFrames = new List<CommandFrame>();
+        private uint? m_fullSyncSavedAt;
 
         public BattleRoom(string id, string token, bool isDev, BattleSceneSettings settings, string dataDirectory, int randomSeed)
         {
@@ -24,6 +29,7 @@ namespace Brivabex.Servers
             Settings = settings;
             Simulator = new ServerSimulator(new ServerSimulatorContext(dataDirectory, id), randomSeed);
             Scene = Simulator.Start<BattleScene>(settings);
+            Replay = new ServerReplay { FileName = string.Format("ServerReplay-{0}-{1:yyyyMMdd-HHmmss}.bytes", id, DateTime.Now), SceneSettings = settings, RandomSeed = randomSeed };
         }
 
         public string Id { get; private set; }
@@ -37,6 +43,8 @@ namespace Brivabex.Servers
         public ServerSimulator Simulator { get; private set; }
 
         public BattleScene Scene { get; private set; }
+
+        public ServerReplay Replay { get; private set; }
 
         /// <summary>
         /// Set once, at the step the game is over.
@@ -86,6 +94,7 @@ namespace Brivabex.Servers
         public void ReceiveCommands(ulong userId, CommandFrame frame)
         {
             Simulator.OnCommandReceived(userId, frame);
+            m_receivedCommandFrames.Add(frame);
         }
 
         public void Tick(uint deltaTime, long now)
@@ -96,7 +105,8 @@ namespace Brivabex.Servers
             Simulator.Simulate(deltaTime);
 
             // Built every step, so each delta frame holds only its own step's events.
-            byte[] delta = Simulator.CreateDeltaSyncFrame().BasicMessage.ToBytes();
+            var deltaMessage = Simulator.CreateDeltaSyncFrame().BasicMessage;
+            byte[] delta = deltaMessage.ToBytes();
             foreach (var pair in m_peers)
             {
                 if (m_needFullSync.Remove(pair.Key))
@@ -105,10 +115,36 @@ namespace Brivabex.Servers
                     pair.Value.Send(delta, DeliveryMethod.ReliableOrdered);
             }
 
+            if (GameResult == null)
+                Record(deltaMessage);
             if (GameResult == null && IsGameOver)
             {
                 GameResult = Scene.GameManager.ProcessController.CreateGameResult();
                 GameOverTime = now;
+            }
+        }
+
+        /// <summary>
+        /// The step's command frames, events and sync frame: a full one at the first step and
+        /// every ServerReplayFullSyncFrameSaveInterval, else the delta one. Sync frames are copied
+        /// from their bytes, since their snapshots and events are the scene's live state.
+        /// </summary>
+        private void Record(BasicMessage deltaMessage)
+        {
+            var frame = Replay.EnsureFrame(Simulator.Time);
+            var deltaFrame = (DeltaSyncFrame)ProtocolMessages.Serializers.Deserialize(deltaMessage);
+            m_receivedCommandFrames.ForEach(frame.AddCommandFrame);
+            m_receivedCommandFrames.Clear();
+            foreach (var e in deltaFrame.Events)
+                frame.AddEvent(e);
+            if (m_fullSyncSavedAt == null || Simulator.Time - m_fullSyncSavedAt >= DataConfig.Battle.ServerReplayFullSyncFrameSaveInterval)
+            {
+                frame.FullSyncFrame = (FullSyncFrame)ProtocolMessages.Serializers.Deserialize(Simulator.CreateFullSyncFrame().BasicMessage);
+                m_fullSyncSavedAt = Simulator.Time;
+            }
+            else
+            {
+                frame.DeltaSyncFrame = deltaFrame;
             }
         }
 

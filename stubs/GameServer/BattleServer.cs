@@ -2,9 +2,11 @@
 // (LiteNetLib; one packet is one BasicMessage, reliable and ordered). Rooms come from the lobby
 // (CreateBattleRoom, then LoginBattleUser with the room's token) or from LoginDevBattleUser (a room
 // with that user and AI players); each is stepped at DataConfig.Battle.ServerSimulatorDeltaTime.
+// At a room's game over its replay is written to ReplayDirectory, if one is set.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using Brivabex.Protocol;
@@ -12,6 +14,7 @@ using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.BattleLobbies;
 using Brivabex.Protocol.Messages;
 using Dvm;
+using ProtoSharp;
 
 using Random = System.Random;
 using LiteNetLib;
@@ -58,6 +61,11 @@ namespace Brivabex.Servers
         /// Called with the result of a lobby room at its game over.
         /// </summary>
         public event Action<CompleteQuickBattleRoom> OnRoomCompleted;
+
+        /// <summary>
+        /// The folder the rooms' ServerReplay files are written to; null writes none.
+        /// </summary>
+        public string ReplayDirectory { get; set; }
 
         public int Port
         {
@@ -138,6 +146,12 @@ namespace Brivabex.Servers
                 if (!wasOver && room.GameResult != null)
                 {
                     Console.WriteLine("[battle] room {0} game over: {1}", room.Id, DescribeResult(room.GameResult));
+                    if (ReplayDirectory != null)
+                    {
+                        string path = Path.Combine(ReplayDirectory, room.Replay.FileName);
+                        File.WriteAllBytes(path, ProtoSerializer<ServerReplay>.Serialize(room.Replay));
+                        Console.WriteLine("[battle] room {0} replay written to {1}", room.Id, path);
+                    }
                     if (!room.IsDev && OnRoomCompleted != null)
                         OnRoomCompleted(new CompleteQuickBattleRoom { RoomId = room.Id, GameResult = room.GameResult });
                 }

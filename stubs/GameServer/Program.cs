@@ -1,5 +1,5 @@
 // Stand-in for the game's server, which is not in the repository: the console program.
-//   GameServer <host> <lobby TCP port> <battle UDP port> [data folder]
+//   GameServer <host> <lobby TCP port> <battle UDP port> [data folder] [replay folder]
 // e.g. dotnet run --project stubs/GameServer -- 127.0.0.1 6000 5000
 using System;
 using System.IO;
@@ -14,7 +14,7 @@ namespace Brivabex.Servers
         {
             if (args.Length < 3)
             {
-                Console.WriteLine("usage: GameServer <host> <lobby TCP port> <battle UDP port> [data folder]");
+                Console.WriteLine("usage: GameServer <host> <lobby TCP port> <battle UDP port> [data folder] [replay folder]");
                 return 2;
             }
             string dataDirectory = args.Length > 3 ? args[3] : Path.Combine(AppContext.BaseDirectory, "Data");
@@ -30,6 +30,7 @@ namespace Brivabex.Servers
             using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, onSignal))
             using (var server = new GameServer(args[0], int.Parse(args[1]), int.Parse(args[2]), dataDirectory))
             {
+                server.Battle.ReplayDirectory = args.Length > 4 ? Directory.CreateDirectory(args[4]).FullName : null;
                 server.Start();
                 Console.WriteLine("Stand-in game server: lobby {0}:{1}, battle {0}:{2}, data {3}; Ctrl+C (or SIGTERM) stops it", args[0], server.LobbyPort, server.BattlePort, dataDirectory);
                 stop.WaitOne();

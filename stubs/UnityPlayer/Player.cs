@@ -23,8 +23,9 @@ namespace UnityPlayer
         /// BattleRootDirector) from the launch scene, as a new player process would: whatever ran
         /// before is destroyed. The asset store is made on the first call, in
         /// <paramref name="storeFolder"/> (default: a folder under the temp folder).
+        /// <paramref name="replay"/> is BattleRootDirector's replay (Prefabs.SetReplay).
         /// </summary>
-        public static void Boot(string entryDirectorType, string storeFolder = null)
+        public static void Boot(string entryDirectorType, string storeFolder = null, params string[] replay)
         {
             if (!s_registered)
             {
@@ -39,6 +40,7 @@ namespace UnityPlayer
                     UnityEngine.Object.DestroyImmediate(root);
                 Prefabs.SetEntry(entryDirectorType);
             }
+            Prefabs.SetReplay(replay);
             // The login window's servers default to addresses of the maker's network: a new
             // player's settings point them at this machine.
             if (PlayerPrefs.GetString("Login.Server", null) == null)

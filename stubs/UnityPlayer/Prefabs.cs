@@ -7,6 +7,7 @@
 // and missingComponent).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Brivabex.App;
@@ -381,6 +382,20 @@ namespace UnityPlayer
         public static void SetEntry(string entryDirectorType)
         {
             Set(s_gameAppPrefab, "m_entryDirectorType", entryDirectorType);
+        }
+
+        /// <summary>
+        /// BattleRootDirector's replay settings, as its inspector sets them: "&lt;mode&gt;
+        /// &lt;replay file&gt; [&lt;user id&gt;]" sets m_mode, m_replay (the file's bytes) and
+        /// m_replayUserId; none leaves the prefab's standalone mode.
+        /// </summary>
+        public static void SetReplay(string[] args)
+        {
+            var director = Prefab(ClientType("BattleRootDirector"));
+            Set(director, "m_mode", Enum.Parse(ClientType("BattleMode"), args.Length > 0 ? args[0] : "Standalone"));
+            if (args.Length > 1)
+                Set(director, "m_replay", new TextAsset(File.ReadAllBytes(args[1])) { name = Path.GetFileNameWithoutExtension(args[1]) });
+            Set(director, "m_replayUserId", args.Length > 2 ? ulong.Parse(args[2]) : 0UL);
         }
     }
 }

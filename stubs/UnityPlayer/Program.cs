@@ -3,8 +3,10 @@
 // and prints the client's log and what changes in its windows; commands typed on stdin (see
 // Commands.cs) are applied between frames.
 //   dotnet run --project stubs/UnityPlayer -- RootDirector
+//   dotnet run --project stubs/UnityPlayer -- BattleRootDirector <ClientReplay|ServerReplay_Event|ServerReplay_Command> <replay file> [<user id>]
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 
@@ -16,7 +18,7 @@ namespace UnityPlayer
         {
             var entry = args.Length > 0 ? args[0] : "RootDirector";
             Console.WriteLine("UnityPlayer: {0}. Type 'show', 'buttons', 'press <handler>', 'set', 'toggle', 'axis', 'skill', 'quit'.", entry);
-            Player.Boot(entry);
+            Player.Boot(entry, null, args.Skip(1).ToArray());
 
             var reader = new Thread(() =>
             {

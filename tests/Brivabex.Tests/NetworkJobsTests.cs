@@ -242,5 +242,42 @@ namespace Brivabex.Tests
                 Assert.Contains(room.Scene.Players, p => p.UserId == carol.UserId && p.ConnectionManager.IsConnected && p.CharacterManager.CurrentCharacter != null);
             }
         }
+
+        /// <summary>The game-over panel: the players' scores and the teams' result.</summary>
+        static string ScorePanel()
+        {
+            return string.Join("\n", Screens.Controls(Screens.Find("InBattleWindow")).Select(c => c.Key + ": " + c.Value));
+        }
+
+        [Fact]
+        public void Replays_OfADevBattle_TheServersByEventAndTheClients_PlayBackToGameOverWithTheRecordedScores()
+        {
+            string recorded, serverReplay, clientReplay;
+            ulong userId;
+            using (var server = BootWithServer())
+            {
+                ShortenBattle();
+                server.Battle.ReplayDirectory = UnityEngine.Application.persistentDataPath;
+                Assert.Null(Commands.Execute("set LoginWindow/Battle/Server 127.0.0.1:" + server.BattlePort));
+                Assert.Null(Commands.Execute("set LoginWindow/Battle/PlayerName erin"));
+                Assert.Null(Press("OnClickStart"));
+                Assert.True(Live(() => Open("CharacterSelectionWindow"), 20f));
+                Assert.Null(Press("CharacterSelectionWindow.OnClickStart"));
+                Assert.True(Live(() => Shown("InBattleWindow", "GameOver/Title") != null, 15f));
+                recorded = ScorePanel();
+                var room = server.Battle.Rooms.Single();
+                userId = room.Settings.Players.Single(p => !p.IsAI).UserId;
+                serverReplay = Path.Combine(server.Battle.ReplayDirectory, room.Replay.FileName);
+                lock (m_process.Log)
+                    clientReplay = m_process.Log.Last(l => l.Contains("Client replay written to ")).Split("written to ")[1];
+            }
+
+            foreach (var replay in new[] { new[] { "ServerReplay_Event", serverReplay, userId.ToString() }, new[] { "ClientReplay", clientReplay } })
+            {
+                Player.Boot("BattleRootDirector", null, replay);
+                Assert.True(Player.RunUntil(() => Shown("InBattleWindow", "GameOver/Title") != null, LoadingSeconds), replay[0]);
+                Assert.Equal(recorded, ScorePanel());
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using Brivabex.Network;
@@ -9,6 +10,7 @@ using Brivabex.Protocol;
 using Brivabex.Protocol.Battle;
 using Brivabex.Protocol.Messages;
 using Dvm;
+using ProtoSharp;
 using UnityEngine;
 
 using CharacterRole = Brivabex.Protocol.Characters.CharacterRole;
@@ -38,6 +40,8 @@ namespace Brivabex.Battle
         ServerReplay m_serverReplay;
         int m_replayFrameIndex;
         uint m_replayTime;
+        ClientReplay m_record;
+        ClientReplay.Frame m_recordFrame;
         float m_remainingMilliseconds;
         readonly List<Message> m_pendingSyncFrames = new List<Message>();
         readonly Stopwatch m_clock = Stopwatch.StartNew();
@@ -239,6 +243,21 @@ namespace Brivabex.Battle
             m_context.Initialize(this, Scene);
             CommandManager = new CommandManager(Simulator);
 
+            // Every mode but the replays records what it feeds the simulator, one frame a step.
+            // The modes it records have the numbers of ClientReplay.BattleMode.
+            if (Mode <= BattleMode.Network_Dev)
+            {
+                m_record = new ClientReplay
+                {
+                    Mode = (ClientReplay.BattleMode)Mode,
+                    UserId = UserId,
+                    SceneSettings = SceneSettings,
+                    RandomSeed = Mode == BattleMode.Standalone ? m_randomSeed : (int?)null,
+                    IsCat = CharacterRole == CharacterRole.Cat,
+                };
+                m_recordFrame = new ClientReplay.Frame();
+            }
+
             // Sync frames that arrived before the simulator existed.
             foreach (var frame in m_pendingSyncFrames)
                 ReceiveSyncFrame(frame);
@@ -247,7 +266,9 @@ namespace Brivabex.Battle
 
         public void InputCommand(Component component, Command.IArgs commandArgs)
         {
-            Simulator.InputCommand(component, commandArgs);
+            var command = Simulator.InputCommand(component, commandArgs);
+            if (m_recordFrame != null)
+                (m_recordFrame.Commands = m_recordFrame.Commands ?? new List<Command>()).Add(command);
         }
 
         void Update()
@@ -261,7 +282,10 @@ namespace Brivabex.Battle
                 m_remainingMilliseconds -= deltaTime;
 
                 FeedReplay(deltaTime);
+                RecordStep(deltaTime);
                 Simulator.Simulate(deltaTime);
+                if (m_record != null && Scene.GameManager != null && Scene.GameManager.ProcessController.IsGameOver)
+                    WriteRecord();
 
                 var clientSimulator = Simulator as ClientSimulator;
                 if (clientSimulator != null)
@@ -325,10 +349,45 @@ namespace Brivabex.Battle
             var clientSimulator = Simulator as ClientSimulator;
             if (clientSimulator == null)
                 return;
+            // A copy is recorded: the simulator takes the frame's snapshots and events as the
+            // scene's live state.
+            var copy = m_recordFrame == null ? null : ProtocolMessages.Serializers.Deserialize(frame.BasicMessage);
+            if (copy is FullSyncFrame)
+                m_recordFrame.FullSyncFrame = (FullSyncFrame)copy;
+            else if (copy != null)
+                (m_recordFrame.DeltaSyncFrames = m_recordFrame.DeltaSyncFrames ?? new List<DeltaSyncFrame>()).Add((DeltaSyncFrame)copy);
+
             if (frame is FullSyncFrame)
                 clientSimulator.ReceiveFullSync((FullSyncFrame)frame);
             else
                 clientSimulator.ReceiveDeltaSync((DeltaSyncFrame)frame);
+        }
+
+        /// <summary>
+        /// Closes the recorded frame with the coming step: its end in seconds from the first step,
+        /// as FeedReplay reads it back.
+        /// </summary>
+        void RecordStep(uint deltaTime)
+        {
+            if (m_recordFrame == null)
+                return;
+            m_replayTime += deltaTime;
+            m_recordFrame.Time = m_replayTime / 1000f;
+            m_recordFrame.DeltaTime = Time.deltaTime;
+            m_record.Frames.Add(m_recordFrame);
+            m_recordFrame = new ClientReplay.Frame();
+        }
+
+        /// <summary>
+        /// At game over: ClientReplay-&lt;date&gt;-&lt;time&gt;.bytes in Application.persistentDataPath.
+        /// </summary>
+        void WriteRecord()
+        {
+            var path = Path.Combine(Application.persistentDataPath, string.Format("ClientReplay-{0:yyyyMMdd-HHmmss}.bytes", DateTime.Now));
+            File.WriteAllBytes(path, ProtoSerializer<ClientReplay>.Serialize(m_record));
+            this.Log("Client replay written to {0}", path);
+            m_record = null;
+            m_recordFrame = null;
         }
 
         void SendHeartbeat()
@@ -352,7 +411,9 @@ namespace Brivabex.Battle
             {
                 var frames = m_clientReplay.Frames;
                 var endTime = m_replayTime + deltaTime;
-                while (m_replayFrameIndex < frames.Count && frames[m_replayFrameIndex].Time * 1000f <= endTime)
+                // Compared in seconds, as recorded: a time in seconds times 1000 may round past
+                // the end of its step.
+                while (m_replayFrameIndex < frames.Count && frames[m_replayFrameIndex].Time <= endTime / 1000f)
                 {
                     var frame = frames[m_replayFrameIndex++];
                     if (frame.FullSyncFrame != null)
