@@ -22,7 +22,8 @@ namespace UnityPlayer
         /// Starts the client with <paramref name="entryDirectorType"/> (e.g. RootDirector or
         /// BattleRootDirector) from the launch scene, as a new player process would: whatever ran
         /// before is destroyed. The asset store is made on the first call, in
-        /// <paramref name="storeFolder"/> (default: a folder under the temp folder).
+        /// <paramref name="storeFolder"/> (default: a folder under the temp folder), and removed
+        /// when the player quits.
         /// </summary>
         public static void Boot(string entryDirectorType, string storeFolder = null)
         {
@@ -30,6 +31,7 @@ namespace UnityPlayer
             {
                 storeFolder = storeFolder ?? Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
                 AssetStore.Fill(storeFolder, Path.Combine(AppContext.BaseDirectory, "Data"));
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(storeFolder, true);
                 Prefabs.Register(entryDirectorType);
                 s_registered = true;
             }

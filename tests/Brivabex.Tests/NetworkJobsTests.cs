@@ -135,7 +135,7 @@ namespace Brivabex.Tests
         }
 
         [Fact]
-        public void LobbyRelogin_AfterTheLinkDrops_TheNextRequestReloginsAndIsAnswered()
+        public void LobbyRelogin_AfterTheLinkDrops_TheNextRequestRelogins_ARefusedOneResetsToTheLoginWindow()
         {
             using (var server = BootWithServer())
             {
@@ -155,6 +155,23 @@ namespace Brivabex.Tests
                 var lastBattle = server.Lobby.FindUser(userId).Entity.Battle.LastBattle;
                 Assert.NotNull(lastBattle);
                 Assert.Equal(BattleSnapshot.BattleInfo.BattleState.InQueue, lastBattle.State);
+
+                // A server started again on the port knows the user no more: the next poll's
+                // relogin is refused, and after OK the app is reset to the login window.
+                int port = server.LobbyPort;
+                server.Stop();
+                lock (m_process.Log)
+                    m_process.Log.Clear();
+                using (var again = new GameServer("127.0.0.1", port, 0, Path.Combine(AppContext.BaseDirectory, "Data", "Protocol")))
+                {
+                    again.Start();
+                    Assert.True(Live(() => Open("MessageBox"), 15f));
+                    Assert.Equal("The user is unknown to the server. Please log in again.", Shown("MessageBox", "Text"));
+                    Assert.Null(Press("MessageBox.OnClickButton 0"));
+                    Assert.True(Live(() => Open("LoginWindow") && !Open("MessageBox"), 15f));
+                }
+                lock (m_process.Log)
+                    Assert.DoesNotContain(m_process.Log, l => l.Contains("Application ends"));
             }
         }
 

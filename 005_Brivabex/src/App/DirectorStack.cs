@@ -15,6 +15,7 @@ namespace Brivabex.App
     public class DirectorStack : IEnumerable<GameDirector>, IDisposable
     {
         readonly List<GameDirector> m_directors = new List<GameDirector>();
+        bool m_disposed;
 
         public DirectorStack(GameDirector root)
         {
@@ -24,7 +25,8 @@ namespace Brivabex.App
         }
 
         /// <summary>
-        /// Ticks the top director. Returns false when no director is left.
+        /// Ticks the top director. Returns false when no director is left, but true when the stack
+        /// was disposed (a reset from a director's Tick), which is not an empty stack.
         /// </summary>
         public bool Tick()
         {
@@ -47,7 +49,7 @@ namespace Brivabex.App
             }
 
             RemoveDestroyed();
-            return m_directors.Count > 0;
+            return m_disposed || m_directors.Count > 0;
         }
 
         void RemoveDestroyed()
@@ -78,6 +80,7 @@ namespace Brivabex.App
                     m_directors[i].Dispose();
             }
             m_directors.Clear();
+            m_disposed = true;
         }
     }
 }

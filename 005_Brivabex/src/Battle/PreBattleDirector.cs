@@ -185,9 +185,9 @@ namespace Brivabex.Battle
 
             public override IEnumerator AsyncRun()
             {
-                // A null GameManager ends the wait at once, so the task still finishes when no
-                // simulator was started.
-                while (m_user.Scene.GameManager != null && m_user.Scene.GameManager.ProcessController.IsWaitingForConnections)
+                // A null Scene or GameManager ends the wait at once, so the task still finishes when
+                // no simulator was started.
+                while (m_user.Scene != null && m_user.Scene.GameManager != null && m_user.Scene.GameManager.ProcessController.IsWaitingForConnections)
                     yield return null;
                 m_progress = 1.0f;
             }

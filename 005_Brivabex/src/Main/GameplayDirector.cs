@@ -33,7 +33,8 @@ namespace Brivabex.Main
 
 		/// <summary>
 		/// Both windows are disposed when their using blocks exit, so the battle director is pushed
-		/// only after the queue coroutine has finished and the startup and queue windows are gone.
+		/// only after the queue window was closed (by the polling, or by an abort once it is sent
+		/// and answered) and the startup and queue windows are gone.
 		/// </summary>
 		private IEnumerator MainCoroutine()
 		{
@@ -51,7 +52,9 @@ namespace Brivabex.Main
 				{
 					queue.OnAbort += () => CreateCoroutine(OnAbortQueue(queue));
 
-					yield return m_refreshQueueStatus = CreateCoroutine(RefreshQueueStatus(queue));
+					m_refreshQueueStatus = CreateCoroutine(RefreshQueueStatus(queue));
+					while (queue)
+						yield return null;
 				}
 			}
 
@@ -132,12 +135,15 @@ namespace Brivabex.Main
 
 		/// <summary>
 		/// The status polling is stopped before the abort request is sent, so no further start
-		/// request goes out while aborting.
+		/// request goes out while aborting; a start request still waiting for its reply is let
+		/// finish first.
 		/// </summary>
 		private IEnumerator OnAbortQueue(BattleQueueWindow queue)
 		{
 			queue.Status = AppRuntime.StringTable["BattleQueueWindow.Status.Aborting"];
 			StopCoroutine(m_refreshQueueStatus);
+			while (AppRuntime.User.Requesting)
+				yield return null;
 			yield return AppRuntime.User.AbortQuickBattle();
 			queue.Dispose();
 		}
