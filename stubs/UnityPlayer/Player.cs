@@ -22,8 +22,9 @@ namespace UnityPlayer
         /// Starts the client with <paramref name="entryDirectorType"/> (e.g. RootDirector or
         /// BattleRootDirector) from the launch scene, as a new player process would: whatever ran
         /// before is destroyed. The asset store is made on the first call, in
-        /// <paramref name="storeFolder"/> (default: a folder under the temp folder).
-        /// <paramref name="replay"/> is BattleRootDirector's replay (Prefabs.SetReplay).
+        /// <paramref name="storeFolder"/> (default: a folder under the temp folder), and removed
+        /// when the player quits. <paramref name="replay"/> is BattleRootDirector's replay
+        /// (Prefabs.SetReplay).
         /// </summary>
         public static void Boot(string entryDirectorType, string storeFolder = null, params string[] replay)
         {
@@ -31,6 +32,7 @@ namespace UnityPlayer
             {
                 storeFolder = storeFolder ?? Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
                 AssetStore.Fill(storeFolder, Path.Combine(AppContext.BaseDirectory, "Data"));
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(storeFolder, true);
                 Prefabs.Register(entryDirectorType);
                 s_registered = true;
             }
