@@ -198,6 +198,14 @@ namespace Brivabex.Physics
 				float x2 = (-b - (float)Math.Sqrt(b * b - 4 * a * c)) / (2 * a);
 				float y1 = xVerK * (x1 - xCri.X) + xCri.Y;
 				float y2 = xVerK * (x2 - xCri.X) + xCri.Y;
+				if (xK == 0)
+				{
+					// A horizontal segment has a vertical perpendicular.
+					x1 = xCri.X;
+					x2 = xCri.X;
+					y1 = xCri.Y + extent;
+					y2 = xCri.Y - extent;
+				}
 				if (i == 0)
 				{
 					s1.X = x1;
@@ -245,12 +253,12 @@ namespace Brivabex.Physics
             // below add the sign. Y grows downward here, so the comments mark Y > start as the
             // fourth quadrant. Equal X divides by zero, and Atan(inf) gives 90.
             float angle = (float)Math.Atan(Math.Abs((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X))) * 180/3.1415927f;
-            if (endPoint.X > startPoint.X && endPoint.Y > startPoint.Y) //第四象限
+            if (endPoint.X >= startPoint.X && endPoint.Y > startPoint.Y) //第四象限
             {
                 return -angle;
 
             }
-            if (endPoint.X > startPoint.X && endPoint.Y < startPoint.Y) //第一象限
+            if (endPoint.X > startPoint.X && endPoint.Y <= startPoint.Y) //第一象限
             {
                 return angle;
 
@@ -260,8 +268,8 @@ namespace Brivabex.Physics
                 return angle - 180;
             }
 
-            // Also handles X < start with Y < start, and any equal-coordinate case, which the
-            // strict tests above let through.
+            // Also handles X < start with Y < start, and the straight-up and straight-left
+            // cases, which the tests above let through.
             return 180 - angle;
         }
 	}
