@@ -375,9 +375,11 @@ namespace Brivabex.Physics
 			float fraction = minFraction;
 			Vector2D normal = Vector2D.Zero;
 			Actor actor0 = null;
-			// Steps back from minFraction toward 0 in tenths. The loop stops at the first position
-			// with no overlap, so the result is the first free position found. If every position
-			// overlaps, the fraction ends at 0.
+			// Steps back from minFraction toward 0 in tenths. Once an overlap has been seen, the loop
+			// stops at the next position with no overlap, so the result is the first free position
+			// found after it. If every position overlaps, the fraction ends at 0. A circle that
+			// overlaps at the start but is clear at the end is moving out, which is no hit.
+			bool clearAtEnd = false;
 			for (int i = 0; i <= 10; i++)
 			{
 				fraction = minFraction*(InterCount - i)/InterCount;
@@ -398,9 +400,17 @@ namespace Brivabex.Physics
 						break;
 					}
 				}
-				if (!overlap)
+				if (!overlap && actor0 != null)
 				{
 					break;
+				}
+				if (!overlap)
+				{
+					clearAtEnd = true;
+				}
+				else if (i == 10 && clearAtEnd)
+				{
+					actor0 = null;
 				}
 			}
 			// The pooled list must be released on this path. The early return above never
