@@ -41,6 +41,14 @@ namespace Brivabex.Protocol.Battle.AI
             // the state idles.
             if (distanceSquared > distanceThresoldSquared)
             {
+                if (m_source.Motion.InputMagnitude > 0)
+                {
+                    Owner.Simulator.DispatchCommand(m_source.Motion, new MoveCharacterCommand
+                    {
+                        Direction = m_source.Motion.InputDirection,
+                        Magnitude = 0,
+                    });
+                }
                 return null;
             }
 
