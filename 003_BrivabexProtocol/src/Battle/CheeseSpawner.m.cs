@@ -201,9 +201,10 @@ namespace Brivabex.Protocol.Battle
                 request.SpawnTime = Simulator.Time
                         + (uint)Math.Ceiling(m_template.ManualSpawnDuration / factor);
             } else if (m_state.ManualSpawnRequest.SpawnTime > Simulator.Time) {
+                var oldFactor = 1 + (m_state.ManualSpawnWorkers.Count - 1) * m_template.ManualSpawnAccelerationFactor;
                 request.SpawnTime = Simulator.Time
                         + (uint)Math.Ceiling(
-                            (m_state.ManualSpawnRequest.SpawnTime - Simulator.Time) / factor);
+                            (double)(m_state.ManualSpawnRequest.SpawnTime - Simulator.Time) * oldFactor / factor);
             } else {
                 request.SpawnTime = m_state.ManualSpawnRequest.SpawnTime;
             }
