@@ -219,7 +219,7 @@ namespace Brivabex.Protocol.Battle
                                              newPosition + offset, colliderRadius, direction,
                                              distance / m_template.MaxRetries, s_blockableElementMask);
                     Scene.Physics.CircleCast(out Physics.RaycastHitResult newPostion_hitOneWayPassage,
-                                             newPosition, colliderRadius, direction,
+                                             newPosition + offset, colliderRadius, direction,
                                              distance / m_template.MaxRetries, s_oneWayPassageMask);
 
                     if (newPostion_hitOneWayPassage.Collider != null
