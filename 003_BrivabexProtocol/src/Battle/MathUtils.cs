@@ -89,7 +89,7 @@ namespace Brivabex.Protocol.Battle
         {
             a.Normalize();
             b.Normalize();
-            var cos = Vector2D.Dot(a, b);
+            var cos = Clamp(Vector2D.Dot(a, b), -1f, 1f);
             return GetAngle((float)Math.Acos(cos));
         }
 
