@@ -49,10 +49,10 @@ namespace Brivabex.Protocol.Battle
             float bestQuality = float.MinValue;
             foreach (var mouseSpawner in spawners)
             {
-                // A spawner is scored by its distance to the farthest cat, and the highest score
-                // wins. For example, cats at distances 3 and 10 give a score of 10. Ties keep the
+                // A spawner is scored by its distance to the nearest cat, and the highest score
+                // wins. For example, cats at distances 3 and 10 give a score of 3. Ties keep the
                 // earlier spawner because the comparison is a strict >.
-                float quality = cats.Max(c => Vector2D.Distance(c.Transform.Position, mouseSpawner.Transform.Position));
+                float quality = cats.Min(c => Vector2D.Distance(c.Transform.Position, mouseSpawner.Transform.Position));
                 if (quality > bestQuality)
                 {
                     bestSpawner = mouseSpawner;
