@@ -127,22 +127,20 @@ namespace Brivabex.Protocol.Battle
 
             if (IsServer)
             {
-                if (TheState.SpawnRequests.Count > 0)
+                var template = (SPPotionSpawnerTemplate)ElementTemplate;
+                // Each time elapsed time passes the next multiple of FullSpawnDuration, e.g.
+                // 60000, 120000, all pending requests spawn at once; otherwise only the oldest
+                // due one spawns.
+                if (GameManager.ProcessController.ElapsedTime > (TheState.FullSpawnCount + 1) * template.FullSpawnDuration)
                 {
-                    var template = (SPPotionSpawnerTemplate)ElementTemplate;
-                    // Each time elapsed time passes the next multiple of FullSpawnDuration, e.g.
-                    // 60000, 120000, all pending requests spawn at once; otherwise only the oldest
-                    // due one spawns.
-                    if (GameManager.ProcessController.ElapsedTime > (TheState.FullSpawnCount + 1) * template.FullSpawnDuration)
-                    {
+                    if (TheState.SpawnRequests.Count > 0)
                         ApplySPPotionCreatedEvents(TheState.SpawnRequests.Count);
-                        ApplyEvent(new SPPotionFullSpawnedEvent());
-                    }
-                    else if (Simulator.Time > TheState.SpawnRequests[0].Time)
-                    {
-                        ApplySPPotionCreatedEvents(1);
-                        ApplyEvent(new SPPotionSpawnedEvent());
-                    }
+                    ApplyEvent(new SPPotionFullSpawnedEvent());
+                }
+                else if (TheState.SpawnRequests.Count > 0 && Simulator.Time > TheState.SpawnRequests[0].Time)
+                {
+                    ApplySPPotionCreatedEvents(1);
+                    ApplyEvent(new SPPotionSpawnedEvent());
                 }
             }
         }
@@ -215,11 +213,14 @@ namespace Brivabex.Protocol.Battle
                     TheState.SpawnRequests.Add(e.Request);
                     break;
                 case SPPotionFullSpawnedEvent e:
-                    // Full spawn counts every pending request as spawned and empties the queue.
-                    TheState.SpawnCount += (uint)TheState.SpawnRequests.Count;
+                    // Full spawn counts every pending request as spawned and empties the queue; a
+                    // boundary passed with none pending is counted but announces no spawn.
+                    var spawned = TheState.SpawnRequests.Count;
+                    TheState.SpawnCount += (uint)spawned;
                     TheState.SpawnRequests.Clear();
                     TheState.FullSpawnCount++;
-                    OnFullSpawned?.Invoke(this);
+                    if (spawned > 0)
+                        OnFullSpawned?.Invoke(this);
                     break;
                 case SPPotionSpawnedEvent e:
                     TheState.SpawnCount++;
