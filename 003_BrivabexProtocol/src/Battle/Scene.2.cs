@@ -40,23 +40,27 @@ namespace Brivabex.Protocol.Battle
 		protected override void OnUpdate ()
 		{
 			// Walking nodes by Next tolerates entities added during the loop, since they are
-			// appended and reached in the same pass; a removed current node ends the walk because
-			// its Next becomes null.
-			for (var updateNode = m_updateQueue.First; updateNode != null; updateNode = updateNode.Next) {
+			// appended and reached in the same pass; a removed current node is stepped past through
+			// the Next saved before its update.
+			for (var updateNode = m_updateQueue.First; updateNode != null; ) {
+				var nextNode = updateNode.Next;
 				if (!updateNode.Value.IsDestroyed) {
 					updateNode.Value.Update ();
 				}
+				updateNode = updateNode.List != null ? updateNode.Next : nextNode;
 			}
 		}
 		
 		protected override void OnLateUpdate ()
 		{
-			for (var updateNode = m_lateUpdateQueue.First; updateNode != null; updateNode = updateNode.Next) {
+			for (var updateNode = m_lateUpdateQueue.First; updateNode != null; ) {
+				var nextNode = updateNode.Next;
 				// Unlike OnUpdate, this also skips entities that are not yet started, since
 				// LateUpdate throws outside the Started state.
 				if (updateNode.Value.IsStarted && !updateNode.Value.IsDestroyed) {
 					updateNode.Value.LateUpdate ();
 				}
+				updateNode = updateNode.List != null ? updateNode.Next : nextNode;
 			}
 		}
 
