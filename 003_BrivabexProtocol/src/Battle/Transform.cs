@@ -25,7 +25,7 @@ namespace Brivabex.Protocol.Battle
             m_followTransform = new CachedProperty<Transform>(
                 v => TheState.FollowEntityId.HasValue ? v?.Id.Value == TheState.FollowEntityId && TheState.FollowEntityId.HasValue : v == null,
                 () => TheState.FollowEntityId.HasValue
-                    ? Scene.FindEntity((InstanceId) TheState.FollowEntityId.Value).FindComponent<Transform>()
+                    ? Scene.FindEntity((InstanceId) TheState.FollowEntityId.Value)?.FindComponent<Transform>()
                     : null);
 
             TransformSettings settings = (TransformSettings) Settings;
@@ -196,9 +196,12 @@ namespace Brivabex.Protocol.Battle
                     {
                         // Same handover as the live path; the lookup uses the old follow id
                         // because the snapshot holds no cached Transform.
-                        var oldFollowTransform = Scene.FindEntity((InstanceId)oldFollowEntityId.Value).FindComponent<Transform>();
-                        result.Position = oldFollowTransform.Position;
-                        result.RotationAngle = oldFollowTransform.RotationAngle;
+                        var oldFollowTransform = Scene.FindEntity((InstanceId)oldFollowEntityId.Value)?.FindComponent<Transform>();
+                        if (oldFollowTransform != null)
+                        {
+                            result.Position = oldFollowTransform.Position;
+                            result.RotationAngle = oldFollowTransform.RotationAngle;
+                        }
                     }
                     return result;
             }
