@@ -47,14 +47,14 @@ namespace Brivabex.Protocol.Battle
             if (IsServer)
             {
                 // 每帧都遍历会耗费大量的资源，所以加上了时间间隔控制。
-                if (m_nextSavingTime <= Simulator.Time)
+                while (m_nextSavingTime <= Simulator.Time)
                 {
                     foreach (var cat in Scene.Cats) SavingRoute(cat);
                     foreach (var mouse in Scene.Mice) SavingRoute(mouse);
 
                     // Advancing from the previous deadline instead of from now keeps samples on a
-                    // fixed grid, which FindPositionRoute depends on; after a long frame several
-                    // later updates each save until the grid catches up.
+                    // fixed grid, which FindPositionRoute depends on; after a long frame the missed
+                    // grid slots are all saved in this update so the grid catches up at once.
                     m_nextSavingTime += DataConfig.Battle.PositionRouteSavingInterval;
                 }
             }
@@ -80,7 +80,7 @@ namespace Brivabex.Protocol.Battle
             routes.Add(new PositionRouteSnapshot
             {
                 Position = characterRole.Transform.Position,
-                Time = Simulator.Time,
+                Time = m_nextSavingTime,
             });
             // Only one old entry is removed per save, so the list holds about
             // PositionRouteExpireTime / PositionRouteSavingInterval plus one entries.
