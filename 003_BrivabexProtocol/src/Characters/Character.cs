@@ -67,16 +67,16 @@ namespace Brivabex.Protocol.Characters
         }
 
         /// <summary>
-        /// Makes one parameter for each name, in the order of CustomParameterNames. R, G and B each
-        /// come from NextDouble, so they fall in [0, 1), and alpha is always 1. Passing the same
-        /// seeded Random gives the same colours.
+        /// Makes one parameter for each name, in the order of CustomParameterNames, each colour from
+        /// ColorDesc.RandomColor, so saturation and brightness stay at or above the given floors and
+        /// alpha is 1. Passing the same seeded Random gives the same colours.
         /// </summary>
         public CharacterProps.SkinCustomParameter[] CreateCustomParameters(Random random, float minSaturation, float minBrightness)
         {
             return CustomParameterNames.Select(n => new CharacterProps.SkinCustomParameter
             {
                 Name = n,
-                Color = new ColorDesc { R = (float)random.NextDouble(), G = (float)random.NextDouble(), B = (float)random.NextDouble(), A = 1f }
+                Color = ColorDesc.RandomColor(random, minSaturation, minBrightness)
             }).ToArray();
         }
 
