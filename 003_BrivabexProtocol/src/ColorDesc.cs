@@ -54,6 +54,7 @@ namespace Brivabex.Protocol
 		private static ColorDesc HsvToRgb(float hue, float saturation, float brightness)
 		{
 			var colorDesc = new ColorDesc();
+			colorDesc.A = 1f;
 
 			// Zero saturation is grey: all three channels equal the brightness.
 			if (saturation == 0)
