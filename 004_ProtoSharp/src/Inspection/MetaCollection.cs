@@ -107,15 +107,25 @@ namespace ProtoSharp.Inspection
         #region Private method
         /// <summary>
         /// Depth-first walk from metaId through the field references of messages. An id that is
-        /// missing, or whose bytes are null, ends that branch quietly. There is no visited set, so
-        /// a shared reference is yielded once per path, and a message that references itself,
-        /// directly or through others, never ends.
+        /// missing, or whose bytes are null, ends that branch quietly. Only ids on the current path
+        /// are tracked, so a shared reference is yielded once per path, and a reference back to an
+        /// id already on the path ends that branch.
         /// </summary>
         private IEnumerable<InternalMetaObject> Traverse(Guid metaId)
         {
-            InternalMetaObject imo;
-            if (_metaObjects.TryGetValue(metaId, out imo) && imo.MetaObject != null)
+            // An iterator, so each enumeration starts with its own empty path.
+            foreach (var imo in Traverse(metaId, new HashSet<Guid>()))
             {
+                yield return imo;
+            }
+        }
+
+        private IEnumerable<InternalMetaObject> Traverse(Guid metaId, HashSet<Guid> path)
+        {
+            InternalMetaObject imo;
+            if (!path.Contains(metaId) && _metaObjects.TryGetValue(metaId, out imo) && imo.MetaObject != null)
+            {
+                path.Add(metaId);
                 yield return imo;
 
                 // Only message fields are followed. Enum and custom inspector entries are leaves,
@@ -129,13 +139,14 @@ namespace ProtoSharp.Inspection
                         // following.
                         if (field.ProtoType == ProtoFieldType.Object || field.IsEnum)
                         {
-                            foreach (var metaInfo in Traverse(field.ReferenceMetaId))
+                            foreach (var metaInfo in Traverse(field.ReferenceMetaId, path))
                             {
                                 yield return metaInfo;
                             }
                         }
                     }
                 }
+                path.Remove(metaId);
             }
         }
         #endregion
