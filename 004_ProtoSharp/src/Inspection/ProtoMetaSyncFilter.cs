@@ -19,12 +19,18 @@ namespace ProtoSharp.Inspection
 		/// </summary>
 		HashSet<Guid> _synced = new HashSet<Guid>();
 
+		/// <summary>
+		/// Ids already collected during the current Sync call.
+		/// </summary>
+		HashSet<Guid> _visited = new HashSet<Guid>();
+
 
 		public IEnumerable<ProtoMetaInfo> Sync(IProtoMetaProvider metaData, ProtoMetaSyncMode mode = ProtoMetaSyncMode.Default)
 		{
 			if (metaData == null) throw new ArgumentNullException("metaData");
 
 			List<ProtoMetaInfo> result = null;
+			_visited.Clear();
 
 			switch (mode)
 			{
@@ -59,14 +65,17 @@ namespace ProtoSharp.Inspection
 			if (delta && _synced.Contains(metaData.MetaId))
 				return; // 返さない。
 
+			if (!_visited.Add(metaData.MetaId))
+				return;
+
 			// 参照先のメタデータを再帰的に収集する。
 			if (result == null)
 				result = new List<ProtoMetaInfo>();
 
 			result.Add(new ProtoMetaInfo(metaData));
 
-			// Marking right after adding also stops cycles in delta modes; full modes without
-			// delta still recurse into every reference and will not end on a reference cycle.
+			// Marking right after adding records the id as synced; ids collected in this call
+			// are skipped above, so reference cycles end in every mode.
 			if (mark)
 				_synced.Add(metaData.MetaId);
 
