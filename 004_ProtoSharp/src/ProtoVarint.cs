@@ -266,8 +266,12 @@ namespace ProtoSharp
 			{
 				if (!enumerator.MoveNext())
 				{
-					// Returning 0 at end of input is not an error, even partway through a varint;
-					// the partial value left in value must be ignored.
+					// Returning 0 at end of input before any byte is not an error; ending partway
+					// through a varint is reported as a truncated message.
+					if (count > 0)
+					{
+						throw new ProtoTruncatedMessageException();
+					}
 					return 0;
 				}
 
@@ -562,6 +566,10 @@ namespace ProtoSharp
 			{
 				if (!enumerator.MoveNext())
 				{
+					if (count > 0)
+					{
+						throw new ProtoTruncatedMessageException();
+					}
 					return 0;
 				}
 
@@ -841,6 +849,10 @@ namespace ProtoSharp
 			{
 				if (!enumerator.MoveNext())
 				{
+					if (count > 0)
+					{
+						throw new ProtoTruncatedMessageException();
+					}
 					return 0;
 				}
 
