@@ -19,6 +19,7 @@ namespace ProtoSharp
                 if (initialCapacity > 0)
                 {
                     Enlarger(initialCapacity);
+                    _length = 0;
                 }
             }
 
