@@ -67,7 +67,10 @@ namespace Brivabex.App
             DisposableObject.SafeDispose(ref m_mainAbLocker);
             // The depot is disposed last because the atlas refs and the bundle lock above come
             // from it.
-            m_assetDepot.Dispose();
+            if (m_assetDepot != null)
+            {
+                m_assetDepot.Dispose();
+            }
             base.OnDispose();
         }
 
