@@ -43,8 +43,8 @@ namespace Brivabex.App
 
                     Scene scene = SceneManager.GetSceneByName(defaultScene);
                     // If the entry scene is already loaded, for example when play starts in it,
-                    // the stack is built now. Otherwise Reset loads the scene first. An invalid
-                    // scene only warns and leaves no stack, so Update does nothing.
+                    // the stack is built now. Otherwise Reset loads the scene first. A scene that
+                    // is not loaded is reported invalid, so Reset loads it as well.
                     if (scene.IsValid())
                     {
                         if (scene.isLoaded)
@@ -58,7 +58,7 @@ namespace Brivabex.App
                     }
                     else
                     {
-                        this.LogWarning("The default scene '{0}' of the entry director '{1}' is invalid", defaultScene, m_entryDirectorType);
+                        Reset(m_entryDirectorType);
                     }
                 }
                 catch (Exception exception)
