@@ -49,6 +49,8 @@ namespace Brivabex.Battle
 
         void OnClickStart()
         {
+            if (m_selectionWindow.LastSelectedCharacterWidget == null)
+                return;
             var characterId = m_selectionWindow.LastSelectedCharacterWidget.CharacterId; 
             var skillId = CharacterWindow.LastSelectedPlayerSkillWidget.SkillId;
             Component component;
