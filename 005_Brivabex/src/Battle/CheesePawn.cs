@@ -117,7 +117,11 @@ namespace Brivabex.Battle
                     flag = !pawn.GetComponent<CharacterAnimationPawn>().IsPlayingEatCheeseAnimation;
                 }
             }
-            base.gameObject.SetActive(flag);
+            // Renderers are toggled instead of the object so Update keeps polling while hidden.
+            foreach (Renderer renderer in base.GetComponentsInChildren<Renderer>(true))
+            {
+                renderer.enabled = flag;
+            }
         }
 
         /// <summary>
