@@ -136,15 +136,15 @@ namespace Brivabex.Battle
         }
 
         /// <summary>
-        /// Skill1 wins over Skill2 when both are released in the same frame. PlayerSkill and
-        /// CharacterSkill are dereferenced without a null check, unlike in GetAbortCommand.
+        /// Skill1 wins over Skill2 when both are released in the same frame. CharacterSkill
+        /// is dereferenced without a null check, unlike in GetAbortCommand.
         /// </summary>
         public bool GetSkillCommand(out Component component, out IArgs command)
         {
             component = null;
             command = null;
 
-            if (GetPlayerSkillButton() && LocalCharacter.PlayerSkill.CanUseSkill())
+            if (GetPlayerSkillButton() && LocalCharacter.PlayerSkill != null && LocalCharacter.PlayerSkill.CanUseSkill())
             {
                 component = LocalCharacter.PlayerSkill;
                 command = LocalCharacter.PlayerSkill.CreateUserSkillCommand();
