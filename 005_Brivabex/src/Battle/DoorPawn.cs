@@ -36,14 +36,16 @@ namespace Brivabex.Battle
                 this.SetPosition(transform, 0);
             }
             // Replays the current state through the event handlers with a null sender. The
-            // handlers ignore the sender, and each one sets only some sprites, relying on prefab
-            // defaults for the rest.
+            // handlers ignore the sender, and each one sets only some sprites; a pooled pawn keeps
+            // the sprites of its last door, so the rest are set here.
             if (this.m_door.IsClosed)
             {
+                this.m_doorSprite.enabled = true;
                 this.OnDoorUnlocked(null);
             }
             else if (this.m_door.IsOpen)
             {
+                this.m_lockSprite.enabled = false;
                 this.OnDoorOpened(null);
             }
             else
