@@ -1672,6 +1672,10 @@ namespace Brivabex.Battle
 
 				public void Destroy()
 				{
+					if (!m_transform.gameObject.activeSelf)
+					{
+						return;
+					}
 					HasUpdate = false;
 					m_lastPosition = null;
 					m_transform.gameObject.SetActive(false);
@@ -2136,7 +2140,7 @@ namespace Brivabex.Battle
 			{
 				foreach (var item in m_items)
 				{
-					if (!item.IsActive)
+					if (!item.IsActive && !item.HasUpdate)
 					{
 						return item;
 					}
