@@ -49,6 +49,7 @@ namespace Brivabex.Battle
 			UpdateIsMoving();
 			UpdateTrail();
 			UpdateGlow();
+			UpdateVisibility();
 		}
 
 		protected override void OnRelease()
