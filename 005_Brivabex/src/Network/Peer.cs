@@ -31,14 +31,14 @@ namespace Brivabex.Network {
 		public Peer(IPEndPoint bind, int receiverCount, uint receiveBufferSize, Action<ReceiveBuffer> onReceive, bool enableBroadcast, Config config = null) {
 			m_stat = new StatCounter();
 
-			if (receiveBufferSize == 0) {
+			if (receiverCount >= 0 && receiveBufferSize == 0) {
 				throw new ArgumentException("receiveBufferSize must > 0");
 			}
 
 			InitSocket(bind, enableBroadcast, config);
 
-			// The counter calls Dispose each time the pending count falls back to zero.
-			m_pendingIO = new PendingIOCounter(Dispose);
+			// The counter signals each time the pending count falls back to zero.
+			m_pendingIO = new PendingIOCounter();
 
 			if (receiverCount == 0) receiverCount = Environment.ProcessorCount;
 
@@ -70,7 +70,7 @@ namespace Brivabex.Network {
 				m_socket.MulticastLoopback = config.MulticastLoopback;
 				// Ttl is left at the system default when MulticastTtl is below 0, which is what
 				// Config sets it to.
-				if (config.MulticastTtl >= 0) m_socket.Ttl = config.MulticastTtl;
+				if (config.MulticastTtl >= 0) m_socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, (int)config.MulticastTtl);
 			}
 		}
 
@@ -101,7 +101,10 @@ namespace Brivabex.Network {
 					// a run of ready packets does not nest calls ever deeper.
 					if (!ar.CompletedSynchronously) break;
 
-					ProcessReceive(ar);
+					try {
+						ProcessReceive(ar);
+					}
+					catch (SocketException) {}
 				}
 				decrease = false;
 			}
@@ -131,12 +134,16 @@ namespace Brivabex.Network {
 			if (ar.CompletedSynchronously) return;
 
 			try {
-				ProcessReceive(ar);
+				try {
+					ProcessReceive(ar);
+				}
+				catch (SocketException) {}
 				// Posts the next receive on the same buffer before the pending count for this one
 				// is released in finally.
 				Receive((ReceiveBuffer)ar.AsyncState);
 			}
 			catch (ObjectDisposedException) {}
+			catch (SocketException) {}
 			finally {
 				m_pendingIO.Decrease();
 			}
@@ -149,12 +156,11 @@ namespace Brivabex.Network {
 				var ar = m_socket.BeginSendTo(data, 0, data.Length, SocketFlags.None, to, OnSend, null);
 
 				if (ar.CompletedSynchronously) ProcessSend(ar);
-
-				decrease = false;
+				else decrease = false;
 			}
 			finally {
-				// The count is only released here when BeginSendTo throws; otherwise OnSend
-				// releases it.
+				// The count is released here when BeginSendTo throws or the send completes
+				// synchronously; otherwise OnSend releases it.
 				if (decrease) m_pendingIO.Decrease();
 			}
 		}
