@@ -49,6 +49,7 @@ namespace Brivabex.Platforms
 				// Store the onLogin since callback is called later,
 				// and have to do the cleanup at that time too.
 				m_onLogin = onLogin;
+				SolvoRioEngine.OnLoginComplete -= OnLoginComplete;
 				SolvoRioEngine.OnLoginComplete += OnLoginComplete;
 				SDK.Login(true);
 			}
