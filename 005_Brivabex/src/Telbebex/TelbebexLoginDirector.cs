@@ -64,7 +64,7 @@ namespace Brivabex.Telbebex
             };
             var ack = AppRuntime.User.Entity.Player.ChangePlayerName(req);
             // A local rejection shows its message; a remote rejection closes nothing and shows
-            // nothing.
+            // its message too.
             if (ack.R == PlayerNameChangedEvent.Result.Ok)
             {
                 var request = AppRuntime.User.ChangePlayerName(req);
@@ -76,6 +76,9 @@ namespace Brivabex.Telbebex
                     window.Dispose();
                     yield break;
                 }
+                yield return MessageBox.Show(
+                    AppRuntime.StringTable[string.Format("PlayerNameChangedEvent.Result.{0}", ack.R)],
+                    MessageBox.Button.Ok);
             }
             else
             {
