@@ -148,6 +148,8 @@ namespace UnityEngine
 
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
+        public string error { get { return m_task.IsFaulted ? m_task.Exception.GetBaseException().Message : m_task.IsCanceled ? "Request timeout" : null; } }
+
         public override bool keepWaiting { get { return !isDone; } }
 
         public void Dispose()

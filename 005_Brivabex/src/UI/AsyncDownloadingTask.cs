@@ -14,7 +14,7 @@ namespace Brivabex.UI
 
         /// <summary>
         /// Progress is copied every frame while the download runs. The bytes are written to
-        /// m_localPath only after the download is done, and that write replaces any existing file.
+        /// m_localPath only after the download succeeds, and that write replaces any existing file.
         /// </summary>
         public override IEnumerator AsyncRun()
         {
@@ -29,7 +29,10 @@ namespace Brivabex.UI
                     }
                     yield return null;
                 }
-                File.WriteAllBytes(m_localPath, www.bytes);
+                if (string.IsNullOrEmpty(www.error))
+                {
+                    File.WriteAllBytes(m_localPath, www.bytes);
+                }
             }
         }
 
