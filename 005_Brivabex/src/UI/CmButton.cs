@@ -45,7 +45,10 @@ namespace Brivabex.UI
                     case SelectionState.Highlighted:
                         m_shadow.enabled = true;
                         break;
-                    // Any state not listed, such as Selected, throws here.
+                    case SelectionState.Selected:
+                        m_shadow.enabled = true;
+                        break;
+                    // Any state not listed throws here.
                     default:
                         throw new ArgumentException("Unknown state", "state");
                 }

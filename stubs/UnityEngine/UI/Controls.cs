@@ -14,6 +14,7 @@ namespace UnityEngine.UI
             Normal,
             Highlighted,
             Pressed,
+            Selected,
             Disabled
         }
 
