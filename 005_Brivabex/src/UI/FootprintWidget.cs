@@ -61,6 +61,8 @@ namespace Brivabex.UI
 
         private Queue<GameObject> m_footPrints = new Queue<GameObject>();
 
+        private Queue<int> m_pendingIndices = new Queue<int>();
+
         /// <summary>
         /// The trail lines are created here, so the child named "Footprint" and the root's
         /// reference resolution must be ready before any line is built.
@@ -131,13 +133,19 @@ namespace Brivabex.UI
 
         /// <summary>
         /// Respawning is deferred by the fade duration, so the old trail has faded before its slot
-        /// is reused. Each pending Invoke reads m_index only when it fires, so two lines ending
-        /// within that window both respawn into the later index.
+        /// is reused. Pending indices are queued in order, so each respawn fills the slot whose
+        /// line ended.
         /// </summary>
         private void RemoveFootprintLine(int index)
         {
-            m_index = index;
-            Invoke("InitializeRandomFootprintLine", m_disappearDuration);
+            m_pendingIndices.Enqueue(index);
+            Invoke("RespawnFootprintLine", m_disappearDuration);
+        }
+
+        private void RespawnFootprintLine()
+        {
+            m_index = m_pendingIndices.Dequeue();
+            InitializeRandomFootprintLine();
         }
 
         /// <summary>
