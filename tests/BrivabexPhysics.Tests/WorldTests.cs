@@ -123,6 +123,23 @@ namespace Brivabex.Physics.Tests
 		}
 
 		[Fact]
+		public void CircleCast_hits_an_obstacle_only_the_circle_edge_reaches()
+		{
+			var world = new World();
+			var wall = Box(0, 5, 0, 2);                    // top face at y = 1
+			world.AddActor(wall);
+
+			// The centre line at y = 1.3 passes over the wall, the circle's edge does not.
+			RaycastHit hit;
+			Assert.True(world.CircleCast(out hit, 0.5f, new Vector2D(0, 1.3f), new Vector2D(10, 0), CollisionLayerMask.ToMasks(0)));
+			Assert.Same(wall, hit.Actor);
+			Assert.Equal(3f, hit.Point.X, 4);
+
+			// A circle touching the wall that moves away is free.
+			Assert.False(world.CircleCast(out hit, 0.5f, new Vector2D(3.5f, 0), new Vector2D(-3, 0), CollisionLayerMask.ToMasks(0)));
+		}
+
+		[Fact]
 		public void OverlapCircleAll_returns_every_overlapping_actor_in_layer_order()
 		{
 			var world = new World();
