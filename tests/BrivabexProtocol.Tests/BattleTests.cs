@@ -105,6 +105,23 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
+        public void TransformWhoseFollowedEntityIsRemovedKeepsItsOwnPosition()
+        {
+            var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);
+            var scene = simulator.Start<BattleScene>(Settings(true));
+            simulator.Simulate(Step);
+            var transforms = scene.Entities.Select(e => e.FindComponent<Transform>()).Where(t => t != null).ToList();
+            var follower = transforms[0];
+            var target = transforms[1].Entity;
+            var own = follower.Position;
+
+            follower.ApplyEvent(new TransformFollowEntityChangedEvent { FollowEntityId = target.Id.Value });
+            Assert.Equal(target.FindComponent<Transform>().Position, follower.Position);
+            scene.ApplyEvent(scene.CreateEntityRemovedEvent(target.Id));
+            Assert.Equal(own, follower.Position);
+        }
+
+        [Fact]
         public void ClientFollowsServerFramesAndItsCommandsMoveItsCharacter()
         {
             var settings = Settings(false);
