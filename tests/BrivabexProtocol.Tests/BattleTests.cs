@@ -105,6 +105,33 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
+        public void EntitiesAfterOneThatRemovesItselfStillUpdateInThatTick()
+        {
+            var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);
+            var scene = simulator.Start<BattleScene>(Settings(true));
+            for (int i = 0; i < 1000 && !(scene.GameManager?.ProcessController.IsGameStarted ?? false); i++)
+                simulator.Simulate(Step);
+            var owner = scene.Players.Single(p => p.UserId == 1).CharacterManager.CurrentCharacter;
+
+            // Two glue puddles that expire now: each removes itself in its own update.
+            var puddles = new List<uint>();
+            for (int i = 0; i < 2; i++)
+            {
+                var created = scene.CreateEntityCreatedEvent(new ItemSettings
+                {
+                    TemplateId = "GluePuddle",
+                    Position = new Vector2D(2 + i, 2),
+                    OwnerInstanceId = owner.Id.Value,
+                    EndTime = simulator.Time,
+                });
+                scene.ApplyEvent(created);
+                puddles.Add(created.EntityId);
+            }
+            simulator.Simulate(Step);
+            Assert.All(puddles, id => Assert.Null(scene.FindEntity((InstanceId)id)));
+        }
+
+        [Fact]
         public void TransformWhoseFollowedEntityIsRemovedKeepsItsOwnPosition()
         {
             var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);
