@@ -154,6 +154,48 @@ namespace ProtoSharp.Tests
 			Assert.Equal(v, ProtoSerializer<Version>.Deserialize(ProtoSerializer<Version>.Serialize(v)));
 		}
 
+		sealed class Meta : IProtoMetaProvider
+		{
+			readonly Guid _id = Guid.NewGuid();
+			public Guid MetaId { get { return _id; } }
+			public byte[] MetaData { get { return null; } }
+			public IProtoMetaProvider[] ReferenceMetaProviders { get; set; }
+		}
+
+		[Fact]
+		public void SyncFilter_full_mode_lists_each_id_of_a_reference_cycle_once()
+		{
+			var a = new Meta();
+			var b = new Meta { ReferenceMetaProviders = new IProtoMetaProvider[] { a } };
+			a.ReferenceMetaProviders = new IProtoMetaProvider[] { b };
+
+			var synced = new ProtoMetaSyncFilter().Sync(a, ProtoMetaSyncMode.ReturnFull);
+			Assert.Equal(new[] { a.MetaId, b.MetaId }, synced.Select(m => m.MetaId));
+		}
+
+		[Fact]
+		public void MetaCache_sync_ends_on_a_message_that_references_itself()
+		{
+			var id = Guid.NewGuid();
+			var field = new ProtoWriter();                        // tag 1, name, Object-typed flags, reference
+			field.WriteInt32(1, 1);
+			field.WriteString(2, "next", ProtoFieldEncoding.Utf8);
+			field.WriteInt32(3, (int)ProtoFieldType.Object << 12);
+			field.WriteBytes(4, id.ToByteArray());
+			var node = new ProtoWriter();                         // type, name, id, field
+			node.WriteInt32(1, (int)ProtoMetaObjecType.Message);
+			node.WriteString(2, "Node");
+			node.WriteBytes(3, id.ToByteArray());
+			node.WriteBytes(5, field.ToBytesBuffer());
+			var cache = new ProtoMetaCache();
+			cache.Add(id, node.ToBytesBuffer());
+
+			// Enumerated twice: a partial first pass must not change the second.
+			var synced = cache.Sync(id);
+			Assert.Equal(id, synced.First().MetaId);
+			Assert.Single(synced.Take(10));
+		}
+
 		[Fact]
 		public void Inspector_decodes_a_buffer_to_text()
 		{
