@@ -140,5 +140,19 @@ namespace Brivabex.Tests
                 Assert.Contains(m_process.Log, l => l.Contains("Invalid server address  localhost!"));
             Assert.True(Open("LoginWindow"));
         }
+
+        [Fact]
+        public void Download_ThatFails_KeepsTheLocalFile()
+        {
+            var path = Path.Combine(Application.persistentDataPath, "bundle");
+            File.WriteAllText(path, "valid");
+            // Nothing listens on port 1 of loopback: the download fails at once.
+            var task = Activator.CreateInstance(typeof(GameApp).Assembly.GetType("Brivabex.UI.AsyncDownloadingTask"), 1f, "Downloading", "http://127.0.0.1:1/bundle", path);
+            var run = (System.Collections.IEnumerator)task.GetType().GetMethod("AsyncRun").Invoke(task, null);
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (run.MoveNext())
+                Assert.True(clock.ElapsedMilliseconds < 10000);
+            Assert.Equal("valid", File.ReadAllText(path));
+        }
     }
 }
