@@ -92,6 +92,46 @@ namespace Brivabex.Tests
                 Assert.Contains(m_process.Log, l => l.Contains("Application ends because no more game director"));
         }
 
+        // The battle window's arrows and map events, handed to it as InBattleDirector hands them
+        // (ids of its own, so the director's arrows and icons stay apart).
+        [Fact]
+        public void BattleWindow_TwoNewEnemiesGetAnArrowEach_AndEventIconsAfterOneTimedOutGetAnIconEach()
+        {
+            Player.Boot("BattleRootDirector");
+            Assert.True(Player.RunUntil(() => Open("CharacterSelectionWindow"), LoadingSeconds));
+            Assert.Null(Press("OnClickStart"));
+            Assert.True(Player.RunUntil(() => Open("InBattleWindow") && BattleUserProperty("LocalCharacter") != null, 20f));
+            var window = Screens.Find("InBattleWindow");
+            var type = window.GetType();
+            var scene = (BattleScene)BattleUserProperty("Scene");
+            Assert.True(Player.RunUntil(() => scene.Mice.Count >= 2, 20f));
+            // The director sets up the arrows and the map once the local character is in.
+            Player.Run(1f);
+
+            // Two enemies the arrows have not seen yet, in one update: an arrow each.
+            var enemies = Array.CreateInstance(type.GetNestedType("PerceptionArrowData"), 2);
+            for (int i = 0; i < 2; ++i)
+                enemies.SetValue(type.GetMethod("AddPerceptionArrowData").Invoke(window, new object[] { "Enemy" + i, "HuiShu", Color.white, false,
+                    Camera.main.transform, scene.Mice[i].Character.Transform, Vector2.zero }), i);
+            type.GetMethod("UpdatePerceptionItems").Invoke(window, new object[] { enemies });
+            var arrows = window.transform.Find("PerceptionArrows").Cast<Transform>().Select(t => t.name).ToList();
+            Assert.Contains("Enemy0", arrows);
+            Assert.Contains("Enemy1", arrows);
+
+            // A map event icon times out; the next two events each get an icon of their own.
+            var iconType = type.GetNestedType("UIMapIconType");
+            Func<uint, object> eventIcon = id => Activator.CreateInstance(type.GetNestedType("UIMapIconData"),
+                id, Enum.Parse(iconType, "CatScore"), null, scene.Mice[0].Character.Transform, true);
+            var map = window.transform.Find("UIMap");
+            type.GetMethod("AddMapEventIcon").Invoke(window, new[] { eventIcon(900001) });
+            Assert.True(Player.RunUntil(() => !map.Cast<Transform>().Any(t => t.name == "CatScore900001" && t.gameObject.activeSelf), 2f));
+            type.GetMethod("AddMapEventIcon").Invoke(window, new[] { eventIcon(900002) });
+            type.GetMethod("AddMapEventIcon").Invoke(window, new[] { eventIcon(900003) });
+            var icons = map.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name).ToList();
+            Assert.Contains("CatScore900002", icons);
+            Assert.Contains("CatScore900003", icons);
+        }
+
         [Fact]
         public void CustomBattleLayout_MoveAndScaleSaveResetAndCancel()
         {
