@@ -149,6 +149,39 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
+        public void SPPotionTakenAfterQuietFullSpawnPeriodsComesBackAfterTheAutoSpawnDelay()
+        {
+            var settings = Settings(false);
+            // Both players are human and stand still, so no potion is taken until the test takes one.
+            settings.Players[1] = PlayerSettings.CreateWithAllCharacters(2, "Mouse", "HuiShu", "MouseDash", false, new System.Random(7));
+            var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);
+            var scene = simulator.Start<BattleScene>(settings);
+            simulator.Simulate(Step);
+            simulator.InputCommand(scene.Players.Single(p => p.UserId == 2).ConnectionManager, new PlayerConnectCommand());
+            for (int i = 0; i < 1000 && !(scene.GameManager?.ProcessController.IsGameStarted ?? false); i++)
+                simulator.Simulate(Step);
+            var spawner = scene.Entities.OfType<SceneElement>().Select(e => e.SPPotionSpawner).Single(s => s != null);
+            int fullSpawns = 0;
+            spawner.OnFullSpawned += s => fullSpawns++;
+
+            // The map's 6 potions spawn at the start; nobody moves, so two 20 s boundaries pass
+            // with nothing pending and no spawn to announce.
+            for (int i = 0; i < 1000 && scene.GameManager.ProcessController.ElapsedTime < 45000; i++)
+                simulator.Simulate(Step);
+            Assert.Equal(6, scene.SPPotions.Count);
+            Assert.Equal(0, fullSpawns);
+
+            // A taken potion comes back after AutoSpawnDuration (3 s), not at the next update.
+            scene.ApplyEvent(scene.CreateEntityRemovedEvent(scene.SPPotions[0].Entity.Id));
+            for (int i = 0; i < 40; i++)
+                simulator.Simulate(Step);
+            Assert.Equal(5, scene.SPPotions.Count);
+            for (int i = 0; i < 40; i++)
+                simulator.Simulate(Step);
+            Assert.Equal(6, scene.SPPotions.Count);
+        }
+
+        [Fact]
         public void ClientFollowsServerFramesAndItsCommandsMoveItsCharacter()
         {
             var settings = Settings(false);
