@@ -9,7 +9,5 @@ namespace ProtoSharp
         /// </summary>
         Default = 1,
         Repeated = 2,
-        None = Repeated,
-        optional = Optional,
     }
 }

@@ -25,7 +25,7 @@ namespace Brivabex.Protocol.Battle
         /// <summary>
         /// Optional, so it may be absent from the reply.
         /// </summary>
-        [ProtoField(2, Rule = ProtoFieldRule.optional)]
+        [ProtoField(2, Rule = ProtoFieldRule.Optional)]
         public BattleSceneSettings SceneSettings = default(BattleSceneSettings);
 
         protected override MetaInfo Meta { get { return s_metaInfo; } }

@@ -23,10 +23,10 @@ namespace Brivabex.Protocol.Battle
         /// <summary>
         /// Nullable so that an absent field stays null instead of reading as user id 0.
         /// </summary>
-        [ProtoField(2, Rule = ProtoFieldRule.optional)]
+        [ProtoField(2, Rule = ProtoFieldRule.Optional)]
         public ulong? UserId = null;
 
-        [ProtoField(3, Rule = ProtoFieldRule.optional)]
+        [ProtoField(3, Rule = ProtoFieldRule.Optional)]
         public BattleSceneSettings SceneSettings = default(BattleSceneSettings);
 
         protected override MetaInfo Meta { get { return s_metaInfo; } }

@@ -34,15 +34,15 @@ namespace Brivabex.Protocol.Battle
         public BuffSlotType SlotType = BuffSlotType.Unique;
 
         [XmlElement("FloatModifier")]
-        [ProtoField(3, Rule = ProtoFieldRule.None)]
+        [ProtoField(3, Rule = ProtoFieldRule.Repeated)]
         public FloatPropertyModifier[] FloatModifiers;
 
         [XmlElement("BooleanModifier")]
-        [ProtoField(4, Rule = ProtoFieldRule.None)]
+        [ProtoField(4, Rule = ProtoFieldRule.Repeated)]
         public BooleanPropertyModifier[] BooleanModifiers;
 
         [XmlElement("EnumModifier")]
-        [ProtoField(5, Rule = ProtoFieldRule.None)]
+        [ProtoField(5, Rule = ProtoFieldRule.Repeated)]
         public EnumPropertyModifier[] EnumModifiers;
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace Brivabex.Protocol.Battle
         /// <summary>
         /// Starts as an empty list, so a slot created in code never holds a null Buffs.
         /// </summary>
-        [ProtoField(3, Rule = ProtoFieldRule.None)]
+        [ProtoField(3, Rule = ProtoFieldRule.Repeated)]
         public List<Buff> Buffs = new List<Buff>();
     }
 }
