@@ -251,10 +251,10 @@ namespace Brivabex.Protocol
             ProtoWriter writer = new ProtoWriter();
             // Fields are written in the order 2, 3, 1. The reader does not depend on tag order, so
             // this order does not have to match the tag numbers.
-            writer.WriteUInt32(2, message.MaxValue, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(3, message.InitialValue, ProtoFieldEncoding.VariableLength);
+            writer.WriteUInt32(2, message.MaxValue, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(3, message.InitialValue, ProtoFieldEncoding.Varint);
             // The enum goes over the wire as its int value.
-            writer.WriteInt32(1, ((int)(message.Id)), ProtoFieldEncoding.VariableLength);
+            writer.WriteInt32(1, ((int)(message.Id)), ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message)
@@ -281,13 +281,13 @@ namespace Brivabex.Protocol
                 {
                     case 2:
                         {
-                            message.MaxValue = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.MaxValue = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasMaxValue = true;
                             break;
                         }
                     case 3:
                         {
-                            message.InitialValue = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.InitialValue = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasInitialValue = true;
                             break;
                         }
@@ -295,7 +295,7 @@ namespace Brivabex.Protocol
                         {
                             // The int read is cast to CurrencyType without a range check, so a
                             // value with no named member is kept as it is.
-                            message.Id = ((Brivabex.Protocol.CurrencyType)(fieldReader.ToInt32(ProtoFieldEncoding.VariableLength)));
+                            message.Id = ((Brivabex.Protocol.CurrencyType)(fieldReader.ToInt32(ProtoFieldEncoding.Varint)));
                             hasId = true;
                             break;
                         }
@@ -634,10 +634,10 @@ namespace Brivabex.Protocol.Rankings
                 throw new System.ArgumentNullException("message");
             }
             ProtoWriter writer = new ProtoWriter();
-            writer.WriteUInt32(1, message.WorldRankingsUpdateIntervalMinutes, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(2, message.WorldRankingAdjustmentParam0, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(3, message.WorldRankingAdjustmentParam1, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(4, message.WorldRankingAdjustmentParam2, ProtoFieldEncoding.VariableLength);
+            writer.WriteUInt32(1, message.WorldRankingsUpdateIntervalMinutes, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(2, message.WorldRankingAdjustmentParam0, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(3, message.WorldRankingAdjustmentParam1, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(4, message.WorldRankingAdjustmentParam2, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message)
@@ -665,25 +665,25 @@ namespace Brivabex.Protocol.Rankings
                 {
                     case 1:
                         {
-                            message.WorldRankingsUpdateIntervalMinutes = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.WorldRankingsUpdateIntervalMinutes = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasUpdateInterval = true;
                             break;
                         }
                     case 2:
                         {
-                            message.WorldRankingAdjustmentParam0 = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.WorldRankingAdjustmentParam0 = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasParam0 = true;
                             break;
                         }
                     case 3:
                         {
-                            message.WorldRankingAdjustmentParam1 = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.WorldRankingAdjustmentParam1 = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasParam1 = true;
                             break;
                         }
                     case 4:
                         {
-                            message.WorldRankingAdjustmentParam2 = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.WorldRankingAdjustmentParam2 = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasParam2 = true;
                             break;
                         }
@@ -818,17 +818,17 @@ namespace Brivabex.Protocol.Skills
                 throw new System.ArgumentNullException("message");
             }
             ProtoWriter writer = new ProtoWriter();
-            writer.WriteUInt32(2, message.SPCost, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(3, message.CooldownDuration, ProtoFieldEncoding.VariableLength);
+            writer.WriteUInt32(2, message.SPCost, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(3, message.CooldownDuration, ProtoFieldEncoding.Varint);
             writer.WriteBool(4, message.AutoAbortCheeseTransport);
-            writer.WriteInt32(5, ((int)(message.Role)), ProtoFieldEncoding.VariableLength);
+            writer.WriteInt32(5, ((int)(message.Role)), ProtoFieldEncoding.Varint);
             // Id is the only field that can be null. It is checked before being written, and a
             // null Id aborts the whole message because the reader would reject it.
             if ((message.Id == null))
             {
                 throw new ProtoMissingRequiredFieldException(typeof(SkillTemplate), 1, "Id");
             }
-            writer.WriteString(1, message.Id, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.Id, ProtoFieldEncoding.Utf8);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message)
@@ -857,13 +857,13 @@ namespace Brivabex.Protocol.Skills
                 {
                     case 2:
                         {
-                            message.SPCost = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.SPCost = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasSPCost = true;
                             break;
                         }
                     case 3:
                         {
-                            message.CooldownDuration = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.CooldownDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasCooldownDuration = true;
                             break;
                         }
@@ -877,7 +877,7 @@ namespace Brivabex.Protocol.Skills
                         {
                             // Role is cast from int without checking that it names a defined
                             // CharacterRole.
-                            message.Role = ((Brivabex.Protocol.Characters.CharacterRole)(fieldReader.ToInt32(ProtoFieldEncoding.VariableLength)));
+                            message.Role = ((Brivabex.Protocol.Characters.CharacterRole)(fieldReader.ToInt32(ProtoFieldEncoding.Varint)));
                             hasRole = true;
                             break;
                         }
@@ -885,7 +885,7 @@ namespace Brivabex.Protocol.Skills
                         {
                             // An empty string still counts as present. Only a missing tag is
                             // treated as an absent Id.
-                            message.Id = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                            message.Id = fieldReader.ToString(ProtoFieldEncoding.Utf8);
                             hasId = true;
                             break;
                         }
@@ -1013,8 +1013,8 @@ namespace Brivabex.Protocol.Skills
             ProtoWriter writer = new ProtoWriter();
             // A zero value is still written and read back as present, so a zero cost is distinct
             // from a missing field.
-            writer.WriteUInt32(1, message.Minutes, ProtoFieldEncoding.VariableLength);
-            writer.WriteUInt32(2, message.Gold, ProtoFieldEncoding.VariableLength);
+            writer.WriteUInt32(1, message.Minutes, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(2, message.Gold, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message)
@@ -1040,13 +1040,13 @@ namespace Brivabex.Protocol.Skills
                 {
                     case 1:
                         {
-                            message.Minutes = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.Minutes = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasMinutes = true;
                             break;
                         }
                     case 2:
                         {
-                            message.Gold = fieldReader.ToUInt32(ProtoFieldEncoding.VariableLength);
+                            message.Gold = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                             hasGold = true;
                             break;
                         }

@@ -31,9 +31,9 @@ namespace ProtoSharp.Tests
 			if (message == null) throw new ArgumentNullException("message");
 			var w = new ProtoWriter();
 			w.WriteInt32(1, message.Id, ProtoFieldEncoding.Varint);
-			if (message.Name != null) w.WriteString(2, message.Name, ProtoFieldEncoding.BufferSize);
-			w.WriteInt64(3, message.Score, ProtoFieldEncoding.ZigZag);
-			if (message.UserId.HasValue) w.WriteUInt64(4, message.UserId.Value, ProtoFieldEncoding.Fixed64);
+			if (message.Name != null) w.WriteString(2, message.Name, ProtoFieldEncoding.Utf8);
+			w.WriteInt64(3, message.Score, ProtoFieldEncoding.VarintZigZag);
+			if (message.UserId.HasValue) w.WriteUInt64(4, message.UserId.Value, ProtoFieldEncoding.Fixed);
 			if (message.Blob != null) w.WriteBytes(5, message.Blob);
 			return w.ToBytesBuffer();
 		}
@@ -46,9 +46,9 @@ namespace ProtoSharp.Tests
 				switch (field.Tag)
 				{
 					case 1: message.Id = field.ToInt32(ProtoFieldEncoding.Varint); idRead = true; break;
-					case 2: message.Name = field.ToString(ProtoFieldEncoding.BufferSize); break;
-					case 3: message.Score = field.ToInt64(ProtoFieldEncoding.ZigZag); break;
-					case 4: message.UserId = field.ToUInt64(ProtoFieldEncoding.Fixed64); break;
+					case 2: message.Name = field.ToString(ProtoFieldEncoding.Utf8); break;
+					case 3: message.Score = field.ToInt64(ProtoFieldEncoding.VarintZigZag); break;
+					case 4: message.UserId = field.ToUInt64(ProtoFieldEncoding.Fixed); break;
 					case 5: message.Blob = field.ToBytes(); break;
 					default: break;
 				}

@@ -46,7 +46,7 @@ namespace Brivabex.Protocol.Battle {
             // The base fields are serialized by ItemTemplate_Serializer into a nested block. Tag
             // 127 needs the two-byte key (127 << 3) | 2 = 1018.
             writer.WriteBytes(127, ItemTemplate_Serializer.Serialize_Static((ItemTemplate) message));
-            writer.WriteUInt32(1, message.SkateDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(1, message.SkateDuration, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(2, message.SkateSpeed);
             writer.WriteFloat(3, message.MinSkateAngle);
             writer.WriteFloat(4, message.MaxSkateAngle);
@@ -55,8 +55,8 @@ namespace Brivabex.Protocol.Battle {
                 throw new ProtoMissingRequiredFieldException(typeof(BananaPeelTemplate), 5, "StunBuffTemplateId");
             }
 
-            writer.WriteString(5, message.StunBuffTemplateId, ProtoFieldEncoding.ByteLength);
-            writer.WriteUInt32(6, message.StunBuffDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteString(5, message.StunBuffTemplateId, ProtoFieldEncoding.Utf8);
+            writer.WriteUInt32(6, message.StunBuffDuration, ProtoFieldEncoding.Fixed);
 
             return writer.ToBytesBuffer();
         }
@@ -88,7 +88,7 @@ namespace Brivabex.Protocol.Battle {
             foreach (var field in reader) {
                 switch (field.Tag) {
                     case 1: {
-                        message.SkateDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.SkateDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasSkateDuration = true;
                         break;
                     }
@@ -108,12 +108,12 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 5: {
-                        message.StunBuffTemplateId = field.ToString(ProtoFieldEncoding.ByteLength);
+                        message.StunBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         hasStunBuffTemplateId = true;
                         break;
                     }
                     case 6: {
-                        message.StunBuffDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.StunBuffDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasStunBuffDuration = true;
                         break;
                     }

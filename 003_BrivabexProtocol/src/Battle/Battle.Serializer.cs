@@ -42,8 +42,8 @@ namespace Brivabex.Protocol.Battle
 
             // Both counts are always written as 4-byte fixed-width values, including zero. The
             // reader requires tags 1 and 2, so leaving them out would make the message unreadable.
-            gen1Writer.WriteUInt32(1, message.SpawnCount, ProtoFieldEncoding.Fixed32);
-            gen1Writer.WriteUInt32(2, message.FullSpawnCount, ProtoFieldEncoding.Fixed32);
+            gen1Writer.WriteUInt32(1, message.SpawnCount, ProtoFieldEncoding.Fixed);
+            gen1Writer.WriteUInt32(2, message.FullSpawnCount, ProtoFieldEncoding.Fixed);
             // A null SpawnRequests list is written as zero requests. A null element inside the
             // list is rejected, because it cannot be encoded.
             if (message.SpawnRequests != null)
@@ -94,11 +94,11 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                 case 1:
-                    message.SpawnCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                    message.SpawnCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                     hasField_SpawnCount = true;
                     break;
                 case 2:
-                    message.FullSpawnCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                    message.FullSpawnCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                     hasField_FullSpawnCount = true;
                     break;
                 case 3:
@@ -383,7 +383,7 @@ namespace Brivabex.Protocol.Battle
             gen1Writer.WriteBytes(127, Brivabex.Protocol.Skills.SkillTemplate_Serializer.Serialize_Static(message));
             // The enum goes on the wire as its Int32 value in fixed32 form. Decoding casts it back
             // without checking range, so unknown values pass through as plain numbers.
-            gen1Writer.WriteInt32(1, (Int32)message.QueryTargetType, ProtoFieldEncoding.Fixed32);
+            gen1Writer.WriteInt32(1, (Int32)message.QueryTargetType, ProtoFieldEncoding.Fixed);
             gen1Writer.WriteFloat(2, message.QueryRadius);
             // BuffTemplateId is required, so null fails here. An empty string is still written and
             // read back as present.
@@ -392,7 +392,7 @@ namespace Brivabex.Protocol.Battle
                 throw new ProtoMissingRequiredFieldException(typeof(AddAoeBuffsTemplate), 3, "BuffTemplateId");
             }
             gen1Writer.WriteString(3, message.BuffTemplateId, ProtoFieldEncoding.Utf8);
-            gen1Writer.WriteUInt32(4, message.BuffDuration, ProtoFieldEncoding.Fixed32);
+            gen1Writer.WriteUInt32(4, message.BuffDuration, ProtoFieldEncoding.Fixed);
             
             return gen1Writer.ToBytesBuffer();
         }
@@ -424,7 +424,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                 case 1:
-                    message.QueryTargetType = (TargetType)fieldReader.ToInt32(ProtoFieldEncoding.Fixed32);
+                    message.QueryTargetType = (TargetType)fieldReader.ToInt32(ProtoFieldEncoding.Fixed);
                     hasField_QueryTargetType = true;
                     break;
                 case 2:
@@ -436,7 +436,7 @@ namespace Brivabex.Protocol.Battle
                     hasField_BuffTemplateId = true;
                     break;
                 case 4:
-                    message.BuffDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                    message.BuffDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                     hasField_BuffDuration = true;
                     break;
                 // The common skill fields are read back into this same message object rather than
@@ -572,7 +572,7 @@ namespace Brivabex.Protocol.Battle
             // Common skill data goes into nested tag 127 ahead of the dash-specific tags 1 to 5,
             // just as in AddAoeBuffsTemplate.
             gen1Writer.WriteBytes(127, Brivabex.Protocol.Skills.SkillTemplate_Serializer.Serialize_Static(message));
-            gen1Writer.WriteUInt32(1, message.DashDuration, ProtoFieldEncoding.Fixed32);
+            gen1Writer.WriteUInt32(1, message.DashDuration, ProtoFieldEncoding.Fixed);
             gen1Writer.WriteFloat(2, message.DashAccelerationPercentOffset);
             if (message.DashBuffTemplateId == null)
             {
@@ -586,7 +586,7 @@ namespace Brivabex.Protocol.Battle
                 throw new ProtoMissingRequiredFieldException(typeof(DashTemplate), 4, "DashPenaltyBuffTemplateId");
             }
             gen1Writer.WriteString(4, message.DashPenaltyBuffTemplateId, ProtoFieldEncoding.Utf8);
-            gen1Writer.WriteUInt32(5, message.DashPenaltyBuffDuration, ProtoFieldEncoding.Fixed32);
+            gen1Writer.WriteUInt32(5, message.DashPenaltyBuffDuration, ProtoFieldEncoding.Fixed);
             
             return gen1Writer.ToBytesBuffer();
         }
@@ -619,7 +619,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                 case 1:
-                    message.DashDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                    message.DashDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                     hasField_DashDuration = true;
                     break;
                 case 2:
@@ -635,7 +635,7 @@ namespace Brivabex.Protocol.Battle
                     hasField_DashPenaltyBuffTemplateId = true;
                     break;
                 case 5:
-                    message.DashPenaltyBuffDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                    message.DashPenaltyBuffDuration = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                     hasField_DashPenaltyBuffDuration = true;
                     break;
                 // Base SkillTemplate fields are filled into this DashTemplate instance. An empty

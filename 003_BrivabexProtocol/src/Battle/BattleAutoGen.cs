@@ -630,7 +630,7 @@ public class SceneElementTemplate_Serializer : IProtoSerializer<global::Brivabex
 		// passed, so the base fields come from it directly.
 		writer.WriteBytes(127, global::Brivabex.Protocol.Battle.CollidableTemplate_Serializer.Serialize_Static(message));
 		if (message.AssetPath != null)
-			writer.WriteString(2, message.AssetPath, global::ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+			writer.WriteString(2, message.AssetPath, global::ProtoSharp.ProtoFieldEncoding.Utf8);
 		// ViewRadius is nullable and is left out when unset. After a read it stays null unless tag
 		// 3 was present.
 		if (message.ViewRadius != null)
@@ -645,7 +645,7 @@ public class SceneElementTemplate_Serializer : IProtoSerializer<global::Brivabex
 		// escapes. Readers match by tag, so the order on the wire does not matter.
 		if (message.Id == null)
 			throw new global::ProtoSharp.ProtoMissingRequiredFieldException(typeof(global::Brivabex.Protocol.Battle.SceneElementTemplate), 1, "Id");
-		writer.WriteString(1, message.Id, global::ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+		writer.WriteString(1, message.Id, global::ProtoSharp.ProtoFieldEncoding.Utf8);
 		return writer.ToBytesBuffer();
 	}
 
@@ -677,7 +677,7 @@ public class SceneElementTemplate_Serializer : IProtoSerializer<global::Brivabex
 				// Cases follow the write order rather than tag order. The switch dispatches by
 				// tag, so any order of fields in the buffer is accepted.
 				case 2:
-				message.AssetPath = field.ToString(global::ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+				message.AssetPath = field.ToString(global::ProtoSharp.ProtoFieldEncoding.Utf8);
 				break;
 				case 3:
 				message.ViewRadius = field.ToFloat();
@@ -695,7 +695,7 @@ public class SceneElementTemplate_Serializer : IProtoSerializer<global::Brivabex
 				hasRotationAngle = true;
 				break;
 				case 1:
-				message.Id = field.ToString(global::ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+				message.Id = field.ToString(global::ProtoSharp.ProtoFieldEncoding.Utf8);
 				hasId = true;
 				break;
 				// Tag 127 holds the CollidableTemplate fields as a nested block. They are read

@@ -50,15 +50,15 @@ namespace Brivabex.Protocol.Battle {
             var writer = new ProtoWriter();
             // Value-type fields are always written, even when they are zero. A zero therefore
             // still counts as present when read back.
-            writer.WriteUInt32(1, message.GameTotalDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(1, message.GameTotalDuration, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(2, message.MinCharacterMaxSpeed);
             writer.WriteFloat(3, message.MaxCharacterMaxSpeed);
-            writer.WriteUInt32(4, message.RespawnDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(4, message.RespawnDuration, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(5, message.BaseCharacterMomentumAcceleration);
             writer.WriteFloat(6, message.MinCharacterMomentumAcceleration);
             writer.WriteFloat(7, message.MaxCharacterMomentumAcceleration);
             writer.WriteFloat(8, message.CharacterViewRadius);
-            writer.WriteUInt32(9, message.CharacterPerceptionDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(9, message.CharacterPerceptionDuration, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(10, message.CharacterPerceptionRadius);
             writer.WriteFloat(11, message.FootprintDistance);
 
@@ -71,11 +71,11 @@ namespace Brivabex.Protocol.Battle {
             // The nested message is serialized to its own byte array first, then written as a
             // length-delimited field.
             writer.WriteBytes(12, PlayerScoreTemplateList_Serializer.Serialize_Static(message.PlayerScores));
-            writer.WriteUInt32(13, message.ServerSimulatorDeltaTime, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(13, message.ServerSimulatorDeltaTime, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(14, message.PositionErrorTolerance);
             writer.WriteFloat(15, message.RotationAngleErrorTolerance);
-            writer.WriteUInt32(16, message.PredictionConvergenceTime, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(17, message.MaxCollisionSolveSteps, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(16, message.PredictionConvergenceTime, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(17, message.MaxCollisionSolveSteps, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(18, message.CharacterMinSlideMovingAngle);
             writer.WriteFloat(19, message.TransportCheeseSpeedOffset);
             writer.WriteFloat(20, message.CheeseDecelertion);
@@ -87,45 +87,45 @@ namespace Brivabex.Protocol.Battle {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleConfig), 23, "AttackCooldownBuffTemplateId");
             }
 
-            writer.WriteString(23, message.AttackCooldownBuffTemplateId, ProtoFieldEncoding.ByteLength);
-            writer.WriteUInt32(24, message.AttackCooldownDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteString(23, message.AttackCooldownBuffTemplateId, ProtoFieldEncoding.Utf8);
+            writer.WriteUInt32(24, message.AttackCooldownDuration, ProtoFieldEncoding.Fixed);
 
             if (message.Lobby == null) {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleConfig), 25, "Lobby");
             }
 
             writer.WriteBytes(25, LobbyConfig_Serializer.Serialize_Static(message.Lobby));
-            writer.WriteUInt32(26, message.ChooseCharacterDuration, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(27, message.PlayerConnectionDuration, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(28, message.SpawnPositionAttemptWarningThreshold, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(26, message.ChooseCharacterDuration, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(27, message.PlayerConnectionDuration, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(28, message.SpawnPositionAttemptWarningThreshold, ProtoFieldEncoding.Fixed);
 
             if (message.InvincibleBuffTemplateId == null) {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleConfig), 29, "InvincibleBuffTemplateId");
             }
 
-            writer.WriteString(29, message.InvincibleBuffTemplateId, ProtoFieldEncoding.ByteLength);
+            writer.WriteString(29, message.InvincibleBuffTemplateId, ProtoFieldEncoding.Utf8);
             writer.WriteFloat(30, message.MaxVehicleDriverColliderRadius);
-            writer.WriteUInt32(31, message.PositionRouteSavingInterval, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(32, message.PositionRouteExpireTime, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(33, message.EventDetectInterval, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(31, message.PositionRouteSavingInterval, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(32, message.PositionRouteExpireTime, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(33, message.EventDetectInterval, ProtoFieldEncoding.Fixed);
 
             if (message.MiniMapVisibleBuffTemplateId == null) {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleConfig), 34, "MiniMapVisibleBuffTemplateId");
             }
 
-            writer.WriteString(34, message.MiniMapVisibleBuffTemplateId, ProtoFieldEncoding.ByteLength);
-            writer.WriteUInt32(35, message.ClientMoveInputChangeDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteString(34, message.MiniMapVisibleBuffTemplateId, ProtoFieldEncoding.Utf8);
+            writer.WriteUInt32(35, message.ClientMoveInputChangeDuration, ProtoFieldEncoding.Fixed);
             writer.WriteFloat(36, message.InputAngleErrorTolerance);
             writer.WriteFloat(37, message.InputMagnitudeErrorTolerance);
-            writer.WriteUInt32(38, message.MaxAuthoritativeTimelineDuration, ProtoFieldEncoding.Fixed32);
-            writer.WriteUInt32(39, message.MaxPredictiveTimelineDuration, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(38, message.MaxAuthoritativeTimelineDuration, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(39, message.MaxPredictiveTimelineDuration, ProtoFieldEncoding.Fixed);
 
             if (message.AI == null) {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleConfig), 40, "AI");
             }
 
             writer.WriteBytes(40, AIConfig_Serializer.Serialize_Static(message.AI));
-            writer.WriteUInt32(41, message.ServerReplayFullSyncFrameSaveInterval, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(41, message.ServerReplayFullSyncFrameSaveInterval, ProtoFieldEncoding.Fixed);
 
             // The returned array holds only this message's bytes, with no outer length prefix.
             // Readers must know the length from the enclosing context.
@@ -203,7 +203,7 @@ namespace Brivabex.Protocol.Battle {
             foreach (var field in reader) {
                 switch (field.Tag) {
                     case 1: {
-                        message.GameTotalDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.GameTotalDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasGameTotalDuration = true;
                         break;
                     }
@@ -218,7 +218,7 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 4: {
-                        message.RespawnDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.RespawnDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasRespawnDuration = true;
                         break;
                     }
@@ -243,7 +243,7 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 9: {
-                        message.CharacterPerceptionDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.CharacterPerceptionDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasCharacterPerceptionDuration = true;
                         break;
                     }
@@ -266,7 +266,7 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 13: {
-                        message.ServerSimulatorDeltaTime = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.ServerSimulatorDeltaTime = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasServerSimulatorDeltaTime = true;
                         break;
                     }
@@ -281,12 +281,12 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 16: {
-                        message.PredictionConvergenceTime = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.PredictionConvergenceTime = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasPredictionConvergenceTime = true;
                         break;
                     }
                     case 17: {
-                        message.MaxCollisionSolveSteps = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.MaxCollisionSolveSteps = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasMaxCollisionSolveSteps = true;
                         break;
                     }
@@ -316,12 +316,12 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 23: {
-                        message.AttackCooldownBuffTemplateId = field.ToString(ProtoFieldEncoding.ByteLength);
+                        message.AttackCooldownBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         hasAttackCooldownBuffTemplateId = true;
                         break;
                     }
                     case 24: {
-                        message.AttackCooldownDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.AttackCooldownDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasAttackCooldownDuration = true;
                         break;
                     }
@@ -332,22 +332,22 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 26: {
-                        message.ChooseCharacterDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.ChooseCharacterDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasChooseCharacterDuration = true;
                         break;
                     }
                     case 27: {
-                        message.PlayerConnectionDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.PlayerConnectionDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasPlayerConnectionDuration = true;
                         break;
                     }
                     case 28: {
-                        message.SpawnPositionAttemptWarningThreshold = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.SpawnPositionAttemptWarningThreshold = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasSpawnPositionAttemptWarningThreshold = true;
                         break;
                     }
                     case 29: {
-                        message.InvincibleBuffTemplateId = field.ToString(ProtoFieldEncoding.ByteLength);
+                        message.InvincibleBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         hasInvincibleBuffTemplateId = true;
                         break;
                     }
@@ -357,27 +357,27 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 31: {
-                        message.PositionRouteSavingInterval = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.PositionRouteSavingInterval = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasPositionRouteSavingInterval = true;
                         break;
                     }
                     case 32: {
-                        message.PositionRouteExpireTime = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.PositionRouteExpireTime = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasPositionRouteExpireTime = true;
                         break;
                     }
                     case 33: {
-                        message.EventDetectInterval = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.EventDetectInterval = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasEventDetectInterval = true;
                         break;
                     }
                     case 34: {
-                        message.MiniMapVisibleBuffTemplateId = field.ToString(ProtoFieldEncoding.ByteLength);
+                        message.MiniMapVisibleBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         hasMiniMapVisibleBuffTemplateId = true;
                         break;
                     }
                     case 35: {
-                        message.ClientMoveInputChangeDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.ClientMoveInputChangeDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasClientMoveInputChangeDuration = true;
                         break;
                     }
@@ -392,12 +392,12 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 38: {
-                        message.MaxAuthoritativeTimelineDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.MaxAuthoritativeTimelineDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasMaxAuthoritativeTimelineDuration = true;
                         break;
                     }
                     case 39: {
-                        message.MaxPredictiveTimelineDuration = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.MaxPredictiveTimelineDuration = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasMaxPredictiveTimelineDuration = true;
                         break;
                     }
@@ -408,7 +408,7 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 41: {
-                        message.ServerReplayFullSyncFrameSaveInterval = field.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.ServerReplayFullSyncFrameSaveInterval = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasServerReplayFullSyncFrameSaveInterval = true;
                         break;
                     }

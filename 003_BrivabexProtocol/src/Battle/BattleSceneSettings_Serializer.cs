@@ -38,7 +38,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoMissingRequiredFieldException(typeof(BattleSceneSettings), 1, "SceneName");
             }
-            writer.WriteString(1, message.SceneName, ProtoFieldEncoding.String);
+            writer.WriteString(1, message.SceneName, ProtoFieldEncoding.Utf8);
             // A null Players array writes nothing, which reads back as an empty array, not null. A
             // round trip therefore does not keep the difference between null and empty.
             if (message.Players != null)
@@ -77,7 +77,7 @@ namespace Brivabex.Protocol.Battle
                     case 1:
                         // If a tag repeats, the last value read wins. Tags not handled here are
                         // skipped without error.
-                        message.SceneName = fieldReader.ToString(ProtoFieldEncoding.String);
+                        message.SceneName = fieldReader.ToString(ProtoFieldEncoding.Utf8);
                         hasSceneName = true;
                         break;
                     case 2:

@@ -40,7 +40,7 @@ namespace Brivabex.Protocol.Battle
             // then leaves it unset instead of seeing a zero id.
             if (message.TargetEntityId.HasValue)
             {
-                writer.WriteUInt32(1, message.TargetEntityId.Value, global::ProtoSharp.ProtoFieldEncoding.Length);
+                writer.WriteUInt32(1, message.TargetEntityId.Value, global::ProtoSharp.ProtoFieldEncoding.Varint);
             }
             // Direction is written as a nested byte block under tag 2, produced by the vector
             // serializer, and it is always written because the reader requires it.
@@ -76,7 +76,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 1:
-                        message.TargetEntityId = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Length);
+                        message.TargetEntityId = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Varint);
                         break;
                     case 2:
                         {
@@ -204,7 +204,7 @@ namespace Brivabex.Protocol.Battle
             global::ProtoSharp.ProtoWriter writer = new global::ProtoSharp.ProtoWriter();
             // CheeseEntityId is a plain required value and is always written, even when it is
             // zero, so the reader's required-field check on tag 1 passes.
-            writer.WriteUInt32(1, message.CheeseEntityId, global::ProtoSharp.ProtoFieldEncoding.Length);
+            writer.WriteUInt32(1, message.CheeseEntityId, global::ProtoSharp.ProtoFieldEncoding.Varint);
             writer.WriteBytes(2, global::Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance.Serialize(message.Direction));
             return writer.ToBytesBuffer();
         }
@@ -237,7 +237,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 1:
-                        message.CheeseEntityId = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Length);
+                        message.CheeseEntityId = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Varint);
                         GotField_CheeseEntityId = true;
                         break;
                     case 2:

@@ -42,7 +42,7 @@ namespace Brivabex.Protocol.Battle
 
             if (message.BuffTemplateId == null)
                 throw new ProtoMissingRequiredFieldException(typeof (BuffAddedEvent), 1, "BuffTemplateId");
-            writer.WriteString(1, message.BuffTemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.BuffTemplateId, ProtoFieldEncoding.Utf8);
             writer.WriteUInt32(2, message.BuffInstanceId, ProtoFieldEncoding.Varint);
             // The optional slot id is written only when it has a value, so null is told apart from
             // zero by the tag's absence.
@@ -83,7 +83,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.BuffTemplateId = field.ToString(ProtoFieldEncoding.LengthDelimited);
+                        message.BuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         buffTemplateIdIsValid = true;
                         break;
                     }

@@ -42,7 +42,7 @@ namespace Brivabex.Protocol.Battle
 
             if (message.BuffTemplateId == null)
                 throw new ProtoMissingRequiredFieldException(typeof (BuffRemovedEvent), 1, "BuffTemplateId");
-            writer.WriteString(1, message.BuffTemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.BuffTemplateId, ProtoFieldEncoding.Utf8);
             writer.WriteUInt32(2, message.BuffInstanceId, ProtoFieldEncoding.Varint);
 
             return writer.ToBytesBuffer();
@@ -73,7 +73,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.BuffTemplateId = field.ToString(ProtoFieldEncoding.LengthDelimited);
+                        message.BuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                         buffTemplateIdIsValid = true;
                         break;
                     }

@@ -27,7 +27,7 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
 
             var writer = new ProtoWriter();
-            writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.VInt32);
+            writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.Varint);
             // ModifierValue is always written, even when false. The reader treats an absent tag 2
             // as an error, not as false.
             writer.WriteBool(2, message.ModifierValue);
@@ -64,7 +64,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 1: // ModifierId
-                        message.ModifierId = fieldReader.ToUInt32(ProtoFieldEncoding.VInt32);
+                        message.ModifierId = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                         hasModifierId = true;
                         break;
                     case 2: // ModifierValue

@@ -26,7 +26,7 @@ namespace Brivabex.Protocol.Battle
 				throw new global::System.ArgumentNullException( "message" );
 			}
 			var writer = new global::ProtoSharp.ProtoWriter();
-			writer.WriteInt32( 1 /*BaseValue*/, message.BaseValue, global::ProtoSharp.ProtoFieldEncoding.Zigzag );
+			writer.WriteInt32( 1 /*BaseValue*/, message.BaseValue, global::ProtoSharp.ProtoFieldEncoding.VarintZigZag );
 			// A null list writes no tag 2 entries and reads back as an empty list.
 			if ( message.Modifiers != null ) {
 				foreach ( var each in message.Modifiers ) {
@@ -66,7 +66,7 @@ namespace Brivabex.Protocol.Battle
 				case 1: // BaseValue
 					// Zigzag decoding must match the writer; for example, a wire value of 3 reads
 					// back as -2.
-					message.BaseValue = fieldReader.ToInt32( global::ProtoSharp.ProtoFieldEncoding.Zigzag );
+					message.BaseValue = fieldReader.ToInt32( global::ProtoSharp.ProtoFieldEncoding.VarintZigZag );
 					baseValueDeserialized = true;
 					break;
 				// Each occurrence adds one modifier in arrival order.

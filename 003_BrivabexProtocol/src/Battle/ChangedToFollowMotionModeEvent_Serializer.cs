@@ -40,10 +40,10 @@ namespace Brivabex.Protocol.Battle
             // Tag 1 must match the case 1 branch in DeserializeFields_Static, and both sides must
             // use Fixed32LittleEndian. If either the tag or the encoding changes on one side only,
             // the required-field check will throw for messages that are otherwise valid.
-            writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.Fixed32LittleEndian);
+            writer.WriteUInt32(1, message.ModifierId, ProtoFieldEncoding.Fixed);
             // Every field is written on every call, so a serialized event always carries both
             // required tags.
-            writer.WriteUInt32(2, message.FollowTargetEntityId, ProtoFieldEncoding.Fixed32LittleEndian);
+            writer.WriteUInt32(2, message.FollowTargetEntityId, ProtoFieldEncoding.Fixed);
             return writer.ToBytesBuffer();
         }
 
@@ -70,11 +70,11 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                     case 1:
-                        message.ModifierId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
+                        message.ModifierId = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasModifierId = true;
                         break;
                     case 2:
-                        message.FollowTargetEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
+                        message.FollowTargetEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasFollowTargetEntityId = true;
                         break;
                 }

@@ -51,7 +51,7 @@ namespace Brivabex.Protocol.Battle {
             writer.WriteBytes(22, ChangableFloatProperty_Serializer.Serialize_Static((ChangableFloatProperty)message.MomentumAcceleration));
             writer.WriteInt32(23, message.CollisionLayerMask, ProtoFieldEncoding.Fixed);
             if (message.FollowTargetEntityId.HasValue) {
-                writer.WriteUInt32(24, (uint)message.FollowTargetEntityId, ProtoFieldEncoding.ZigZagOrFixed);
+                writer.WriteUInt32(24, (uint)message.FollowTargetEntityId, ProtoFieldEncoding.Fixed);
             } // end if
             return writer.ToBytesBuffer();
         } // end Serialize_Static(CharacterMotionControllerSnapshot message)
@@ -137,7 +137,7 @@ namespace Brivabex.Protocol.Battle {
                         }
                     case 24:
                         {
-                            message.FollowTargetEntityId = f.ToUInt32(ProtoFieldEncoding.ZigZagOrFixed);
+                            message.FollowTargetEntityId = f.ToUInt32(ProtoFieldEncoding.Fixed);
                             break;
                         }
             }

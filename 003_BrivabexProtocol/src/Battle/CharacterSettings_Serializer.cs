@@ -43,17 +43,17 @@ namespace Brivabex.Protocol.Battle
 				throw new ArgumentNullException("message");
 			ProtoWriter writer = new ProtoWriter();
 			// Id of the player this character is going to be controlled by. (Matches connection id)
-			writer.WriteUInt32(1, message.PlayerEntityId, ProtoFieldEncoding.UInt32);
+			writer.WriteUInt32(1, message.PlayerEntityId, ProtoFieldEncoding.Varint);
 			// Template to be used to create the initial skin of the character. We only have one character write now.
 			
 			if (message.TemplateId == null) 
 				throw new ProtoMissingRequiredFieldException(typeof(CharacterSettings), 2, "TemplateId");
-			writer.WriteString(2, message.TemplateId, ProtoFieldEncoding.String);
+			writer.WriteString(2, message.TemplateId, ProtoFieldEncoding.Utf8);
 			// The ID of the skill that will be used by the player. Matches a simulated entity Id.
 			
 			if (message.PlayerSkillTemplateId == null) 
 				throw new ProtoMissingRequiredFieldException(typeof(CharacterSettings), 3, "PlayerSkillTemplateId");
-			writer.WriteString(3, message.PlayerSkillTemplateId, ProtoFieldEncoding.String);
+			writer.WriteString(3, message.PlayerSkillTemplateId, ProtoFieldEncoding.Utf8);
 			
 			// The skin is written as a nested byte block, so a null skin has to be refused here
 			// before its serializer is called.
@@ -65,7 +65,7 @@ namespace Brivabex.Protocol.Battle
 			writer.WriteBytes(5, Vector2DSerializer.Instance.Serialize(message.Position));
 			writer.WriteFloat(6, message.RotationAngle);
 			// Id of the entity that spawned this character.
-			writer.WriteUInt32(7, message.SpawnerEntityId, ProtoFieldEncoding.UInt32);
+			writer.WriteUInt32(7, message.SpawnerEntityId, ProtoFieldEncoding.Varint);
 			return writer.ToBytesBuffer();
 		}
 		
@@ -112,15 +112,15 @@ namespace Brivabex.Protocol.Battle
 				switch (field_reader.Tag)
 				{
 					case 1:
-						message.PlayerEntityId = field_reader.ToUInt32(ProtoFieldEncoding.UInt32);
+						message.PlayerEntityId = field_reader.ToUInt32(ProtoFieldEncoding.Varint);
 						PlayerEntityIdRead = true;
 						break;
 					case 2:
-						message.TemplateId = field_reader.ToString(ProtoFieldEncoding.String);
+						message.TemplateId = field_reader.ToString(ProtoFieldEncoding.Utf8);
 						TemplateIdRead = true;
 						break;
 					case 3:
-						message.PlayerSkillTemplateId = field_reader.ToString(ProtoFieldEncoding.String);
+						message.PlayerSkillTemplateId = field_reader.ToString(ProtoFieldEncoding.Utf8);
 						PlayerSkillTemplateIdRead = true;
 						break;
 					case 4:
@@ -138,7 +138,7 @@ namespace Brivabex.Protocol.Battle
 						RotationAngleRead = true;
 						break;
 					case 7:
-						message.SpawnerEntityId = field_reader.ToUInt32(ProtoFieldEncoding.UInt32);
+						message.SpawnerEntityId = field_reader.ToUInt32(ProtoFieldEncoding.Varint);
 						SpawnerEntityIdRead = true;
 						break;
 				}

@@ -32,7 +32,7 @@ namespace Brivabex.Protocol.Battle
             writer.WriteFloat(1, message.SpawnRadius);
             // Fixed32 always takes four bytes regardless of value. The decoder must read it with
             // the same encoding, or the value is misread.
-            writer.WriteUInt32(2, message.GetSpawnPositionRetryCount, ProtoFieldEncoding.Fixed32);
+            writer.WriteUInt32(2, message.GetSpawnPositionRetryCount, ProtoFieldEncoding.Fixed);
             
             return writer.ToBytesBuffer();
         }
@@ -68,7 +68,7 @@ namespace Brivabex.Protocol.Battle
                         foundSpawnRadius = true;
                         break;
                     case 2:
-                        message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(ProtoFieldEncoding.Fixed);
                         foundGetSpawnPositionRetryCount = true;
                         break;
                     // Tag 127 is not required. If it is missing, base fields keep the instance's

@@ -40,11 +40,11 @@ namespace Brivabex.Protocol.Battle
             // Tags 1 to 3 and the Fixed32LittleEndian encoding must stay in step with the cases in
             // DeserializeFields_Static. A mismatch on either side makes deserialization throw for
             // a missing required field.
-            writer.WriteUInt32(1, message.CheeseEaterEntityId, ProtoFieldEncoding.Fixed32LittleEndian);
-            writer.WriteUInt32(2, message.CheeseEntityId, ProtoFieldEncoding.Fixed32LittleEndian);
+            writer.WriteUInt32(1, message.CheeseEaterEntityId, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(2, message.CheeseEntityId, ProtoFieldEncoding.Fixed);
             // EatCompletionTime is written as a raw unsigned 32-bit value, and no unit conversion
             // happens in either direction.
-            writer.WriteUInt32(3, message.EatCompletionTime, ProtoFieldEncoding.Fixed32LittleEndian);
+            writer.WriteUInt32(3, message.EatCompletionTime, ProtoFieldEncoding.Fixed);
             return writer.ToBytesBuffer();
         }
 
@@ -72,15 +72,15 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                     case 1:
-                        message.CheeseEaterEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
+                        message.CheeseEaterEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasCheeseEaterEntityId = true;
                         break;
                     case 2:
-                        message.CheeseEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
+                        message.CheeseEntityId = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasCheeseEntityId = true;
                         break;
                     case 3:
-                        message.EatCompletionTime = field.ToUInt32(ProtoFieldEncoding.Fixed32LittleEndian);
+                        message.EatCompletionTime = field.ToUInt32(ProtoFieldEncoding.Fixed);
                         hasEatCompletionTime = true;
                         break;
                 }

@@ -42,7 +42,7 @@ namespace Brivabex.Protocol.Battle {
             writer.WriteFloat(1, message.@Radius);
             // A varint takes 1 byte for values below 128, so a retry count of 5 costs one byte
             // instead of four.
-            writer.WriteUInt32(2, message.@GetSpawnPositionRetryCount, ProtoFieldEncoding.VarInt);
+            writer.WriteUInt32(2, message.@GetSpawnPositionRetryCount, ProtoFieldEncoding.Varint);
             #pragma warning restore 162
             
             
@@ -79,7 +79,7 @@ namespace Brivabex.Protocol.Battle {
                         break;
                     }
                     case 2: {
-                        message.@GetSpawnPositionRetryCount = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@GetSpawnPositionRetryCount = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundGetSpawnPositionRetryCount = true;
                         break;
                     }

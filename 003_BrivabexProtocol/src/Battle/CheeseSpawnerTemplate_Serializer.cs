@@ -39,9 +39,9 @@ namespace Brivabex.Protocol.Battle {
             writer.WriteBytes(0x7f, SceneElementTemplate_Serializer.Serialize_Static(message));
             // The counts and durations are unsigned varints, so small values stay short on the
             // wire; a value of 300 takes 2 bytes.
-            writer.WriteUInt32(1, message.@MaxCheeses, ProtoFieldEncoding.VarInt);
-            writer.WriteUInt32(2, message.@AutoSpawnDuration, ProtoFieldEncoding.VarInt);
-            writer.WriteUInt32(3, message.@ManualSpawnDuration, ProtoFieldEncoding.VarInt);
+            writer.WriteUInt32(1, message.@MaxCheeses, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(2, message.@AutoSpawnDuration, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(3, message.@ManualSpawnDuration, ProtoFieldEncoding.Varint);
             // The two float fields are fixed-width 32-bit values, so they cost 4 bytes each
             // regardless of their value.
             writer.WriteFloat(4, message.@ManualSpawnAccelerationFactor);
@@ -83,17 +83,17 @@ namespace Brivabex.Protocol.Battle {
             foreach (var field in reader) {
                 switch (field.Tag) {
                     case 1: {
-                        message.@MaxCheeses = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@MaxCheeses = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundMaxCheeses = true;
                         break;
                     }
                     case 2: {
-                        message.@AutoSpawnDuration = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@AutoSpawnDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundAutoSpawnDuration = true;
                         break;
                     }
                     case 3: {
-                        message.@ManualSpawnDuration = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@ManualSpawnDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundManualSpawnDuration = true;
                         break;
                     }

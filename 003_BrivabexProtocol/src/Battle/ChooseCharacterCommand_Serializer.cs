@@ -32,12 +32,12 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(ChooseCharacterCommand), 1, "CharacterTemplateId");
             }
-            stream.WriteString(1, message.CharacterTemplateId, ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+            stream.WriteString(1, message.CharacterTemplateId, ProtoSharp.ProtoFieldEncoding.Utf8);
             if (message.PlayerSkillTemplateId == null)
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(ChooseCharacterCommand), 2, "PlayerSkillTemplateId");
             }
-            stream.WriteString(2, message.PlayerSkillTemplateId, ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+            stream.WriteString(2, message.PlayerSkillTemplateId, ProtoSharp.ProtoFieldEncoding.Utf8);
             
             
             return stream.ToBytesBuffer();
@@ -69,12 +69,12 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                     case 1:
-                        message.CharacterTemplateId = field.ToString(ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+                        message.CharacterTemplateId = field.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         
                         hasCharacterTemplateId = true;
                         break;
                     case 2:
-                        message.PlayerSkillTemplateId = field.ToString(ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+                        message.PlayerSkillTemplateId = field.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         
                         hasPlayerSkillTemplateId = true;
                         break;

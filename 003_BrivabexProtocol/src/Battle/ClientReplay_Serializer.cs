@@ -31,7 +31,7 @@ namespace Brivabex.Protocol.Battle
             var writer = new ProtoWriter();
             // Mode and UserId are value types, so they are always written. Reading still requires
             // both tags to be present.
-            writer.WriteInt32(1, (int)message.Mode, ProtoFieldEncoding.VByte2);
+            writer.WriteInt32(1, (int)message.Mode, ProtoFieldEncoding.Varint);
             writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Fixed);
             // A null SceneSettings throws only after Mode and UserId have been written. The writer
             // is then discarded.
@@ -82,7 +82,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 1:
-                        message.Mode = (ClientReplay.BattleMode)fieldReader.ToInt32(ProtoFieldEncoding.VByte2);
+                        message.Mode = (ClientReplay.BattleMode)fieldReader.ToInt32(ProtoFieldEncoding.Varint);
                         hasMode = true;
                         break;
                     case 2:

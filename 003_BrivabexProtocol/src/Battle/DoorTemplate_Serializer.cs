@@ -37,12 +37,12 @@ namespace Brivabex.Protocol.Battle {
             writer.WriteBytes(0x7f, SceneElementTemplate_Serializer.Serialize_Static(message));
             // Direction is sent as the integer value of its enum. On read, any integer is cast
             // back without checking that it is a defined Door.Direction member.
-            writer.WriteInt32(1, (int)message.@Direction, ProtoFieldEncoding.VarInt);
+            writer.WriteInt32(1, (int)message.@Direction, ProtoFieldEncoding.Varint);
             // Tag 2 is skipped here. A tag-2 field in the input would be ignored by the reader.
-            writer.WriteUInt32(3, message.@OpenDuration, ProtoFieldEncoding.VarInt);
-            writer.WriteUInt32(4, message.@LockDuration, ProtoFieldEncoding.VarInt);
+            writer.WriteUInt32(3, message.@OpenDuration, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(4, message.@LockDuration, ProtoFieldEncoding.Varint);
             // MaxTriggerAngle is an unsigned varint, so negative angles cannot be represented.
-            writer.WriteUInt32(5, message.@MaxTriggerAngle, ProtoFieldEncoding.VarInt);
+            writer.WriteUInt32(5, message.@MaxTriggerAngle, ProtoFieldEncoding.Varint);
             writer.WriteFloat(6, message.@TriggerSize);
             #pragma warning restore 162
             
@@ -79,22 +79,22 @@ namespace Brivabex.Protocol.Battle {
                     case 1: {
                         // The cast performs no range check, so a value such as 99 decodes into an
                         // undefined Direction.
-                        message.@Direction = (Door.Direction)field.ToInt32(ProtoFieldEncoding.VarInt);
+                        message.@Direction = (Door.Direction)field.ToInt32(ProtoFieldEncoding.Varint);
                         foundDirection = true;
                         break;
                     }
                     case 3: {
-                        message.@OpenDuration = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@OpenDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundOpenDuration = true;
                         break;
                     }
                     case 4: {
-                        message.@LockDuration = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@LockDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundLockDuration = true;
                         break;
                     }
                     case 5: {
-                        message.@MaxTriggerAngle = field.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.@MaxTriggerAngle = field.ToUInt32(ProtoFieldEncoding.Varint);
                         foundMaxTriggerAngle = true;
                         break;
                     }

@@ -45,10 +45,10 @@ namespace Brivabex.Protocol.Battle
 			// message's own tags 1 and 2 so the two sets cannot collide. It is written first so
 			// the base state is applied before the derived fields on read.
 			writer.WriteBytes(127, CheeseEaterSnapshot_Serializer.Serialize_Static(message));
-			writer.WriteUInt32(1, message.CheeseEntityId, ProtoFieldEncoding.UInt32);
+			writer.WriteUInt32(1, message.CheeseEntityId, ProtoFieldEncoding.Varint);
 			// EatCompletionTime is a plain unsigned 32-bit value; its unit and epoch come from
 			// whatever sets it, not from this serializer.
-			writer.WriteUInt32(2, message.EatCompletionTime, ProtoFieldEncoding.UInt32);
+			writer.WriteUInt32(2, message.EatCompletionTime, ProtoFieldEncoding.Varint);
 			return writer.ToBytesBuffer();
 		}
 		
@@ -99,11 +99,11 @@ namespace Brivabex.Protocol.Battle
 						}
 						break;
 					case 1:
-						message.CheeseEntityId = field_reader.ToUInt32(ProtoFieldEncoding.UInt32);
+						message.CheeseEntityId = field_reader.ToUInt32(ProtoFieldEncoding.Varint);
 						CheeseEntityIdRead = true;
 						break;
 					case 2:
-						message.EatCompletionTime = field_reader.ToUInt32(ProtoFieldEncoding.UInt32);
+						message.EatCompletionTime = field_reader.ToUInt32(ProtoFieldEncoding.Varint);
 						EatCompletionTimeRead = true;
 						break;
 				}

@@ -57,7 +57,7 @@ public class EnumPropertyModifier_Serializer : IProtoSerializer<EnumPropertyModi
         {
             throw new ProtoMissingRequiredFieldException(typeof(EnumPropertyModifier), 2, "Value");
         }
-        writer.WriteString(2, message.Value, ProtoFieldEncoding.LengthDelimited);
+        writer.WriteString(2, message.Value, ProtoFieldEncoding.Utf8);
         return writer.ToBytesBuffer();
     }
     public byte[] Serialize(EnumPropertyModifier message)
@@ -88,7 +88,7 @@ public class EnumPropertyModifier_Serializer : IProtoSerializer<EnumPropertyModi
                 name_Required = true;
                 break;
             case 2:
-                message.Value = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                message.Value = fieldReader.ToString(ProtoFieldEncoding.Utf8);
                 value_Required = true;
                 break;
             }

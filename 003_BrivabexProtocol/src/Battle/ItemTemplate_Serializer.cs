@@ -35,7 +35,7 @@ namespace Brivabex.Protocol.Battle
             }
             else
             {
-                writer.WriteString(2, message.AssetPath, ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(2, message.AssetPath, ProtoFieldEncoding.Utf8);
             }
             // ViewRadius is always written, including 0, so the output never depends on a default
             // value.
@@ -58,7 +58,7 @@ namespace Brivabex.Protocol.Battle
             }
             else
             {
-                writer.WriteString(1, message.Id, ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(1, message.Id, ProtoFieldEncoding.Utf8);
             }
             
             return writer.ToBytesBuffer();
@@ -91,7 +91,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 2:
-                        message.AssetPath = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                        message.AssetPath = fieldReader.ToString(ProtoFieldEncoding.Utf8);
                         foundAssetPath = true;
                         break;
                     case 3:
@@ -116,7 +116,7 @@ namespace Brivabex.Protocol.Battle
                         }
                         
                     case 1:
-                        message.Id = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                        message.Id = fieldReader.ToString(ProtoFieldEncoding.Utf8);
                         foundId = true;
                         break;
                         

@@ -51,7 +51,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoMissingRequiredFieldException(typeof(LoadItemTemplate), 2, @"ItemTemplateId");
             }
-            writer.WriteString(2, message.ItemTemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(2, message.ItemTemplateId, ProtoFieldEncoding.Utf8);
             writer.WriteUInt32(3, message.ItemExistenceDuration, ProtoFieldEncoding.Varint);
 
             return writer.ToBytesBuffer();
@@ -103,7 +103,7 @@ namespace Brivabex.Protocol.Battle
                         }
                     case 2:
                         {
-                            message.ItemTemplateId = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                            message.ItemTemplateId = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 
                             has_ItemTemplateId = true;
                             break;

@@ -30,7 +30,7 @@ namespace Brivabex.Protocol.Battle
             var writer = new ProtoWriter();
             // R is cast to int and written with VByte2 encoding. Reading casts it back without
             // checking that the value is a defined Result member.
-            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.VByte2);
+            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
             // SceneSettings is omitted when null. Reading then leaves it null, so callers must
             // handle a reply that has no settings.
             if (message.SceneSettings != null)
@@ -50,7 +50,7 @@ namespace Brivabex.Protocol.Battle
                     case 1:
                         // Any integer on the wire becomes a Result value, including values that
                         // are not named in the enum.
-                        message.R = (LoginBattleUserAck.Result)fieldReader.ToInt32(ProtoFieldEncoding.VByte2);
+                        message.R = (LoginBattleUserAck.Result)fieldReader.ToInt32(ProtoFieldEncoding.Varint);
                         hasR = true;
                         break;
                     case 2:

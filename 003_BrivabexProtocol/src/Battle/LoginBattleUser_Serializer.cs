@@ -28,7 +28,7 @@ namespace Brivabex.Protocol.Battle
             }
             
             var stream = new ProtoSharp.ProtoWriter();
-            stream.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Variable);
+            stream.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Varint);
             // The null check must come before WriteString so that no partial message is produced
             // for a missing token. An empty string is allowed and is written as a zero-length
             // field.
@@ -36,7 +36,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(LoginBattleUser), 2, "Token");
             }
-            stream.WriteString(2, message.Token, ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+            stream.WriteString(2, message.Token, ProtoSharp.ProtoFieldEncoding.Utf8);
             
             
             return stream.ToBytesBuffer();
@@ -69,12 +69,12 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                     case 1:
-                        message.UserId = field.ToUInt64(ProtoSharp.ProtoFieldEncoding.Variable);
+                        message.UserId = field.ToUInt64(ProtoSharp.ProtoFieldEncoding.Varint);
                         
                         hasUserId = true;
                         break;
                     case 2:
-                        message.Token = field.ToString(ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+                        message.Token = field.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         
                         hasToken = true;
                         break;

@@ -30,7 +30,7 @@ namespace Brivabex.Protocol.Battle
             var writer = new ProtoWriter();
             // R uses VByte2 encoding, the same as in LoginBattleUserAck, but it is cast to this
             // type's own Result enum.
-            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.VByte2);
+            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
             // UserId is nullable. It is written only when it has a value, as a fixed 64-bit
             // unsigned number.
             if (message.UserId.HasValue)
@@ -54,7 +54,7 @@ namespace Brivabex.Protocol.Battle
                 switch (fieldReader.Tag)
                 {
                     case 1:
-                        message.R = (LoginDevBattleUserAck.Result)fieldReader.ToInt32(ProtoFieldEncoding.VByte2);
+                        message.R = (LoginDevBattleUserAck.Result)fieldReader.ToInt32(ProtoFieldEncoding.Varint);
                         hasR = true;
                         break;
                     case 2:

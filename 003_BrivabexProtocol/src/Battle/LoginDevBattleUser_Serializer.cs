@@ -32,7 +32,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(LoginDevBattleUser), 1, "UserDisplayName");
             }
-            stream.WriteString(1, message.UserDisplayName, ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+            stream.WriteString(1, message.UserDisplayName, ProtoSharp.ProtoFieldEncoding.Utf8);
             stream.WriteBool(2, message.IsCat);
             
             
@@ -65,7 +65,7 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                     case 1:
-                        message.UserDisplayName = field.ToString(ProtoSharp.ProtoFieldEncoding.LengthPrefixed);
+                        message.UserDisplayName = field.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         
                         hasUserDisplayName = true;
                         break;

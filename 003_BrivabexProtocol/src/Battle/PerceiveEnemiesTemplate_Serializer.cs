@@ -51,7 +51,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoMissingRequiredFieldException(typeof(PerceiveEnemiesTemplate), 1, @"PerceiveBuffTemplateId");
             }
-            writer.WriteString(1, message.PerceiveBuffTemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.PerceiveBuffTemplateId, ProtoFieldEncoding.Utf8);
             writer.WriteUInt32(2, message.PerceiveBuffDuration, ProtoFieldEncoding.Varint);
             writer.WriteFloat(3, message.PerceiveRadius);
 
@@ -97,7 +97,7 @@ namespace Brivabex.Protocol.Battle
                         }
                     case 1:
                         {
-                            message.PerceiveBuffTemplateId = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                            message.PerceiveBuffTemplateId = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 
                             has_PerceiveBuffTemplateId = true;
                             break;

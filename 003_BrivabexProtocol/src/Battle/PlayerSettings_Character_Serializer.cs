@@ -28,13 +28,13 @@ namespace Brivabex.Protocol.Battle
             // empty array, not null.
             if (message.PlayerSkillTemplateIds != null)
                 foreach (var _v in message.PlayerSkillTemplateIds)
-                    _w.WriteString(2, _v, ProtoFieldEncoding.TextZeroEnded);
+                    _w.WriteString(2, _v, ProtoFieldEncoding.Utf8);
             // Required fields are checked after the repeated field has already been written. A
             // failure throws and the writer's contents are discarded.
             if (message.TemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 1, "TemplateId");
-            _w.WriteString(1, message.TemplateId, ProtoFieldEncoding.TextZeroEnded);
+            _w.WriteString(1, message.TemplateId, ProtoFieldEncoding.Utf8);
             if (message.DefaultPlayerSkillTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 3, "DefaultPlayerSkillTemplateId");
-            _w.WriteString(3, message.DefaultPlayerSkillTemplateId, ProtoFieldEncoding.TextZeroEnded);
+            _w.WriteString(3, message.DefaultPlayerSkillTemplateId, ProtoFieldEncoding.Utf8);
             if (message.CurrentSkin == null) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 4, "CurrentSkin");
             // The skin is nested as a byte field, so its own required-field rules apply here too.
             _w.WriteBytes(4, Brivabex.Protocol.Characters.CharacterProps_Skin_Serializer.Serialize_Static(message.CurrentSkin));
@@ -54,16 +54,16 @@ namespace Brivabex.Protocol.Battle
             foreach (var _r in reader) {
                 switch (_r.Tag) {
                 case 2:
-                    _v2.Add(_r.ToString(ProtoFieldEncoding.TextZeroEnded));
+                    _v2.Add(_r.ToString(ProtoFieldEncoding.Utf8));
                     break;
                 case 1:
-                    message.TemplateId = _r.ToString(ProtoFieldEncoding.TextZeroEnded);
+                    message.TemplateId = _r.ToString(ProtoFieldEncoding.Utf8);
                     // The flag names do not match the tags: _d2 records tag 1. Each flag tracks
                     // the field it is set beside.
                     _d2 = true;
                     break;
                 case 3:
-                    message.DefaultPlayerSkillTemplateId = _r.ToString(ProtoFieldEncoding.TextZeroEnded);
+                    message.DefaultPlayerSkillTemplateId = _r.ToString(ProtoFieldEncoding.Utf8);
                     _d3 = true;
                     break;
                 case 4:

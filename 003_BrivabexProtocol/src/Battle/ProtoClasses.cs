@@ -49,11 +49,11 @@ namespace Brivabex.Protocol.Battle
             // received the base block, but it is dropped because the exception means ToBytesBuffer
             // is never reached.
             if (message.CatcherBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(CatcherTemplate), 1, "CatcherBuffTemplateId");
-            writer.WriteString(1, message.CatcherBuffTemplateId, ProtoFieldEncoding.VariantLength);
+            writer.WriteString(1, message.CatcherBuffTemplateId, ProtoFieldEncoding.Utf8);
             // Unsigned fields are always written, even when they are zero, so the reader's
             // required checks pass for a default-valued message.
-            writer.WriteUInt32(2, message.CatcherBuffDuration, ProtoFieldEncoding.VariantInteger);
-            writer.WriteUInt32(3, message.SceneMaxCount, ProtoFieldEncoding.VariantInteger);
+            writer.WriteUInt32(2, message.CatcherBuffDuration, ProtoFieldEncoding.Varint);
+            writer.WriteUInt32(3, message.SceneMaxCount, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         
@@ -90,15 +90,15 @@ namespace Brivabex.Protocol.Battle
                 {
                 case 1:
                     // A string field is read as a length-prefixed value.
-                    message.CatcherBuffTemplateId = field.ToString(ProtoFieldEncoding.VariantLength);
+                    message.CatcherBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                     CatcherBuffTemplateId_IsSet = true;
                     break;
                 case 2:
-                    message.CatcherBuffDuration = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.CatcherBuffDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                     CatcherBuffDuration_IsSet = true;
                     break;
                 case 3:
-                    message.SceneMaxCount = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.SceneMaxCount = field.ToUInt32(ProtoFieldEncoding.Varint);
                     SceneMaxCount_IsSet = true;
                     break;
                 case 127: /* ItemTemplate */
@@ -243,7 +243,7 @@ namespace Brivabex.Protocol.Battle
             writer.WriteBytes(127, ItemTemplate_Serializer.Serialize_Static(message));
             // EatDuration is always written, even when it is zero, which satisfies the single
             // required check on read.
-            writer.WriteUInt32(1, message.EatDuration, ProtoFieldEncoding.VariantInteger);
+            writer.WriteUInt32(1, message.EatDuration, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         
@@ -271,7 +271,7 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                 case 1:
-                    message.EatDuration = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.EatDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                     EatDuration_IsSet = true;
                     break;
                 case 127: /* ItemTemplate */
@@ -391,12 +391,12 @@ namespace Brivabex.Protocol.Battle
             // Both buff ids must be non-null. The inside id is checked first, so when both are
             // null the exception names tag 1.
             if (message.InsideBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(GluePuddleTemplate), 1, "InsideBuffTemplateId");
-            writer.WriteString(1, message.InsideBuffTemplateId, ProtoFieldEncoding.VariantLength);
+            writer.WriteString(1, message.InsideBuffTemplateId, ProtoFieldEncoding.Utf8);
             if (message.OutsideBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(GluePuddleTemplate), 2, "OutsideBuffTemplateId");
-            writer.WriteString(2, message.OutsideBuffTemplateId, ProtoFieldEncoding.VariantLength);
+            writer.WriteString(2, message.OutsideBuffTemplateId, ProtoFieldEncoding.Utf8);
             // OutsideBuffDuration is always written. No inside duration exists among this
             // message's fields.
-            writer.WriteUInt32(3, message.OutsideBuffDuration, ProtoFieldEncoding.VariantInteger);
+            writer.WriteUInt32(3, message.OutsideBuffDuration, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         
@@ -426,15 +426,15 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                 case 1:
-                    message.InsideBuffTemplateId = field.ToString(ProtoFieldEncoding.VariantLength);
+                    message.InsideBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                     InsideBuffTemplateId_IsSet = true;
                     break;
                 case 2:
-                    message.OutsideBuffTemplateId = field.ToString(ProtoFieldEncoding.VariantLength);
+                    message.OutsideBuffTemplateId = field.ToString(ProtoFieldEncoding.Utf8);
                     OutsideBuffTemplateId_IsSet = true;
                     break;
                 case 3:
-                    message.OutsideBuffDuration = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.OutsideBuffDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                     OutsideBuffDuration_IsSet = true;
                     break;
                 case 127: /* ItemTemplate */
@@ -556,7 +556,7 @@ namespace Brivabex.Protocol.Battle
             writer.WriteBytes(127, ItemTemplate_Serializer.Serialize_Static(message));
             // ExistenceDuration is always written, so a zero value still counts as present when
             // the message is read back.
-            writer.WriteUInt32(1, message.ExistenceDuration, ProtoFieldEncoding.VariantInteger);
+            writer.WriteUInt32(1, message.ExistenceDuration, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         
@@ -584,7 +584,7 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                 case 1:
-                    message.ExistenceDuration = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.ExistenceDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
                     ExistenceDuration_IsSet = true;
                     break;
                 case 127: /* ItemTemplate */
@@ -704,7 +704,7 @@ namespace Brivabex.Protocol.Battle
             writer.WriteBytes(127, ItemTemplate_Serializer.Serialize_Static(message));
             // SP is written as a variable-length integer, so small values take fewer bytes. A
             // value of 0 is still written and still counts as set.
-            writer.WriteUInt32(1, message.SP, ProtoFieldEncoding.VariantInteger);
+            writer.WriteUInt32(1, message.SP, ProtoFieldEncoding.Varint);
             return writer.ToBytesBuffer();
         }
         
@@ -732,7 +732,7 @@ namespace Brivabex.Protocol.Battle
                 switch (field.Tag)
                 {
                 case 1:
-                    message.SP = field.ToUInt32(ProtoFieldEncoding.VariantInteger);
+                    message.SP = field.ToUInt32(ProtoFieldEncoding.Varint);
                     SP_IsSet = true;
                     break;
                 case 127: /* ItemTemplate */

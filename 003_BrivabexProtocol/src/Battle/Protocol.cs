@@ -38,7 +38,7 @@ namespace Brivabex.Protocol.Battle
             var writer_0 = new ProtoWriter();
             // Time is written as fixed 4 bytes on the wire whatever its value, so every encoded
             // request costs the same size, and the reader must decode tag 1 as Fixed32 to match.
-            writer_0.WriteUInt32(1, message.Time, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteUInt32(1, message.Time, ProtoFieldEncoding.Fixed);
             return writer_0.ToBytesBuffer();
         }
 
@@ -70,7 +70,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.Time = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.Time = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }
@@ -175,7 +175,7 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
             }
             var writer_0 = new ProtoWriter();
-            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed);
             // Tag 2 is written even when Value is false, so the reader always sees it. The reader
             // treats a missing tag 2 as an error, not as false.
             writer_0.WriteBool(2, message.Value);
@@ -207,7 +207,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }
@@ -313,11 +313,11 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
             }
             var writer_0 = new ProtoWriter();
-            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed);
             // Value uses variable-length encoding, so small values take fewer bytes than Fixed32.
             // A negative Int32 is written as a 10-byte varint under standard protobuf rules, and
             // the reader must use Variable for tag 2 to match.
-            writer_0.WriteInt32(2, message.Value, ProtoFieldEncoding.Variable);
+            writer_0.WriteInt32(2, message.Value, ProtoFieldEncoding.Varint);
             return writer_0.ToBytesBuffer();
         }
 
@@ -346,7 +346,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }
@@ -354,7 +354,7 @@ namespace Brivabex.Protocol.Battle
                     {
                         // The encoding must stay Variable to match the writer. Decoding with
                         // Fixed32 would misread the wire type.
-                        message.Value = fieldReader_0.ToInt32(ProtoFieldEncoding.Variable);
+                        message.Value = fieldReader_0.ToInt32(ProtoFieldEncoding.Varint);
                         onceAssignedVerifier_1 = true;
                         break;
                     }
@@ -450,10 +450,10 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
             }
             var writer_0 = new ProtoWriter();
-            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteUInt32(1, message.Id, ProtoFieldEncoding.Fixed);
             // Type is written as its underlying Int32 in fixed 4 bytes. Renumbering ModifierType
             // members changes the meaning of stored or in-flight data.
-            writer_0.WriteInt32(2, (Int32)message.Type, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteInt32(2, (Int32)message.Type, ProtoFieldEncoding.Fixed);
             writer_0.WriteFloat(3, message.Value);
             return writer_0.ToBytesBuffer();
         }
@@ -484,7 +484,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.Id = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }
@@ -492,7 +492,7 @@ namespace Brivabex.Protocol.Battle
                     {
                         // The raw integer is cast directly back to ModifierType, so the numbering
                         // must stay the same on both ends.
-                        message.Type = (ChangableFloatProperty.ModifierType)fieldReader_0.ToInt32(ProtoFieldEncoding.Fixed32);
+                        message.Type = (ChangableFloatProperty.ModifierType)fieldReader_0.ToInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_1 = true;
                         break;
                     }
@@ -604,7 +604,7 @@ namespace Brivabex.Protocol.Battle
             var writer_0 = new ProtoWriter();
             // Tag 2 is emitted before Id. Field order on the wire has no effect because the reader
             // dispatches by tag.
-            writer_0.WriteInt32(2, (Int32)message.SlotType, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteInt32(2, (Int32)message.SlotType, ProtoFieldEncoding.Fixed);
             // A null list writes nothing. After a round trip it comes back as an empty array, not
             // null.
             if (message.FloatModifiers != null)
@@ -686,7 +686,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 2:
                     {
-                        message.SlotType = (BuffSlotType)fieldReader_0.ToInt32(ProtoFieldEncoding.Fixed32);
+                        message.SlotType = (BuffSlotType)fieldReader_0.ToInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }
@@ -820,7 +820,7 @@ namespace Brivabex.Protocol.Battle
                 throw new ArgumentNullException("message");
             }
             var writer_0 = new ProtoWriter();
-            writer_0.WriteUInt32(1, message.InstanceId, ProtoFieldEncoding.Fixed32);
+            writer_0.WriteUInt32(1, message.InstanceId, ProtoFieldEncoding.Fixed);
             // A null BuffTemplateId is rejected before anything after tag 1 is written. An empty
             // string is accepted and written.
             if (message.BuffTemplateId == null)
@@ -874,7 +874,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.InstanceId = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed32);
+                        message.InstanceId = fieldReader_0.ToUInt32(ProtoFieldEncoding.Fixed);
                         onceAssignedVerifier_0 = true;
                         break;
                     }

@@ -49,7 +49,7 @@ namespace Brivabex.Protocol.Battle
             {
                 throw new ProtoMissingRequiredFieldException(typeof(PushTemplate), 1, @"PushBuffTemplate");
             }
-            writer.WriteString(1, message.PushBuffTemplate, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.PushBuffTemplate, ProtoFieldEncoding.Utf8);
             writer.WriteFloat(2, message.PushDistance);
             writer.WriteUInt32(3, message.PrepareDuration, ProtoFieldEncoding.Varint);
             writer.WriteUInt32(4, message.CompletionDuration, ProtoFieldEncoding.Varint);
@@ -110,7 +110,7 @@ namespace Brivabex.Protocol.Battle
                         }
                     case 1:
                         {
-                            message.PushBuffTemplate = fieldReader.ToString(ProtoFieldEncoding.LengthDelimited);
+                            message.PushBuffTemplate = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 
                             has_PushBuffTemplate = true;
                             break;

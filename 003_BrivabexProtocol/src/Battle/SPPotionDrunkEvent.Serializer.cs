@@ -38,7 +38,7 @@ namespace Brivabex.Protocol.Battle
             writer.WriteBytes(127, SPChangedEvent_Serializer.Serialize_Static(message));
 
             // The id is written as a varint, so small ids take fewer bytes.
-            writer.WriteUInt32(1, message.PotionEntityId, ProtoFieldEncoding.VarInt);
+            writer.WriteUInt32(1, message.PotionEntityId, ProtoFieldEncoding.Varint);
 
             return writer.ToBytesBuffer();
         }
@@ -73,7 +73,7 @@ namespace Brivabex.Protocol.Battle
                 {
                     case 1:
                     {
-                        message.PotionEntityId = fieldReader.ToUInt32(ProtoFieldEncoding.VarInt);
+                        message.PotionEntityId = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                         // Fields are read in a loop, so if tag 1 appears more than once the last
                         // value wins; the flag only records that it appeared at least once.
                         isRequiredFieldSet_PotionEntityId = true;

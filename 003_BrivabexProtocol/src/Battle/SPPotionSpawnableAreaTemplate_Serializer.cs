@@ -61,8 +61,8 @@ namespace Brivabex.Protocol.Battle
       writer.WriteFloat(1, message.Radius);
       // Both counts are written with FixedLength encoding. The reader must use the same encoding
       // for tags 2 and 3 or the values will not decode.
-      writer.WriteUInt32(2, message.GetSpawnPositionRetryCount, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(3, message.MaxSPPotionSpawnCount, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+      writer.WriteUInt32(2, message.GetSpawnPositionRetryCount, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(3, message.MaxSPPotionSpawnCount, global::ProtoSharp.ProtoFieldEncoding.Fixed);
       return writer.ToBytesBuffer();
     }
     /// <summary>
@@ -106,11 +106,11 @@ namespace Brivabex.Protocol.Battle
             hasRadius = true;
             break;
           case 2:
-            message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasGetSpawnPositionRetryCount = true;
             break;
           case 3:
-            message.MaxSPPotionSpawnCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.MaxSPPotionSpawnCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasMaxSPPotionSpawnCount = true;
             break;
           case 127:

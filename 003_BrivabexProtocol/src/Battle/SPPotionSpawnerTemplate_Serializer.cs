@@ -59,11 +59,11 @@ namespace Brivabex.Protocol.Battle
       writer.WriteBytes(127, global::Brivabex.Protocol.Battle.SceneElementTemplate_Serializer.Serialize_Static(message));
       // All five fields use FixedLength encoding. The matching cases in DeserializeFields_Static
       // must use FixedLength too, or values will be misread.
-      writer.WriteUInt32(1, message.MaxSPPotion, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(2, message.AutoSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(3, message.FullSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(4, message.CheckSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(5, message.GetSpawnPositionRetryCount, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+      writer.WriteUInt32(1, message.MaxSPPotion, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(2, message.AutoSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(3, message.FullSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(4, message.CheckSpawnDuration, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(5, message.GetSpawnPositionRetryCount, global::ProtoSharp.ProtoFieldEncoding.Fixed);
       return writer.ToBytesBuffer();
     }
     /// <summary>
@@ -106,23 +106,23 @@ namespace Brivabex.Protocol.Battle
         switch (fieldReader.Tag)
         {
           case 1:
-            message.MaxSPPotion = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.MaxSPPotion = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasMaxSPPotion = true;
             break;
           case 2:
-            message.AutoSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.AutoSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasAutoSpawnDuration = true;
             break;
           case 3:
-            message.FullSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.FullSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasFullSpawnDuration = true;
             break;
           case 4:
-            message.CheckSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.CheckSpawnDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasCheckSpawnDuration = true;
             break;
           case 5:
-            message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.GetSpawnPositionRetryCount = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasGetSpawnPositionRetryCount = true;
             break;
           case 127:

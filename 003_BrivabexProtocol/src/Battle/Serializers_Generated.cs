@@ -37,7 +37,7 @@ namespace Brivabex.Protocol.Battle
             // A null string cannot be represented on the wire, so a missing display name is
             // rejected here rather than being silently dropped.
             if (message.UserDisplayName == null) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings), 2, "UserDisplayName");
-            writer.WriteString(2, message.UserDisplayName, ProtoFieldEncoding.LengthPrefixed);
+            writer.WriteString(2, message.UserDisplayName, ProtoFieldEncoding.Utf8);
             // A null AvailableCharacters array writes nothing and is read back as an empty array,
             // so null and empty do not survive a round trip as different values.
             if (message.AvailableCharacters != null)
@@ -53,7 +53,7 @@ namespace Brivabex.Protocol.Battle
                 }
             }
             if (message.DefaultCharacterTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings), 4, "DefaultCharacterTemplateId");
-            writer.WriteString(4, message.DefaultCharacterTemplateId, ProtoFieldEncoding.LengthPrefixed);
+            writer.WriteString(4, message.DefaultCharacterTemplateId, ProtoFieldEncoding.Utf8);
             // IsAI is written even when it is false, because the reader treats a missing tag 5 as
             // an error.
             writer.WriteBool(5, message.IsAI);
@@ -102,7 +102,7 @@ namespace Brivabex.Protocol.Battle
                         }
                     case 2:
                         {
-                            message.UserDisplayName = tag.ToString(ProtoFieldEncoding.LengthPrefixed);
+                            message.UserDisplayName = tag.ToString(ProtoFieldEncoding.Utf8);
                             receivedTagCheck1 = true;
                             break;
                         }
@@ -117,7 +117,7 @@ namespace Brivabex.Protocol.Battle
                         }
                     case 4:
                         {
-                            message.DefaultCharacterTemplateId = tag.ToString(ProtoFieldEncoding.LengthPrefixed);
+                            message.DefaultCharacterTemplateId = tag.ToString(ProtoFieldEncoding.Utf8);
                             receivedTagCheck2 = true;
                             break;
                         }

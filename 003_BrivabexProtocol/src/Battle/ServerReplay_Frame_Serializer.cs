@@ -30,7 +30,7 @@ namespace Brivabex.Protocol.Battle
             ProtoWriter writer = new ProtoWriter();
             // With variable-length encoding, small tick values take fewer bytes; for example, 100
             // fits in one byte and 300 needs two.
-            writer.WriteUInt32(1, message.Time, ProtoFieldEncoding.VariableLength);
+            writer.WriteUInt32(1, message.Time, ProtoFieldEncoding.Varint);
             // Null lists are skipped, but a null element inside a list throws, so callers must
             // strip nulls before writing.
             if (message.Events != null)
@@ -95,7 +95,7 @@ namespace Brivabex.Protocol.Battle
                 switch(field_0.Tag)
                 {
                     case 1:
-                        message.Time = field_0.ToUInt32(ProtoFieldEncoding.VariableLength);
+                        message.Time = field_0.ToUInt32(ProtoFieldEncoding.Varint);
                         hasTime = true;
                         break;
                     case 2:

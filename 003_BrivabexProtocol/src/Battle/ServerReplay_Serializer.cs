@@ -43,7 +43,7 @@ namespace Brivabex.Protocol.Battle
                 }
             }
             // RandomSeed is always written. ZigZag keeps negative seeds short on the wire.
-            writer.WriteInt32(4, message.RandomSeed, ProtoFieldEncoding.ZigZag);
+            writer.WriteInt32(4, message.RandomSeed, ProtoFieldEncoding.VarintZigZag);
             return writer.ToBytesBuffer();
         }
 
@@ -97,7 +97,7 @@ namespace Brivabex.Protocol.Battle
                         list3.Add(Brivabex.Protocol.Battle.ServerReplay_Frame_Serializer.Deserialize_Static(bufferRef3.Buffer, bufferRef3.Start, bufferRef3.Length));
                         break;
                     case 4:
-                        message.RandomSeed = fieldReader.ToInt32(ProtoFieldEncoding.ZigZag);
+                        message.RandomSeed = fieldReader.ToInt32(ProtoFieldEncoding.VarintZigZag);
                         hasTag4 = true;
                         break;
                 }

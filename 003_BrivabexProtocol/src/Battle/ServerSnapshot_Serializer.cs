@@ -270,7 +270,7 @@ namespace Brivabex.Protocol.Battle
             // leaves it at its default.
             if (message.AttackCooldownStopTime.HasValue)
             {
-                writer.WriteUInt32(2, message.AttackCooldownStopTime.Value, ProtoFieldEncoding.VariableLength);
+                writer.WriteUInt32(2, message.AttackCooldownStopTime.Value, ProtoFieldEncoding.Varint);
             }
             return writer.ToBytesBuffer();
         }
@@ -299,7 +299,7 @@ namespace Brivabex.Protocol.Battle
                         hasCanAttack = true;
                         break;
                     case 2:
-                        message.AttackCooldownStopTime = field_0.ToUInt32(ProtoFieldEncoding.VariableLength);
+                        message.AttackCooldownStopTime = field_0.ToUInt32(ProtoFieldEncoding.Varint);
                         break;
                     // The base-role fields are read into this same object through the base
                     // serializer's field reader. An empty tag-127 payload is skipped, which leaves

@@ -30,12 +30,12 @@ namespace Brivabex.Protocol.Battle
 
             var writer = new ProtoWriter();
             writer.WriteBytes(1, Vector2DSerializer.Instance.Serialize(message.Direction));
-            writer.WriteUInt32(2, message.ShootTime, ProtoFieldEncoding.VInt32);
+            writer.WriteUInt32(2, message.ShootTime, ProtoFieldEncoding.Varint);
             writer.WriteBytes(3, Vector2DSerializer.Instance.Serialize(message.Destination));
             // A null TargetId writes no field at all. On read the property is then left at
             // whatever the new ShootEvent starts with.
             if (message.TargetId.HasValue)
-                writer.WriteUInt32(4, message.TargetId.Value, ProtoFieldEncoding.VInt32);
+                writer.WriteUInt32(4, message.TargetId.Value, ProtoFieldEncoding.Varint);
 
             return writer.ToBytesBuffer();
         }
@@ -78,7 +78,7 @@ namespace Brivabex.Protocol.Battle
                         break;
                     }
                     case 2: // ShootTime
-                        message.ShootTime = fieldReader.ToUInt32(ProtoFieldEncoding.VInt32);
+                        message.ShootTime = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                         hasShootTime = true;
                         break;
                     case 3: // Destination
@@ -89,7 +89,7 @@ namespace Brivabex.Protocol.Battle
                         break;
                     }
                     case 4: // TargetId
-                        message.TargetId = fieldReader.ToUInt32(ProtoFieldEncoding.VInt32);
+                        message.TargetId = fieldReader.ToUInt32(ProtoFieldEncoding.Varint);
                         break;
                 }
             }

@@ -35,9 +35,9 @@ namespace Brivabex.Protocol.Battle
             // write for field SkillSnapshot_Serializer.Serialize_Static(message)
             w0.WriteBytes(127, Brivabex.Protocol.Battle.SkillSnapshot_Serializer.Serialize_Static(message));
             // write for field message.ShootCount
-            w0.WriteUInt32(1, message.ShootCount, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(1, message.ShootCount, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.ShootTime
-            w0.WriteUInt32(2, message.ShootTime, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(2, message.ShootTime, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.Direction
             w0.WriteBytes(3, Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance.Serialize(message.Direction));
             return w0.ToBytesBuffer();
@@ -62,12 +62,12 @@ namespace Brivabex.Protocol.Battle
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                 case 1: {
-                        message.ShootCount = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.ShootCount = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         ShootCount_flag = true;
                         break;
                     }
                 case 2: {
-                        message.ShootTime = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.ShootTime = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         ShootTime_flag = true;
                         break;
                     }

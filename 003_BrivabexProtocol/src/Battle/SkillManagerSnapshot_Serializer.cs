@@ -25,8 +25,8 @@ namespace Brivabex.Protocol.Battle {
                 throw new ArgumentNullException("message");
             }
             var writer = new ProtoWriter();
-            writer.WriteUInt32(1, message.SP, ProtoFieldEncoding.ZigZagOrFixed);
-            writer.WriteUInt32(2, message.MaxSP, ProtoFieldEncoding.ZigZagOrFixed);
+            writer.WriteUInt32(1, message.SP, ProtoFieldEncoding.Fixed);
+            writer.WriteUInt32(2, message.MaxSP, ProtoFieldEncoding.Fixed);
             if (message.CanDrinkSPPotion == null) {
                 throw new ProtoMissingRequiredFieldException(typeof(SkillManagerSnapshot), 3, "CanDrinkSPPotion");
             }
@@ -61,13 +61,13 @@ namespace Brivabex.Protocol.Battle {
                     switch (f.Tag) {
                     case 1:
                         {
-                            message.SP = f.ToUInt32(ProtoFieldEncoding.ZigZagOrFixed);
+                            message.SP = f.ToUInt32(ProtoFieldEncoding.Fixed);
                             sP1 = true;
                             break;
                         }
                     case 2:
                         {
-                            message.MaxSP = f.ToUInt32(ProtoFieldEncoding.ZigZagOrFixed);
+                            message.MaxSP = f.ToUInt32(ProtoFieldEncoding.Fixed);
                             maxSP2 = true;
                             break;
                         }

@@ -34,7 +34,7 @@ namespace Brivabex.Protocol.Battle
             // write for field SkillSnapshot_Serializer.Serialize_Static(message)
             w0.WriteBytes(127, Brivabex.Protocol.Battle.SkillSnapshot_Serializer.Serialize_Static(message));
             // write for field message.StopTime
-            w0.WriteUInt32(1, message.StopTime, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(1, message.StopTime, ProtoSharp.ProtoFieldEncoding.Varint);
             return w0.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message) {
@@ -59,7 +59,7 @@ namespace Brivabex.Protocol.Battle
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                 case 1: {
-                        message.StopTime = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.StopTime = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         StopTime_flag = true;
                         break;
                     }

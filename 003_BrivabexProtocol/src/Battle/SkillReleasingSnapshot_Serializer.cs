@@ -35,7 +35,7 @@ namespace Brivabex.Protocol.Battle
             w0.WriteBytes(127, Brivabex.Protocol.Battle.SkillSnapshot_Serializer.Serialize_Static(message));
             // write for field message.StopTime
             if ((object)message.StopTime != null) {
-                w0.WriteUInt32(1, (System.UInt32)(System.UInt32)message.StopTime, ProtoSharp.ProtoFieldEncoding.Variant);
+                w0.WriteUInt32(1, (System.UInt32)(System.UInt32)message.StopTime, ProtoSharp.ProtoFieldEncoding.Varint);
             }
             return w0.ToBytesBuffer();
         }
@@ -56,7 +56,7 @@ namespace Brivabex.Protocol.Battle
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                 case 1: {
-                        message.StopTime = (System.UInt32?)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.StopTime = (System.UInt32?)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         break;
                     }
                 // An empty base blob skips the SkillSnapshot field decode, leaving the base fields

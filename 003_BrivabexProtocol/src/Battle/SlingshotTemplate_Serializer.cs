@@ -37,24 +37,24 @@ namespace Brivabex.Protocol.Battle
             // write for field message.QueryRadius
             w0.WriteFloat(1, message.QueryRadius);
             // write for field message.QueryTargetType
-            w0.WriteInt32(2, (System.Int32)message.QueryTargetType, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteInt32(2, (System.Int32)message.QueryTargetType, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.ShotDistance
             w0.WriteFloat(3, message.ShotDistance);
             // write for field message.PrepareDuration
-            w0.WriteUInt32(4, message.PrepareDuration, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(4, message.PrepareDuration, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.ShootCount
-            w0.WriteUInt32(5, message.ShootCount, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(5, message.ShootCount, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.ShootInterval
-            w0.WriteUInt32(6, message.ShootInterval, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(6, message.ShootInterval, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.KnockbackBuffTemplateId
             if ((object)message.KnockbackBuffTemplateId == null) {
                 // Throws the same missing-field exception the reader would raise, so a null
                 // KnockbackBuffTemplateId can never produce bytes that fail to decode.
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(Brivabex.Protocol.Battle.SlingshotTemplate), 8, "KnockbackBuffTemplateId");
             }
-            w0.WriteString(8, message.KnockbackBuffTemplateId, ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+            w0.WriteString(8, message.KnockbackBuffTemplateId, ProtoSharp.ProtoFieldEncoding.Utf8);
             // write for field message.KnockbackDuration
-            w0.WriteUInt32(9, message.KnockbackDuration, ProtoSharp.ProtoFieldEncoding.Variant);
+            w0.WriteUInt32(9, message.KnockbackDuration, ProtoSharp.ProtoFieldEncoding.Varint);
             // write for field message.KnockbackSpeed
             w0.WriteFloat(10, message.KnockbackSpeed);
             return w0.ToBytesBuffer();
@@ -92,7 +92,7 @@ namespace Brivabex.Protocol.Battle
                 case 2: {
                         // The int is cast straight to TargetType with no check that it names a
                         // defined member.
-                        message.QueryTargetType = (Brivabex.Protocol.Battle.TargetType)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.QueryTargetType = (Brivabex.Protocol.Battle.TargetType)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         QueryTargetType_flag = true;
                         break;
                     }
@@ -102,27 +102,27 @@ namespace Brivabex.Protocol.Battle
                         break;
                     }
                 case 4: {
-                        message.PrepareDuration = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.PrepareDuration = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         PrepareDuration_flag = true;
                         break;
                     }
                 case 5: {
-                        message.ShootCount = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.ShootCount = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         ShootCount_flag = true;
                         break;
                     }
                 case 6: {
-                        message.ShootInterval = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.ShootInterval = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         ShootInterval_flag = true;
                         break;
                     }
                 case 8: {
-                        message.KnockbackBuffTemplateId = (System.String)fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.KnockbackBuffTemplateId = (System.String)fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         KnockbackBuffTemplateId_flag = true;
                         break;
                     }
                 case 9: {
-                        message.KnockbackDuration = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Variant);
+                        message.KnockbackDuration = (System.UInt32)fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         KnockbackDuration_flag = true;
                         break;
                     }

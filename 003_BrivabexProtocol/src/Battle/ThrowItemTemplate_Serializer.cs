@@ -41,18 +41,18 @@ namespace Brivabex.Protocol.Battle
 			if ( message.ItemTemplateId == null ) {
 				throw new global::ProtoSharp.ProtoMissingRequiredFieldException( typeof( ThrowItemTemplate ), 1 /*ItemTemplateId*/, "ItemTemplateId" );
 			}
-			writer.WriteString( 1 /*ItemTemplateId*/, message.ItemTemplateId, global::ProtoSharp.ProtoFieldEncoding.NoneZigzagFixed );
-			writer.WriteUInt32( 2 /*CompletionDuration*/, message.CompletionDuration, global::ProtoSharp.ProtoFieldEncoding.Variant );
+			writer.WriteString( 1 /*ItemTemplateId*/, message.ItemTemplateId, global::ProtoSharp.ProtoFieldEncoding.Utf8 );
+			writer.WriteUInt32( 2 /*CompletionDuration*/, message.CompletionDuration, global::ProtoSharp.ProtoFieldEncoding.Varint );
 			writer.WriteFloat( 3 /*ThrowDistance*/, message.ThrowDistance );
 			writer.WriteFloat( 4 /*ThrowSpeed*/, message.ThrowSpeed );
 			writer.WriteFloat( 5 /*ThrowMinAngle*/, message.ThrowMinAngle );
 			writer.WriteFloat( 6 /*ThrowMaxAngle*/, message.ThrowMaxAngle );
-			writer.WriteUInt32( 7 /*PrepareDuration*/, message.PrepareDuration, global::ProtoSharp.ProtoFieldEncoding.Variant );
+			writer.WriteUInt32( 7 /*PrepareDuration*/, message.PrepareDuration, global::ProtoSharp.ProtoFieldEncoding.Varint );
 			writer.WriteBool( 8 /*CanMoveDuringThrowing*/, message.CanMoveDuringThrowing );
-			writer.WriteUInt32( 9 /*ItemExistenceDuration*/, message.ItemExistenceDuration, global::ProtoSharp.ProtoFieldEncoding.Variant );
+			writer.WriteUInt32( 9 /*ItemExistenceDuration*/, message.ItemExistenceDuration, global::ProtoSharp.ProtoFieldEncoding.Varint );
 			// The enum goes over the wire as its int value, so renumbering TargetType members
 			// changes what stored data means.
-			writer.WriteInt32( 10 /*QueryTargetType*/, (int)message.QueryTargetType, global::ProtoSharp.ProtoFieldEncoding.Variant );
+			writer.WriteInt32( 10 /*QueryTargetType*/, (int)message.QueryTargetType, global::ProtoSharp.ProtoFieldEncoding.Varint );
 			writer.WriteFloat( 11 /*QueryRadius*/, message.QueryRadius );
 			return writer.ToBytesBuffer();
 		}
@@ -90,11 +90,11 @@ namespace Brivabex.Protocol.Battle
 			foreach ( var fieldReader in reader ) {
 				switch ( fieldReader.Tag ) {
 				case 1: // ItemTemplateId
-					message.ItemTemplateId = fieldReader.ToString( global::ProtoSharp.ProtoFieldEncoding.NoneZigzagFixed );
+					message.ItemTemplateId = fieldReader.ToString( global::ProtoSharp.ProtoFieldEncoding.Utf8 );
 					itemTemplateIdDeserialized = true;
 					break;
 				case 2: // CompletionDuration
-					message.CompletionDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Variant );
+					message.CompletionDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Varint );
 					completionDurationDeserialized = true;
 					break;
 				case 3: // ThrowDistance
@@ -114,7 +114,7 @@ namespace Brivabex.Protocol.Battle
 					throwMaxAngleDeserialized = true;
 					break;
 				case 7: // PrepareDuration
-					message.PrepareDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Variant );
+					message.PrepareDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Varint );
 					prepareDurationDeserialized = true;
 					break;
 				case 8: // CanMoveDuringThrowing
@@ -122,11 +122,11 @@ namespace Brivabex.Protocol.Battle
 					canMoveDuringThrowingDeserialized = true;
 					break;
 				case 9: // ItemExistenceDuration
-					message.ItemExistenceDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Variant );
+					message.ItemExistenceDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Varint );
 					itemExistenceDurationDeserialized = true;
 					break;
 				case 10: // QueryTargetType
-					message.QueryTargetType = (global::Brivabex.Protocol.Battle.TargetType)fieldReader.ToInt32( global::ProtoSharp.ProtoFieldEncoding.Variant );
+					message.QueryTargetType = (global::Brivabex.Protocol.Battle.TargetType)fieldReader.ToInt32( global::ProtoSharp.ProtoFieldEncoding.Varint );
 					queryTargetTypeDeserialized = true;
 					break;
 				case 11: // QueryRadius

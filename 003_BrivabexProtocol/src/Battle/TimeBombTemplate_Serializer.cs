@@ -50,18 +50,18 @@ public class TimeBombTemplate_Serializer : IProtoSerializer<TimeBombTemplate>, I
 
 		var buffer = new ProtoWriter();
 		buffer.WriteBytes(127, ItemTemplate_Serializer.Serialize_Static(message));
-		buffer.WriteUInt32(1, message.ExistenceDuration, ProtoFieldEncoding.Normal);
-		buffer.WriteUInt32(2, message.CountdownDuration, ProtoFieldEncoding.Normal);
-		buffer.WriteInt32(3, (int)message.ExplosionTargetType, ProtoFieldEncoding.Normal);
+		buffer.WriteUInt32(1, message.ExistenceDuration, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(2, message.CountdownDuration, ProtoFieldEncoding.Varint);
+		buffer.WriteInt32(3, (int)message.ExplosionTargetType, ProtoFieldEncoding.Varint);
 		buffer.WriteFloat(4, message.ExplosionRadius);
 		// Reference-typed required fields are checked before writing. A null id throws instead of
 		// being silently left out. Value-typed fields are always written, even when zero.
 		if (message.ExplosionBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(TimeBombTemplate), 5, "ExplosionBuffTemplateId");
-		buffer.WriteString(5, message.ExplosionBuffTemplateId, ProtoFieldEncoding.Variable);
-		buffer.WriteUInt32(6, message.ExplosionBuffDuration, ProtoFieldEncoding.Normal);
+		buffer.WriteString(5, message.ExplosionBuffTemplateId, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(6, message.ExplosionBuffDuration, ProtoFieldEncoding.Varint);
 		if (message.QuakeScreenBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(TimeBombTemplate), 7, "QuakeScreenBuffTemplateId");
-		buffer.WriteString(7, message.QuakeScreenBuffTemplateId, ProtoFieldEncoding.Variable);
-		buffer.WriteUInt32(8, message.QuakeScreenBuffDuration, ProtoFieldEncoding.Normal);
+		buffer.WriteString(7, message.QuakeScreenBuffTemplateId, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(8, message.QuakeScreenBuffDuration, ProtoFieldEncoding.Varint);
 
 		return buffer.ToBytesBuffer();
 	}
@@ -104,13 +104,13 @@ public class TimeBombTemplate_Serializer : IProtoSerializer<TimeBombTemplate>, I
 			{
 				case 1:
 				{
-					message.ExistenceDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.ExistenceDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_ExistenceDuration = true;
 					break;
 				}
 				case 2:
 				{
-					message.CountdownDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.CountdownDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_CountdownDuration = true;
 					break;
 				}
@@ -118,7 +118,7 @@ public class TimeBombTemplate_Serializer : IProtoSerializer<TimeBombTemplate>, I
 				{
 					// The int is cast straight to the enum with no range check, so an unknown
 					// number comes through as an undefined TargetType value.
-					message.ExplosionTargetType = (TargetType)field.ToInt32(ProtoFieldEncoding.Normal);
+					message.ExplosionTargetType = (TargetType)field.ToInt32(ProtoFieldEncoding.Varint);
 					valueSet_ExplosionTargetType = true;
 					break;
 				}
@@ -130,25 +130,25 @@ public class TimeBombTemplate_Serializer : IProtoSerializer<TimeBombTemplate>, I
 				}
 				case 5:
 				{
-					message.ExplosionBuffTemplateId = field.ToString(ProtoFieldEncoding.Variable);
+					message.ExplosionBuffTemplateId = field.ToString(ProtoFieldEncoding.Varint);
 					valueSet_ExplosionBuffTemplateId = true;
 					break;
 				}
 				case 6:
 				{
-					message.ExplosionBuffDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.ExplosionBuffDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_ExplosionBuffDuration = true;
 					break;
 				}
 				case 7:
 				{
-					message.QuakeScreenBuffTemplateId = field.ToString(ProtoFieldEncoding.Variable);
+					message.QuakeScreenBuffTemplateId = field.ToString(ProtoFieldEncoding.Varint);
 					valueSet_QuakeScreenBuffTemplateId = true;
 					break;
 				}
 				case 8:
 				{
-					message.QuakeScreenBuffDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.QuakeScreenBuffDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_QuakeScreenBuffDuration = true;
 					break;
 				}

@@ -59,8 +59,8 @@ namespace Brivabex.Protocol.Battle
       writer.WriteBytes(127, global::Brivabex.Protocol.Battle.SceneElementTemplate_Serializer.Serialize_Static(message));
       // This template's own fields start at tag 2. No tag 1 is written, and the reader ignores a
       // tag 1 if one arrives.
-      writer.WriteUInt32(2, message.OpenDuration, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
-      writer.WriteUInt32(3, message.LockDuration, global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+      writer.WriteUInt32(2, message.OpenDuration, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+      writer.WriteUInt32(3, message.LockDuration, global::ProtoSharp.ProtoFieldEncoding.Fixed);
       return writer.ToBytesBuffer();
     }
     /// <summary>
@@ -100,11 +100,11 @@ namespace Brivabex.Protocol.Battle
         switch (fieldReader.Tag)
         {
           case 2:
-            message.OpenDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.OpenDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasOpenDuration = true;
             break;
           case 3:
-            message.LockDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.FixedLength);
+            message.LockDuration = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
             hasLockDuration = true;
             break;
           case 127:

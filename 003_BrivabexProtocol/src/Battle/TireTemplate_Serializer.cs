@@ -55,15 +55,15 @@ public class TireTemplate_Serializer : IProtoSerializer<TireTemplate>, IProtoSer
 		// Each string id is checked just before its own write. A null fails with that field's tag
 		// and name, and the partly written buffer is dropped.
 		if (message.KnockbackBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(TireTemplate), 1, "KnockbackBuffTemplateId");
-		buffer.WriteString(1, message.KnockbackBuffTemplateId, ProtoFieldEncoding.Variable);
-		buffer.WriteUInt32(2, message.KnockbackDuration, ProtoFieldEncoding.Normal);
+		buffer.WriteString(1, message.KnockbackBuffTemplateId, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(2, message.KnockbackDuration, ProtoFieldEncoding.Varint);
 		buffer.WriteFloat(3, message.KnockbackSpeed);
 		if (message.StunBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(TireTemplate), 4, "StunBuffTemplateId");
-		buffer.WriteString(4, message.StunBuffTemplateId, ProtoFieldEncoding.Variable);
-		buffer.WriteUInt32(5, message.StunDuration, ProtoFieldEncoding.Normal);
+		buffer.WriteString(4, message.StunBuffTemplateId, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(5, message.StunDuration, ProtoFieldEncoding.Varint);
 		if (message.InvincibleBuffTemplateId == null) throw new ProtoMissingRequiredFieldException(typeof(TireTemplate), 6, "InvincibleBuffTemplateId");
-		buffer.WriteString(6, message.InvincibleBuffTemplateId, ProtoFieldEncoding.Variable);
-		buffer.WriteUInt32(7, message.SceneMaxCount, ProtoFieldEncoding.Normal);
+		buffer.WriteString(6, message.InvincibleBuffTemplateId, ProtoFieldEncoding.Varint);
+		buffer.WriteUInt32(7, message.SceneMaxCount, ProtoFieldEncoding.Varint);
 
 		return buffer.ToBytesBuffer();
 	}
@@ -104,13 +104,13 @@ public class TireTemplate_Serializer : IProtoSerializer<TireTemplate>, IProtoSer
 			{
 				case 1:
 				{
-					message.KnockbackBuffTemplateId = field.ToString(ProtoFieldEncoding.Variable);
+					message.KnockbackBuffTemplateId = field.ToString(ProtoFieldEncoding.Varint);
 					valueSet_KnockbackBuffTemplateId = true;
 					break;
 				}
 				case 2:
 				{
-					message.KnockbackDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.KnockbackDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_KnockbackDuration = true;
 					break;
 				}
@@ -122,25 +122,25 @@ public class TireTemplate_Serializer : IProtoSerializer<TireTemplate>, IProtoSer
 				}
 				case 4:
 				{
-					message.StunBuffTemplateId = field.ToString(ProtoFieldEncoding.Variable);
+					message.StunBuffTemplateId = field.ToString(ProtoFieldEncoding.Varint);
 					valueSet_StunBuffTemplateId = true;
 					break;
 				}
 				case 5:
 				{
-					message.StunDuration = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.StunDuration = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_StunDuration = true;
 					break;
 				}
 				case 6:
 				{
-					message.InvincibleBuffTemplateId = field.ToString(ProtoFieldEncoding.Variable);
+					message.InvincibleBuffTemplateId = field.ToString(ProtoFieldEncoding.Varint);
 					valueSet_InvincibleBuffTemplateId = true;
 					break;
 				}
 				case 7:
 				{
-					message.SceneMaxCount = field.ToUInt32(ProtoFieldEncoding.Normal);
+					message.SceneMaxCount = field.ToUInt32(ProtoFieldEncoding.Varint);
 					valueSet_SceneMaxCount = true;
 					break;
 				}

@@ -28,7 +28,7 @@ namespace Brivabex.Protocol.Battle
 			writer.WriteBytes( 127 /*(SkillTemplate) Base template info.*/, global::Brivabex.Protocol.Skills.SkillTemplate_Serializer.Serialize_Static( message ) );
 			// TunnelDuration is a value type and so always written; the decoder still requires the
 			// tag to be present.
-			writer.WriteUInt32( 1 /*TunnelDuration*/, message.TunnelDuration, global::ProtoSharp.ProtoFieldEncoding.Variant );
+			writer.WriteUInt32( 1 /*TunnelDuration*/, message.TunnelDuration, global::ProtoSharp.ProtoFieldEncoding.Varint );
 			return writer.ToBytesBuffer();
 		}
 
@@ -54,7 +54,7 @@ namespace Brivabex.Protocol.Battle
 			foreach ( var fieldReader in reader ) {
 				switch ( fieldReader.Tag ) {
 				case 1: // TunnelDuration
-					message.TunnelDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Variant );
+					message.TunnelDuration = fieldReader.ToUInt32( global::ProtoSharp.ProtoFieldEncoding.Varint );
 					tunnelDurationDeserialized = true;
 					break;
 				// The base data is read into the same message; an empty blob keeps the base

@@ -28,7 +28,7 @@ namespace Brivabex.Protocol.Battle
             _w.WriteBytes(127, Brivabex.Protocol.Battle.VehicleAttachedSnapshot_Serializer.Serialize_Static(message));
             // StopTime is required but, being a value type, is always written. Decoding still
             // insists on finding tag 1.
-            _w.WriteUInt32(1, message.StopTime, ProtoFieldEncoding.ZigZagFixed);
+            _w.WriteUInt32(1, message.StopTime, ProtoFieldEncoding.Fixed);
             return _w.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message) { return Serialize_Static((GettingInVehicleSnapshot)message); }
@@ -44,7 +44,7 @@ namespace Brivabex.Protocol.Battle
             foreach (var _r in reader) {
                 switch (_r.Tag) {
                 case 1:
-                    message.StopTime = _r.ToUInt32(ProtoFieldEncoding.ZigZagFixed);
+                    message.StopTime = _r.ToUInt32(ProtoFieldEncoding.Fixed);
                     _d1 = true;
                     break;
                 case 127:
@@ -98,7 +98,7 @@ namespace Brivabex.Protocol.Battle
             if (message == null) throw new ArgumentNullException("message");
             var _w = new ProtoWriter();
             _w.WriteBytes(127, Brivabex.Protocol.Battle.VehicleAttachedSnapshot_Serializer.Serialize_Static(message));
-            _w.WriteUInt32(1, message.StopTime, ProtoFieldEncoding.ZigZagFixed);
+            _w.WriteUInt32(1, message.StopTime, ProtoFieldEncoding.Fixed);
             // The position is encoded by a custom Vector2D serializer, cast to its generic
             // interface, and stored as raw bytes. Its wire format belongs to that serializer.
             _w.WriteBytes(2, ((ProtoSharp.Extensions.ProtoCustomSerializer<Brivabex.Physics.Vector2D>)Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance).Serialize(message.GettingOffPosition));
@@ -114,7 +114,7 @@ namespace Brivabex.Protocol.Battle
             foreach (var _r in reader) {
                 switch (_r.Tag) {
                 case 1:
-                    message.StopTime = _r.ToUInt32(ProtoFieldEncoding.ZigZagFixed);
+                    message.StopTime = _r.ToUInt32(ProtoFieldEncoding.Fixed);
                     _d1 = true;
                     break;
                 case 2:

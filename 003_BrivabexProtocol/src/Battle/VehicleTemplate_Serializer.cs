@@ -63,8 +63,8 @@ namespace Brivabex.Protocol.Battle
       writer.WriteFloat(4, message.MomentumAcceleration);
       // The two durations use ZigZag encoding so that small negative values stay short. For
       // example, -1 maps to 1, 1 to 2, and -2 to 3. The reader must use ZigZag as well.
-      writer.WriteInt32(5, message.GettingInVehicleDuration, global::ProtoSharp.ProtoFieldEncoding.ZigZag);
-      writer.WriteInt32(6, message.GettingOffVehicleDuration, global::ProtoSharp.ProtoFieldEncoding.ZigZag);
+      writer.WriteInt32(5, message.GettingInVehicleDuration, global::ProtoSharp.ProtoFieldEncoding.VarintZigZag);
+      writer.WriteInt32(6, message.GettingOffVehicleDuration, global::ProtoSharp.ProtoFieldEncoding.VarintZigZag);
       return writer.ToBytesBuffer();
     }
     /// <summary>
@@ -125,11 +125,11 @@ namespace Brivabex.Protocol.Battle
           case 5:
             // The decoding must match the ZigZag encoding used in Serialize_Static, or negative
             // durations will be misread.
-            message.GettingInVehicleDuration = fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.ZigZag);
+            message.GettingInVehicleDuration = fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.VarintZigZag);
             hasGettingInVehicleDuration = true;
             break;
           case 6:
-            message.GettingOffVehicleDuration = fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.ZigZag);
+            message.GettingOffVehicleDuration = fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.VarintZigZag);
             hasGettingOffVehicleDuration = true;
             break;
           case 127:

@@ -481,7 +481,7 @@ namespace Brivabex.Protocol.Characters
             writer_.WriteString(2, message.AssetPath, global::ProtoSharp.ProtoFieldEncoding.Varint);
             // Role is written as a raw 4-byte integer. Reading casts it back without checking it
             // against the defined enum values, so an unknown number survives the round trip.
-            writer_.WriteInt32(3, (int)message.Role, global::ProtoSharp.ProtoFieldEncoding.Fixed32);
+            writer_.WriteInt32(3, (int)message.Role, global::ProtoSharp.ProtoFieldEncoding.Fixed);
             if (message.SkillTemplateId == null)
             {
                 throw new ProtoMissingRequiredFieldException(typeof(Brivabex.Protocol.Characters.CharacterTemplate), 4, "SkillTemplateId");
@@ -493,8 +493,8 @@ namespace Brivabex.Protocol.Characters
             writer_.WriteFloat(12, message.ColliderOffsetY);
             writer_.WriteFloat(13, message.ColliderRadius);
             // Fixed32 encoding always uses 4 bytes, even for small values such as 100.
-            writer_.WriteUInt32(21, message.MaxHP, global::ProtoSharp.ProtoFieldEncoding.Fixed32);
-            writer_.WriteUInt32(22, message.MaxSP, global::ProtoSharp.ProtoFieldEncoding.Fixed32);
+            writer_.WriteUInt32(21, message.MaxHP, global::ProtoSharp.ProtoFieldEncoding.Fixed);
+            writer_.WriteUInt32(22, message.MaxSP, global::ProtoSharp.ProtoFieldEncoding.Fixed);
             writer_.WriteFloat(31, message.MaxSpeed);
             writer_.WriteFloat(32, message.MinSpeed);
             // Skins must be present, but it may hold no skins. An empty list encodes as zero bytes
@@ -556,7 +556,7 @@ namespace Brivabex.Protocol.Characters
                     assetPath_0       = true;
                     break;
                 case 3:
-                    message.Role = (Brivabex.Protocol.Characters.CharacterRole)fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed32);
+                    message.Role = (Brivabex.Protocol.Characters.CharacterRole)fieldReader.ToInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
                     role_1       = true;
                     break;
                 case 4:
@@ -576,11 +576,11 @@ namespace Brivabex.Protocol.Characters
                     colliderRadius_5       = true;
                     break;
                 case 21:
-                    message.MaxHP = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed32);
+                    message.MaxHP = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
                     mAXHP_6       = true;
                     break;
                 case 22:
-                    message.MaxSP = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed32);
+                    message.MaxSP = fieldReader.ToUInt32(global::ProtoSharp.ProtoFieldEncoding.Fixed);
                     mAXSP_7       = true;
                     break;
                 case 31:

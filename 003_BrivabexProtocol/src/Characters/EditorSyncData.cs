@@ -20,7 +20,7 @@ namespace Brivabex.Protocol.Characters
             // never be put on the wire.
             if(message.TemplateId == null)
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(CharacterProps.Skin), 1, "TemplateId");
-            writer.WriteString(1, message.TemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.TemplateId, ProtoFieldEncoding.Utf8);
             // A null parameter list writes no field 2 at all, which reads back as an empty array,
             // not null.
             if(message.CustomParameters != null)
@@ -104,7 +104,7 @@ namespace Brivabex.Protocol.Characters
                 switch(item.Tag)
                 {
                     case 1:
-                        message.TemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.TemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         hasTemplateId = true;
                         break;
                     case 2:
@@ -200,7 +200,7 @@ namespace Brivabex.Protocol.Characters
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
             if(message.TemplateId == null)
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(CharacterProps), 1, "TemplateId");
-            writer.WriteString(1, message.TemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.TemplateId, ProtoFieldEncoding.Utf8);
             if(message.Skins != null)
                 foreach(var item in message.Skins)
                 {
@@ -212,18 +212,18 @@ namespace Brivabex.Protocol.Characters
             // bad skin throws about the skin first.
             if(message.CurrentSkinTemplateId == null)
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(CharacterProps), 3, "CurrentSkinTemplateId");
-            writer.WriteString(3, message.CurrentSkinTemplateId, ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(3, message.CurrentSkinTemplateId, ProtoFieldEncoding.Utf8);
             // Skill ids are written without a null check on each item; what a null string does
             // here is decided by the writer.
             if(message.PlayerSkillTemplateIds != null)
                 foreach(var item in message.PlayerSkillTemplateIds)
                 {
-                    writer.WriteString(4, item, ProtoFieldEncoding.LengthDelimited);
+                    writer.WriteString(4, item, ProtoFieldEncoding.Utf8);
                 }
             if(message.DefaultPlayerSkillTemplateId != null)
-                writer.WriteString(5, message.DefaultPlayerSkillTemplateId, ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(5, message.DefaultPlayerSkillTemplateId, ProtoFieldEncoding.Utf8);
             if(message.LearningPlayerSkillTemplateId != null)
-                writer.WriteString(6, message.LearningPlayerSkillTemplateId, ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(6, message.LearningPlayerSkillTemplateId, ProtoFieldEncoding.Utf8);
             // The completion time is written only when it has a value, so an absent time and a
             // time of zero stay distinct on the wire.
             if(message.LearningCompletionTime.HasValue)
@@ -292,7 +292,7 @@ namespace Brivabex.Protocol.Characters
                 switch(item.Tag)
                 {
                     case 1:
-                        message.TemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.TemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         hasTemplateId = true;
                         break;
                     case 2:
@@ -300,17 +300,17 @@ namespace Brivabex.Protocol.Characters
                         skins.Add(CharacterProps_Skin_Serializer.Deserialize_Static(ref_Skins.Buffer, ref_Skins.Start, ref_Skins.Length));
                         break;
                     case 3:
-                        message.CurrentSkinTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.CurrentSkinTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         hasCurrentSkinTemplateId = true;
                         break;
                     case 4:
-                        playerSkillTemplateIds.Add(item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited));
+                        playerSkillTemplateIds.Add(item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8));
                         break;
                     case 5:
-                        message.DefaultPlayerSkillTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.DefaultPlayerSkillTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         break;
                     case 6:
-                        message.LearningPlayerSkillTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.LearningPlayerSkillTemplateId = item.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         break;
                     case 7:
                         message.LearningCompletionTime = item.ToUInt64(ProtoSharp.ProtoFieldEncoding.Varint);

@@ -47,7 +47,7 @@ namespace Brivabex.Protocol.Messages
 			// A null Layout is not written, so after reading, Layout keeps its default on the new
 			// instance.
 			if ((object)message.Layout != null)
-				writer_.WriteString(2, message.Layout, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(2, message.Layout, ProtoFieldEncoding.Utf8);
 
 			return writer_.ToBytesBuffer();
 		}
@@ -84,7 +84,7 @@ namespace Brivabex.Protocol.Messages
 						break;
 
 					case 2:
-						message.Layout = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.Layout = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 127:

@@ -38,9 +38,9 @@ namespace Brivabex.Protocol.Messages
 			
 			// Enums are written by their integer value, so renumbering an enum member changes what
 			// older saved data decodes to.
-			writer.WriteInt32(1, (int)message.GameplayMode, ProtoFieldEncoding.VarIntOrZigZag);
-			writer.WriteInt32(2, (int)message.RoomSize, ProtoFieldEncoding.VarIntOrZigZag);
-			writer.WriteUInt32(3, message.LobbyId, ProtoFieldEncoding.VarIntOrZigZag);
+			writer.WriteInt32(1, (int)message.GameplayMode, ProtoFieldEncoding.Varint);
+			writer.WriteInt32(2, (int)message.RoomSize, ProtoFieldEncoding.Varint);
+			writer.WriteUInt32(3, message.LobbyId, ProtoFieldEncoding.Varint);
 			// Null reference fields are left off the wire entirely; on read they stay at the value
 			// the constructor gives.
 			if (message.RoomId != null)
@@ -50,7 +50,7 @@ namespace Brivabex.Protocol.Messages
 			// ServerPort is written as a signed 32-bit varint and read back as UInt16, so only
 			// values 0 to 65535 round-trip unchanged.
 			if (message.ServerPort != null)
-				writer.WriteInt32(6, (Int32)message.ServerPort, ProtoFieldEncoding.VarIntOrZigZag);
+				writer.WriteInt32(6, (Int32)message.ServerPort, ProtoFieldEncoding.Varint);
 			if (message.LoginToken != null)
 				writer.WriteString(7, message.LoginToken);
 			if (message.SceneName != null)
@@ -85,15 +85,15 @@ namespace Brivabex.Protocol.Messages
 			foreach (var field in reader) {
 				switch (field.Tag) {
 					case 1:
-						message.GameplayMode = (Brivabex.Protocol.Battle.BattleGameplay)field.ToInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.GameplayMode = (Brivabex.Protocol.Battle.BattleGameplay)field.ToInt32(ProtoFieldEncoding.Varint);
 						has_GameplayMode = true;
 						break;
 					case 2:
-						message.RoomSize = (Brivabex.Protocol.BattleLobbies.BattleRoomSize)field.ToInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.RoomSize = (Brivabex.Protocol.BattleLobbies.BattleRoomSize)field.ToInt32(ProtoFieldEncoding.Varint);
 						has_RoomSize = true;
 						break;
 					case 3:
-						message.LobbyId = field.ToUInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.LobbyId = field.ToUInt32(ProtoFieldEncoding.Varint);
 						has_LobbyId = true;
 						break;
 					case 4:
@@ -105,7 +105,7 @@ namespace Brivabex.Protocol.Messages
 					case 6:
 						// The cast keeps only the low 16 bits; a stored 70000 would decode as
 						// 4464.
-						message.ServerPort = (UInt16)field.ToInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.ServerPort = (UInt16)field.ToInt32(ProtoFieldEncoding.Varint);
 						break;
 					case 7:
 						message.LoginToken = field.ToString();

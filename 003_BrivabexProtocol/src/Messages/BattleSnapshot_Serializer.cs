@@ -35,16 +35,16 @@ namespace Brivabex.Protocol.Messages
 			
 			// Unsigned counters are always written, even when zero, so a reader sees them as
 			// present.
-			writer.WriteUInt32(1, message.BattlePoints, ProtoFieldEncoding.VarIntOrZigZag);
+			writer.WriteUInt32(1, message.BattlePoints, ProtoFieldEncoding.Varint);
 			// LastBattle is optional; when it is null no field 2 is written and it stays null
 			// after a read.
 			if (message.LastBattle != null)
 				writer.WriteBytes(2, BattleSnapshot_BattleInfo_Serializer.Serialize_Static(message.LastBattle));
-			writer.WriteUInt32(3, message.Score, ProtoFieldEncoding.VarIntOrZigZag);
-			writer.WriteUInt32(4, message.PlayCount, ProtoFieldEncoding.VarIntOrZigZag);
+			writer.WriteUInt32(3, message.Score, ProtoFieldEncoding.Varint);
+			writer.WriteUInt32(4, message.PlayCount, ProtoFieldEncoding.Varint);
 			if (message.BattleLayout != null)
 				writer.WriteString(5, message.BattleLayout);
-			writer.WriteUInt32(6, message.WorldRanking, ProtoFieldEncoding.VarIntOrZigZag);
+			writer.WriteUInt32(6, message.WorldRanking, ProtoFieldEncoding.Varint);
 			
 			return writer.ToBytesBuffer();
 		}
@@ -67,7 +67,7 @@ namespace Brivabex.Protocol.Messages
 			foreach (var field in reader) {
 				switch (field.Tag) {
 					case 1:
-						message.BattlePoints = field.ToUInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.BattlePoints = field.ToUInt32(ProtoFieldEncoding.Varint);
 						has_BattlePoints = true;
 						break;
 					// A present but empty LastBattle field fails in the nested reader because its
@@ -78,16 +78,16 @@ namespace Brivabex.Protocol.Messages
 						break;
 					}
 					case 3:
-						message.Score = field.ToUInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.Score = field.ToUInt32(ProtoFieldEncoding.Varint);
 						break;
 					case 4:
-						message.PlayCount = field.ToUInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.PlayCount = field.ToUInt32(ProtoFieldEncoding.Varint);
 						break;
 					case 5:
 						message.BattleLayout = field.ToString();
 						break;
 					case 6:
-						message.WorldRanking = field.ToUInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.WorldRanking = field.ToUInt32(ProtoFieldEncoding.Varint);
 						break;
 				}
 			}

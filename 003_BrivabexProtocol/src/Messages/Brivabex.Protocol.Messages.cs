@@ -40,7 +40,7 @@ public class QuickBattleApplicationRemovedEvent_Serializer : IProtoSerializer<Qu
 		//write 'Result R'
 		writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Default);
 		//write 'ulong UserId'
-		writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Signed);
+		writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Varint);
 		// The writer's output is returned as a new byte array holding only this message.
 		return writer.ToBytesBuffer();
 	}
@@ -63,7 +63,7 @@ public class QuickBattleApplicationRemovedEvent_Serializer : IProtoSerializer<Qu
 				has_R = true;
 				break;
 			case 2:
-				message.UserId = fieldReader.ToUInt64(ProtoFieldEncoding.Signed);
+				message.UserId = fieldReader.ToUInt64(ProtoFieldEncoding.Varint);
 				has_UserId = true;
 				break;
 			case 127:
@@ -168,17 +168,17 @@ public class QuickBattleRoomCreatedEvent_Serializer : IProtoSerializer<QuickBatt
 		writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Default);
 		//write '[?] string RoomId'
 		if (message.RoomId != null) {
-			writer.WriteString(2, message.RoomId, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(2, message.RoomId, ProtoFieldEncoding.Fixed);
 		}
 		//write 'ulong[] Cats'
 		if (message.Cats != null) {
 			// The Cats ids are written as one packed field. A null list writes nothing, which
 			// reads back as an empty list.
-			writer.WritePackedUInt64s(3, message.Cats, ProtoFieldEncoding.Signed);
+			writer.WritePackedUInt64s(3, message.Cats, ProtoFieldEncoding.Varint);
 		}
 		//write 'ulong[] Mice'
 		if (message.Mice != null) {
-			writer.WritePackedUInt64s(4, message.Mice, ProtoFieldEncoding.Signed);
+			writer.WritePackedUInt64s(4, message.Mice, ProtoFieldEncoding.Varint);
 		}
 		//write '[?] uint AICats'
 		if (message.AICats != null) {
@@ -223,15 +223,15 @@ public class QuickBattleRoomCreatedEvent_Serializer : IProtoSerializer<QuickBatt
 				has_R = true;
 				break;
 			case 2:
-				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 3:
-				foreach (ulong item in fieldReader.ToPackedUInt64s(ProtoFieldEncoding.Signed)) {
+				foreach (ulong item in fieldReader.ToPackedUInt64s(ProtoFieldEncoding.Varint)) {
 					__collection_Cats.Add(item);
 				}
 				break;
 			case 4:
-				foreach (ulong item in fieldReader.ToPackedUInt64s(ProtoFieldEncoding.Signed)) {
+				foreach (ulong item in fieldReader.ToPackedUInt64s(ProtoFieldEncoding.Varint)) {
 					__collection_Mice.Add(item);
 				}
 				break;
@@ -328,7 +328,7 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 		//write 'Result R'
 		writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Default);
 		//write 'ulong UserId'
-		writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Signed);
+		writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Varint);
 		//write 'uint LackOfCats'
 		if (message.LackOfCats != null) {
 			writer.WriteUInt32(3, message.LackOfCats.Value, ProtoFieldEncoding.Default);
@@ -339,7 +339,7 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 		}
 		//write 'string ServerAddress'
 		if (message.ServerAddress != null) {
-			writer.WriteString(5, message.ServerAddress, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(5, message.ServerAddress, ProtoFieldEncoding.Fixed);
 		}
 		//write 'ushort ServerPort'
 		if (message.ServerPort != null) {
@@ -349,15 +349,15 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 		}
 		//write 'string LoginToken'
 		if (message.LoginToken != null) {
-			writer.WriteString(7, message.LoginToken, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(7, message.LoginToken, ProtoFieldEncoding.Fixed);
 		}
 		//write 'string SceneName'
 		if (message.SceneName != null) {
-			writer.WriteString(8, message.SceneName, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(8, message.SceneName, ProtoFieldEncoding.Fixed);
 		}
 		//write 'string RoomId'
 		if (message.RoomId != null) {
-			writer.WriteString(9, message.RoomId, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(9, message.RoomId, ProtoFieldEncoding.Fixed);
 		}
 		//write 'bool IsLobbyFull'
 		if (message.IsLobbyFull != null) {
@@ -384,7 +384,7 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 				has_R = true;
 				break;
 			case 2:
-				message.UserId = fieldReader.ToUInt64(ProtoFieldEncoding.Signed);
+				message.UserId = fieldReader.ToUInt64(ProtoFieldEncoding.Varint);
 				has_UserId = true;
 				break;
 			case 3:
@@ -394,7 +394,7 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 				message.LackOfMice = fieldReader.ToUInt32(ProtoFieldEncoding.Default);
 				break;
 			case 5:
-				message.ServerAddress = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.ServerAddress = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 6:
 				// The port travels as an Int32 and is narrowed to ushort on read, so only values
@@ -402,13 +402,13 @@ public class QuickBattleApplicationRenewaledEvent_Serializer : IProtoSerializer<
 				message.ServerPort = (ushort)fieldReader.ToInt32(ProtoFieldEncoding.Default);
 				break;
 			case 7:
-				message.LoginToken = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.LoginToken = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 8:
-				message.SceneName = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.SceneName = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 9:
-				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 10:
 				message.IsLobbyFull = fieldReader.ToBool();
@@ -500,10 +500,10 @@ public class QuickBattleRoomStartedEvent_Serializer : IProtoSerializer<QuickBatt
 		if (message.RoomId == null) {
 			throw new ProtoMissingRequiredFieldException(typeof(QuickBattleRoomStartedEvent), 2, "RoomId");
 		}
-		writer.WriteString(2, message.RoomId, ProtoFieldEncoding.Fixed32);
+		writer.WriteString(2, message.RoomId, ProtoFieldEncoding.Fixed);
 		//write 'string ServerAddress'
 		if (message.ServerAddress != null) {
-			writer.WriteString(3, message.ServerAddress, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(3, message.ServerAddress, ProtoFieldEncoding.Fixed);
 		}
 		//write 'ushort ServerPort'
 		writer.WriteInt32(4, message.ServerPort, ProtoFieldEncoding.Default);
@@ -528,11 +528,11 @@ public class QuickBattleRoomStartedEvent_Serializer : IProtoSerializer<QuickBatt
 				has_R = true;
 				break;
 			case 2:
-				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				has_RoomId = true;
 				break;
 			case 3:
-				message.ServerAddress = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.ServerAddress = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 4:
 				message.ServerPort = (ushort)fieldReader.ToInt32(ProtoFieldEncoding.Default);
@@ -618,7 +618,7 @@ public class PlayerSnapshot_Serializer : IProtoSerializer<PlayerSnapshot>, IProt
 		ProtoWriter writer = new ProtoWriter();
 		//write 'string DisplayName'
 		if (message.DisplayName != null) {
-			writer.WriteString(1, message.DisplayName, ProtoFieldEncoding.Fixed32);
+			writer.WriteString(1, message.DisplayName, ProtoFieldEncoding.Fixed);
 		}
 		//write 'uint Level'
 		writer.WriteUInt32(2, message.Level, ProtoFieldEncoding.Default);
@@ -653,7 +653,7 @@ public class PlayerSnapshot_Serializer : IProtoSerializer<PlayerSnapshot>, IProt
 		foreach (ProtoFieldReader fieldReader in reader) {
 			switch (fieldReader.Tag) {
 			case 1:
-				message.DisplayName = fieldReader.ToString(ProtoFieldEncoding.Fixed32);
+				message.DisplayName = fieldReader.ToString(ProtoFieldEncoding.Fixed);
 				break;
 			case 2:
 				message.Level = fieldReader.ToUInt32(ProtoFieldEncoding.Default);

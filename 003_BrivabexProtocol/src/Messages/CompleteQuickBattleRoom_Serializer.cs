@@ -31,7 +31,7 @@ namespace Brivabex.Protocol.Messages
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(CompleteQuickBattleRoom), 1, "RoomId");
             }
-            writer.WriteString(1, message.RoomId, ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(1, message.RoomId, ProtoSharp.ProtoFieldEncoding.Utf8);
             if (message.GameResult == null)
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(CompleteQuickBattleRoom), 2, "GameResult");
@@ -41,11 +41,11 @@ namespace Brivabex.Protocol.Messages
             writer.WriteBytes(2, Brivabex.Protocol.Battle.GameResult_Serializer.Serialize_Static(message.GameResult));
             // RoomServiceId is a value type with no null state; it is always written so the
             // reader's required check on tag 3 passes.
-            writer.WriteUInt32(3, message.RoomServiceId, ProtoSharp.ProtoFieldEncoding.Enum);
+            writer.WriteUInt32(3, message.RoomServiceId, ProtoSharp.ProtoFieldEncoding.Varint);
             // A null ReplayName is left out and decodes back to null.
             if (message.ReplayName != null)
             {
-                writer.WriteString(4, message.ReplayName, ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(4, message.ReplayName, ProtoSharp.ProtoFieldEncoding.Utf8);
             }
             return writer.ToBytesBuffer();
         }
@@ -74,7 +74,7 @@ namespace Brivabex.Protocol.Messages
                 switch(fieldReader.Tag)
                 {
                     case 1:
-                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         hasField = true;
                         break;
                     case 2:
@@ -85,11 +85,11 @@ namespace Brivabex.Protocol.Messages
                         hasField1 = true;
                         break;
                     case 3:
-                        message.RoomServiceId = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.RoomServiceId = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         hasField2 = true;
                         break;
                     case 4:
-                        message.ReplayName = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.ReplayName = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         break;
                 }
             }

@@ -23,7 +23,7 @@ namespace Brivabex.Protocol.Messages
     {
       if (message == null) throw new ArgumentNullException("message");
       var __ProtoWriter = new ProtoWriter();
-      __ProtoWriter.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed64);
+      __ProtoWriter.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed);
       // The enum is narrowed to byte before widening to int, so only values 0 to 255 reach the
       // wire.
       __ProtoWriter.WriteInt32(2, (int)(byte)message.CharacterPreference, ProtoFieldEncoding.Varint);
@@ -56,7 +56,7 @@ namespace Brivabex.Protocol.Messages
         {
           case 1:     // UserId
             {
-              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
               _UserIdMissing = true;
               break;
             }

@@ -28,13 +28,13 @@ namespace Brivabex.Protocol.Messages
       // Channel and Token are checked between writes. If one throws, the half-filled writer is
       // discarded.
       if (message.Channel == null) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "Channel");
-      __ProtoWriter.WriteString(2, message.Channel, ProtoFieldEncoding.BufferSize);
+      __ProtoWriter.WriteString(2, message.Channel, ProtoFieldEncoding.Utf8);
       if (message.Token == null) throw new ProtoMissingRequiredFieldException(typeof(TAG), 3, "Token");
-      __ProtoWriter.WriteString(3, message.Token, ProtoFieldEncoding.BufferSize);
+      __ProtoWriter.WriteString(3, message.Token, ProtoFieldEncoding.Utf8);
       // Optional strings are left out only when null. An empty string is still written as a
       // zero-length field.
-      if (message.Uid != null) __ProtoWriter.WriteString(4, message.Uid, ProtoFieldEncoding.BufferSize);
-      if (message.ExtraData != null) __ProtoWriter.WriteString(5, message.ExtraData, ProtoFieldEncoding.BufferSize);
+      if (message.Uid != null) __ProtoWriter.WriteString(4, message.Uid, ProtoFieldEncoding.Utf8);
+      if (message.ExtraData != null) __ProtoWriter.WriteString(5, message.ExtraData, ProtoFieldEncoding.Utf8);
       return __ProtoWriter.ToBytesBuffer();
     }
     public static byte[] SerializeObject_Static(object message)
@@ -71,24 +71,24 @@ namespace Brivabex.Protocol.Messages
           case 2:     // Channel
             {
               // If a tag appears more than once, the last occurrence wins.
-              message.Channel = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.Channel = __field.ToString(ProtoFieldEncoding.Utf8);
               _ChannelMissing = true;
               break;
             }
           case 3:     // Token
             {
-              message.Token = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.Token = __field.ToString(ProtoFieldEncoding.Utf8);
               _TokenMissing = true;
               break;
             }
           case 4:     // Uid
             {
-              message.Uid = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.Uid = __field.ToString(ProtoFieldEncoding.Utf8);
               break;
             }
           case 5:     // ExtraData
             {
-              message.ExtraData = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.ExtraData = __field.ToString(ProtoFieldEncoding.Utf8);
               break;
             }
           default:

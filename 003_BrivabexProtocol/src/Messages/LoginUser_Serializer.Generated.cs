@@ -47,12 +47,12 @@ namespace Brivabex.Protocol.Messages
 			}
 			// DeviceId and Version go out as length-delimited strings; an empty string is allowed,
 			// only null is rejected.
-			writer.WriteString(3, message.DeviceId, ProtoFieldEncoding.Bytes);
+			writer.WriteString(3, message.DeviceId, ProtoFieldEncoding.Utf8);
 			if (message.Version == null)
 			{
 				throw new ProtoMissingRequiredFieldException(typeof(LoginUser), 4, "Version");
 			}
-			writer.WriteString(4, message.Version, ProtoFieldEncoding.Bytes);
+			writer.WriteString(4, message.Version, ProtoFieldEncoding.Utf8);
 			return writer.ToBytesBuffer();
 		}
 
@@ -87,11 +87,11 @@ namespace Brivabex.Protocol.Messages
 						LoginCredentialsDeserialized_ = true;
 						break;
 					case 3:
-						message.DeviceId = field_.ToString(ProtoFieldEncoding.Bytes);
+						message.DeviceId = field_.ToString(ProtoFieldEncoding.Utf8);
 						DeviceIdDeserialized_ = true;
 						break;
 					case 4:
-						message.Version = field_.ToString(ProtoFieldEncoding.Bytes);
+						message.Version = field_.ToString(ProtoFieldEncoding.Utf8);
 						VersionDeserialized_ = true;
 						break;
 				}

@@ -56,13 +56,13 @@ namespace Brivabex.Protocol.Messages
             
             // R is always written, even when it holds 0, since the reader treats tag 1 as
             // required.
-            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Variant);
+            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
             
             // A null token is omitted from the stream, and the reader then leaves SessionToken at
             // its initial value.
             if (message.SessionToken != null)
             {
-                writer.WriteString(2, message.SessionToken, ProtoFieldEncoding.LengthPrefixed);
+                writer.WriteString(2, message.SessionToken, ProtoFieldEncoding.Utf8);
             }
             
             // Snapshot is nested as a length-prefixed byte block under tag 11; tags 3 to 10 are
@@ -101,11 +101,11 @@ namespace Brivabex.Protocol.Messages
                 switch (pb.Tag)
                 {
                 case 1:
-                    message.R = (LoginUserAck.Result)pb.ToInt32(ProtoFieldEncoding.Variant);
+                    message.R = (LoginUserAck.Result)pb.ToInt32(ProtoFieldEncoding.Varint);
                     hasReadR = true;
                     break;
                 case 2:
-                    message.SessionToken = pb.ToString(ProtoFieldEncoding.LengthPrefixed);
+                    message.SessionToken = pb.ToString(ProtoFieldEncoding.Utf8);
                     break;
                 // Unknown tags fall through the switch and are skipped, so newer senders can add
                 // fields without breaking this reader.
@@ -243,19 +243,19 @@ namespace Brivabex.Protocol.Messages
             
             // The three value-typed fields are written unconditionally because the reader requires
             // tags 1, 2 and 3 to be present.
-            writer.WriteInt32(1, (int)message.LobbyBattleGameplay, ProtoFieldEncoding.Variant);
+            writer.WriteInt32(1, (int)message.LobbyBattleGameplay, ProtoFieldEncoding.Varint);
             
-            writer.WriteInt32(2, (int)message.LobbyBattleRoomSize, ProtoFieldEncoding.Variant);
+            writer.WriteInt32(2, (int)message.LobbyBattleRoomSize, ProtoFieldEncoding.Varint);
             
-            writer.WriteUInt32(3, message.LobbyId, ProtoFieldEncoding.Variant);
+            writer.WriteUInt32(3, message.LobbyId, ProtoFieldEncoding.Varint);
             
             // Reference-typed required fields are checked before writing so a message missing them
             // fails at send time, not on the receiving side.
             if (message.RoomId == null) throw new ProtoMissingRequiredFieldException(typeof(CreateBattleRoom), 4, "RoomId");
-            writer.WriteString(4, message.RoomId, ProtoFieldEncoding.LengthPrefixed);
+            writer.WriteString(4, message.RoomId, ProtoFieldEncoding.Utf8);
             
             if (message.LoginToken == null) throw new ProtoMissingRequiredFieldException(typeof(CreateBattleRoom), 5, "LoginToken");
-            writer.WriteString(5, message.LoginToken, ProtoFieldEncoding.LengthPrefixed);
+            writer.WriteString(5, message.LoginToken, ProtoFieldEncoding.Utf8);
             
             if (message.Scene == null) throw new ProtoMissingRequiredFieldException(typeof(CreateBattleRoom), 6, "Scene");
             writer.WriteBytes(6, Brivabex.Protocol.Battle.BattleSceneSettings_Serializer.Serialize_Static(message.Scene));
@@ -299,23 +299,23 @@ namespace Brivabex.Protocol.Messages
                 switch (pb.Tag)
                 {
                 case 1:
-                    message.LobbyBattleGameplay = (Brivabex.Protocol.Battle.BattleGameplay)pb.ToInt32(ProtoFieldEncoding.Variant);
+                    message.LobbyBattleGameplay = (Brivabex.Protocol.Battle.BattleGameplay)pb.ToInt32(ProtoFieldEncoding.Varint);
                     hasReadLobbyBattleGameplay = true;
                     break;
                 case 2:
-                    message.LobbyBattleRoomSize = (Brivabex.Protocol.BattleLobbies.BattleRoomSize)pb.ToInt32(ProtoFieldEncoding.Variant);
+                    message.LobbyBattleRoomSize = (Brivabex.Protocol.BattleLobbies.BattleRoomSize)pb.ToInt32(ProtoFieldEncoding.Varint);
                     hasReadLobbyBattleRoomSize = true;
                     break;
                 case 3:
-                    message.LobbyId = pb.ToUInt32(ProtoFieldEncoding.Variant);
+                    message.LobbyId = pb.ToUInt32(ProtoFieldEncoding.Varint);
                     hasReadLobbyId = true;
                     break;
                 case 4:
-                    message.RoomId = pb.ToString(ProtoFieldEncoding.LengthPrefixed);
+                    message.RoomId = pb.ToString(ProtoFieldEncoding.Utf8);
                     hasReadRoomId = true;
                     break;
                 case 5:
-                    message.LoginToken = pb.ToString(ProtoFieldEncoding.LengthPrefixed);
+                    message.LoginToken = pb.ToString(ProtoFieldEncoding.Utf8);
                     hasReadLoginToken = true;
                     break;
                 case 6:
@@ -446,7 +446,7 @@ namespace Brivabex.Protocol.Messages
             var writer = new ProtoWriter();
             
             // R is always written; the snapshot at tag 2 is optional and skipped when null.
-            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Variant);
+            writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
             
             if (message.UserSnapshot != null)
             {
@@ -480,7 +480,7 @@ namespace Brivabex.Protocol.Messages
                 switch (pb.Tag)
                 {
                 case 1:
-                    message.R = (QueryUserSnapshotAck.Result)pb.ToInt32(ProtoFieldEncoding.Variant);
+                    message.R = (QueryUserSnapshotAck.Result)pb.ToInt32(ProtoFieldEncoding.Varint);
                     hasReadR = true;
                     break;
                 case 2:

@@ -48,10 +48,10 @@ namespace Brivabex.Protocol.Messages {
                 throw new System.ArgumentNullException("message");
             }
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
-            writer.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Variable);
+            writer.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Varint);
             // The ushort ShardId is widened to int and written as a fixed 32-bit field, so it
             // always takes four bytes whatever its value. The reader casts back to ushort.
-            writer.WriteInt32(2, ((int)(message.ShardId)), ProtoSharp.ProtoFieldEncoding.FixedP32);
+            writer.WriteInt32(2, ((int)(message.ShardId)), ProtoSharp.ProtoFieldEncoding.Fixed);
             return writer.ToBytesBuffer();
         }
         
@@ -82,14 +82,14 @@ namespace Brivabex.Protocol.Messages {
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                     case 1:
-                        message.UserId = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Variable);
+                        message.UserId = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Varint);
                         result_1 = true;
                         break;
                     case 2:
                         // ShardId is read as a fixed 32-bit int and cast to ushort without a range
                         // check, so only the low 16 bits are kept. A wire value of 65537 (0x10001)
                         // becomes ShardId 1.
-                        message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.FixedP32)));
+                        message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
                         result_3 = true;
                         break;
                 }
@@ -206,8 +206,8 @@ namespace Brivabex.Protocol.Messages {
                 throw new System.ArgumentNullException("message");
             }
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
-            writer.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Variable);
-            writer.WriteInt32(2, ((int)(message.ShardId)), ProtoSharp.ProtoFieldEncoding.FixedP32);
+            writer.WriteUInt64(1, message.UserId, ProtoSharp.ProtoFieldEncoding.Varint);
+            writer.WriteInt32(2, ((int)(message.ShardId)), ProtoSharp.ProtoFieldEncoding.Fixed);
             return writer.ToBytesBuffer();
         }
         
@@ -229,13 +229,13 @@ namespace Brivabex.Protocol.Messages {
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                     case 1:
-                        message.UserId = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Variable);
+                        message.UserId = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Varint);
                         result_1 = true;
                         break;
                     case 2:
                         // The cast to ushort keeps only the low 16 bits of the fixed 32-bit value,
                         // so 70000 (0x11170) arrives as 4464 (0x1170) with no error.
-                        message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.FixedP32)));
+                        message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
                         result_3 = true;
                         break;
                 }
@@ -336,11 +336,11 @@ namespace Brivabex.Protocol.Messages {
                 throw new System.ArgumentNullException("message");
             }
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
-            writer.WriteInt32(1, ((int)(message.R)), ProtoSharp.ProtoFieldEncoding.FixedP32);
+            writer.WriteInt32(1, ((int)(message.R)), ProtoSharp.ProtoFieldEncoding.Fixed);
             // SnapshotSequence is nullable and is written only when it has a value. An absent tag
             // 2 is how null travels, and there is no way to send a null explicitly.
             if ((message.SnapshotSequence != null)) {
-                writer.WriteUInt64(2, message.SnapshotSequence.Value, ProtoSharp.ProtoFieldEncoding.Variable);
+                writer.WriteUInt64(2, message.SnapshotSequence.Value, ProtoSharp.ProtoFieldEncoding.Varint);
             }
             return writer.ToBytesBuffer();
         }
@@ -365,13 +365,13 @@ namespace Brivabex.Protocol.Messages {
                         // The int is cast to the Result enum with no check that the value is
                         // defined, so an unknown code from a newer peer is kept as a raw number
                         // instead of failing.
-                        message.R = ((QueryUserSequenceAck.Result)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.FixedP32)));
+                        message.R = ((QueryUserSequenceAck.Result)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
                         result_1 = true;
                         break;
                     case 2:
                         // Tag 2 is optional and has no flag. If it is missing, SnapshotSequence
                         // keeps whatever value the new message starts with.
-                        message.SnapshotSequence = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Variable);
+                        message.SnapshotSequence = fieldReader.ToUInt64(ProtoSharp.ProtoFieldEncoding.Varint);
                         break;
                 }
             }
@@ -471,11 +471,11 @@ namespace Brivabex.Protocol.Messages {
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
             // All four settings are always written, so the reader's check for every tag holds for
             // anything this writer produces. Both enums travel as fixed 32-bit ints.
-            writer.WriteInt32(1, ((int)(message.LobbyBattleGameplay)), ProtoSharp.ProtoFieldEncoding.FixedP32);
-            writer.WriteInt32(2, ((int)(message.LobbyBattleRoomSize)), ProtoSharp.ProtoFieldEncoding.FixedP32);
+            writer.WriteInt32(1, ((int)(message.LobbyBattleGameplay)), ProtoSharp.ProtoFieldEncoding.Fixed);
+            writer.WriteInt32(2, ((int)(message.LobbyBattleRoomSize)), ProtoSharp.ProtoFieldEncoding.Fixed);
             // LobbyId is written as fixed 32 bits, so it takes four bytes even for small ids. The
             // reader must use the same encoding.
-            writer.WriteUInt32(3, message.LobbyId, ProtoSharp.ProtoFieldEncoding.FixedP32);
+            writer.WriteUInt32(3, message.LobbyId, ProtoSharp.ProtoFieldEncoding.Fixed);
             writer.WriteBool(4, message.IsCat);
             return writer.ToBytesBuffer();
         }
@@ -502,15 +502,15 @@ namespace Brivabex.Protocol.Messages {
                     case 1:
                         // The enum casts do not check whether the value is defined, so unknown
                         // gameplay or room size codes pass through unchanged.
-                        message.LobbyBattleGameplay = ((Brivabex.Protocol.Battle.BattleGameplay)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.FixedP32)));
+                        message.LobbyBattleGameplay = ((Brivabex.Protocol.Battle.BattleGameplay)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
                         result_1 = true;
                         break;
                     case 2:
-                        message.LobbyBattleRoomSize = ((Brivabex.Protocol.BattleLobbies.BattleRoomSize)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.FixedP32)));
+                        message.LobbyBattleRoomSize = ((Brivabex.Protocol.BattleLobbies.BattleRoomSize)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
                         result_2 = true;
                         break;
                     case 3:
-                        message.LobbyId = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.FixedP32);
+                        message.LobbyId = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Fixed);
                         result_3 = true;
                         break;
                     case 4:

@@ -48,7 +48,7 @@ namespace Brivabex.Protocol.Messages
 			// A null NewName is left out entirely, so reading it back leaves NewName at whatever
 			// the new instance defaults to.
 			if ((object)message.NewName != null)
-				writer_.WriteString(2, message.NewName, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(2, message.NewName, ProtoFieldEncoding.Utf8);
 
 			return writer_.ToBytesBuffer();
 		}
@@ -85,7 +85,7 @@ namespace Brivabex.Protocol.Messages
 						break;
 
 					case 2:
-						message.NewName = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.NewName = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 127:

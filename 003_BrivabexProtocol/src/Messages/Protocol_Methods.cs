@@ -659,7 +659,7 @@ namespace Brivabex.Protocol.Messages
             }
             if (message.SessionToken != null)
             {
-                writer.WriteString(4, message.SessionToken, global::ProtoSharp.ProtoFieldEncoding.String);
+                writer.WriteString(4, message.SessionToken, global::ProtoSharp.ProtoFieldEncoding.Utf8);
             }
             return writer.ToBytesBuffer();
         }
@@ -705,7 +705,7 @@ namespace Brivabex.Protocol.Messages
                         }
                     case 4:
                         {
-                            message.SessionToken = field_reader.ToString(global::ProtoSharp.ProtoFieldEncoding.String);
+                            message.SessionToken = field_reader.ToString(global::ProtoSharp.ProtoFieldEncoding.Utf8);
                             break;
                         }
                 }
@@ -810,7 +810,7 @@ namespace Brivabex.Protocol.Messages
             {
                 throw new global::ProtoSharp.ProtoMissingRequiredFieldException(typeof(ValidateUserSession), 2, "SessionToken");
             }
-            writer.WriteString(2, message.SessionToken, global::ProtoSharp.ProtoFieldEncoding.String);
+            writer.WriteString(2, message.SessionToken, global::ProtoSharp.ProtoFieldEncoding.Utf8);
             return writer.ToBytesBuffer();
         }
         public static byte[] SerializeObject_Static(object message)
@@ -843,7 +843,7 @@ namespace Brivabex.Protocol.Messages
                         }
                     case 2:
                         {
-                            message.SessionToken = field_reader.ToString(global::ProtoSharp.ProtoFieldEncoding.String);
+                            message.SessionToken = field_reader.ToString(global::ProtoSharp.ProtoFieldEncoding.Utf8);
                             has_SessionToken = true;
                             break;
                         }

@@ -47,7 +47,7 @@ namespace Brivabex.Protocol.Messages {
         // LongestWaitTime is written as a fixed 8-byte value, so the reader must decode tag 3 with
         // Fixed64 too or the bytes will not match.
         writer.WriteUInt64(3, message.LongestWaitTime.Value,
-          ProtoFieldEncoding.Fixed64);
+          ProtoFieldEncoding.Fixed);
       }
       // Serialize the IsLobbyFull field.
       writer.WriteBool(4, message.IsLobbyFull);
@@ -89,7 +89,7 @@ namespace Brivabex.Protocol.Messages {
           }
           case 3: {
             message.LongestWaitTime =
-              (ulong?)field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              (ulong?)field.ToUInt64(ProtoFieldEncoding.Fixed);
             break;
           }
           case 4: {

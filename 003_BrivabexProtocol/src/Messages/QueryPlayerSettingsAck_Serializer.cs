@@ -36,7 +36,7 @@ namespace Brivabex.Protocol.Messages
 			
 			// The result enum is sent as its integer value; an unknown number still decodes and is
 			// cast without a range check.
-			writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.VarIntOrZigZag);
+			writer.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
 			// UserId uses fixed 64-bit encoding here too, so both ends must agree on the Fixed
 			// encoding.
 			writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Fixed);
@@ -67,7 +67,7 @@ namespace Brivabex.Protocol.Messages
 			foreach (var field in reader) {
 				switch (field.Tag) {
 					case 1:
-						message.R = (QueryPlayerSettingsAck.Result)field.ToInt32(ProtoFieldEncoding.VarIntOrZigZag);
+						message.R = (QueryPlayerSettingsAck.Result)field.ToInt32(ProtoFieldEncoding.Varint);
 						has_R = true;
 						break;
 					case 2:

@@ -27,14 +27,14 @@ namespace Brivabex.Protocol.Messages
             ProtoSharp.ProtoWriter writer = new ProtoSharp.ProtoWriter();
             // R is written before RoomId is checked, but the throw discards the writer, so no
             // partial output escapes.
-            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Enum);
+            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Varint);
             // A null RoomId is rejected on write because the reader would otherwise fail on the
             // missing tag 2.
             if (message.RoomId == null)
             {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(QueryQuickBattleResultAck), 2, "RoomId");
             }
-            writer.WriteString(2, message.RoomId, ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+            writer.WriteString(2, message.RoomId, ProtoSharp.ProtoFieldEncoding.Utf8);
             // A null GameResult omits tag 3, and the decoded message then has GameResult null.
             if (message.GameResult != null)
             {
@@ -64,11 +64,11 @@ namespace Brivabex.Protocol.Messages
                 switch(fieldReader.Tag)
                 {
                     case 1:
-                        message.R = (Brivabex.Protocol.Messages.QueryQuickBattleResultAck.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.R = (Brivabex.Protocol.Messages.QueryQuickBattleResultAck.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         hasField = true;
                         break;
                     case 2:
-                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         hasField1 = true;
                         break;
                     case 3:

@@ -38,7 +38,7 @@ namespace Brivabex.Protocol.Messages {
       }
       // An empty but non-null RoomId is still written, keeping tag 1 present for the reader.
       writer.WriteString(1, message.RoomId,
-        ProtoFieldEncoding.LengthDelimited);
+        ProtoFieldEncoding.Utf8);
       return writer.ToBytesBuffer();
     }
     public static byte[] SerializeObject_Static(object message) {
@@ -65,7 +65,7 @@ namespace Brivabex.Protocol.Messages {
       foreach (var field in reader) {
         switch (field.Tag) {
           case 1: {
-            message.RoomId = field.ToString(ProtoFieldEncoding.LengthDelimited);
+            message.RoomId = field.ToString(ProtoFieldEncoding.Utf8);
             hasRoomIdBeenRead = true;
             break;
           }

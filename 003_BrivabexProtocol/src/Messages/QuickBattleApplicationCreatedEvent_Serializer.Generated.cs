@@ -38,7 +38,7 @@ namespace Brivabex.Protocol.Messages
 			// R is written as a full Int32, unlike the byte-narrowed preference fields below.
 			writer.WriteInt32(1, (Int32)(message.R), ProtoFieldEncoding.Varint);
 			// UserId is always 8 bytes as Fixed64, whatever its size.
-			writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Fixed64);
+			writer.WriteUInt64(2, message.UserId, ProtoFieldEncoding.Fixed);
 			writer.WriteInt32(3, (Int32)((byte)(message.CharacterPreference)), ProtoFieldEncoding.Varint);
 			// AISubtitutionMode is always written but never required on read; older payloads that
 			// lack tag 4 still deserialize.
@@ -76,7 +76,7 @@ namespace Brivabex.Protocol.Messages
 						RDeserialized_ = true;
 						break;
 					case 2:
-						message.UserId = field_.ToUInt64(ProtoFieldEncoding.Fixed64);
+						message.UserId = field_.ToUInt64(ProtoFieldEncoding.Fixed);
 						UserIdDeserialized_ = true;
 						break;
 					case 3:

@@ -33,7 +33,7 @@ namespace Brivabex.Protocol.Messages
             #endregion
             // The enum is cast to Int32 for the wire; on read, an unknown number is cast back
             // without any range check.
-            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Enum);
+            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Varint);
             // A null GameResult is omitted; on read, an absent tag 2 leaves the field null.
             if (message.GameResult != null)
             {
@@ -62,7 +62,7 @@ namespace Brivabex.Protocol.Messages
                 switch(fieldReader.Tag)
                 {
                     case 1:
-                        message.R = (Brivabex.Protocol.Messages.QuickBattleCompletedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.R = (Brivabex.Protocol.Messages.QuickBattleCompletedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         hasField = true;
                         break;
                     case 2:

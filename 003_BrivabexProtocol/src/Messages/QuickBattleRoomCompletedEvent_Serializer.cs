@@ -31,12 +31,12 @@ namespace Brivabex.Protocol.Messages
             // own required rules apply to it independently.
             writer.WriteBytes(127, Event_Serializer.Serialize_Static(message));
             #endregion
-            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Enum);
+            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Varint);
             // RoomId and GameResult are optional in this event, unlike in CompleteQuickBattleRoom;
             // a null value is omitted and decodes back to null.
             if (message.RoomId != null)
             {
-                writer.WriteString(2, message.RoomId, ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                writer.WriteString(2, message.RoomId, ProtoSharp.ProtoFieldEncoding.Utf8);
             }
             if (message.GameResult != null)
             {
@@ -44,7 +44,7 @@ namespace Brivabex.Protocol.Messages
             }
             // ExpireTime uses ZigZag encoding, so small negative values stay short; the reader
             // must use the same encoding or the value is corrupted.
-            writer.WriteInt64(4, message.ExpireTime, ProtoSharp.ProtoFieldEncoding.ZigZag);
+            writer.WriteInt64(4, message.ExpireTime, ProtoSharp.ProtoFieldEncoding.VarintZigZag);
             return writer.ToBytesBuffer();
         }
         
@@ -68,11 +68,11 @@ namespace Brivabex.Protocol.Messages
                 switch(fieldReader.Tag)
                 {
                     case 1:
-                        message.R = (Brivabex.Protocol.Messages.QuickBattleRoomCompletedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.R = (Brivabex.Protocol.Messages.QuickBattleRoomCompletedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         hasField = true;
                         break;
                     case 2:
-                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.LengthDelimited);
+                        message.RoomId = fieldReader.ToString(ProtoSharp.ProtoFieldEncoding.Utf8);
                         break;
                     case 3:
                         // An empty GameResult slice is passed to the nested decoder, which throws
@@ -80,7 +80,7 @@ namespace Brivabex.Protocol.Messages
                         ProtoSharp.ProtoBufferRef _3_ref = fieldReader.ToBytesRef(); message.GameResult = Brivabex.Protocol.Battle.GameResult_Serializer.Deserialize_Static(_3_ref.Buffer, _3_ref.Start, _3_ref.Length);
                         break;
                     case 4:
-                        message.ExpireTime = fieldReader.ToInt64(ProtoSharp.ProtoFieldEncoding.ZigZag);
+                        message.ExpireTime = fieldReader.ToInt64(ProtoSharp.ProtoFieldEncoding.VarintZigZag);
                         break;
                     // Tag 127 is decoded into this same object, so the parent fields and own
                     // fields share one instance.

@@ -52,15 +52,15 @@ namespace Brivabex.Protocol.Messages
 			if (message.LackOfMice.HasValue)
 				writer_.WriteUInt32(3, message.LackOfMice.Value, ProtoFieldEncoding.Varint);
 			if ((object)message.ServerHost != null)
-				writer_.WriteString(4, message.ServerHost, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(4, message.ServerHost, ProtoFieldEncoding.Utf8);
 			if (message.ServerPort.HasValue)
 				writer_.WriteInt32(5, (int)message.ServerPort.Value, ProtoFieldEncoding.Varint);
 			if ((object)message.LoginToken != null)
-				writer_.WriteString(6, message.LoginToken, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(6, message.LoginToken, ProtoFieldEncoding.Utf8);
 			if ((object)message.SceneName != null)
-				writer_.WriteString(7, message.SceneName, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(7, message.SceneName, ProtoFieldEncoding.Utf8);
 			if ((object)message.RoomId != null)
-				writer_.WriteString(8, message.RoomId, ProtoFieldEncoding.LengthPrefixed);
+				writer_.WriteString(8, message.RoomId, ProtoFieldEncoding.Utf8);
 			if (message.IsLobbyFull.HasValue)
 				writer_.WriteBool(9, message.IsLobbyFull.Value);
 
@@ -107,7 +107,7 @@ namespace Brivabex.Protocol.Messages
 						break;
 
 					case 4:
-						message.ServerHost = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.ServerHost = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 5:
@@ -117,15 +117,15 @@ namespace Brivabex.Protocol.Messages
 						break;
 
 					case 6:
-						message.LoginToken = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.LoginToken = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 7:
-						message.SceneName = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.SceneName = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 8:
-						message.RoomId = fieldReader.ToString(ProtoFieldEncoding.LengthPrefixed);
+						message.RoomId = fieldReader.ToString(ProtoFieldEncoding.Utf8);
 						break;
 
 					case 9:

@@ -25,12 +25,12 @@ namespace Brivabex.Protocol.Messages
       var __ProtoWriter = new ProtoWriter();
       // UserId and EntitySequence are value types and are always written, so only a null
       // SessionToken can make the write fail.
-      __ProtoWriter.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed64);
+      __ProtoWriter.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed);
       if (message.SessionToken == null) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "SessionToken");
-      __ProtoWriter.WriteString(2, message.SessionToken, ProtoFieldEncoding.BufferSize);
+      __ProtoWriter.WriteString(2, message.SessionToken, ProtoFieldEncoding.Utf8);
       // Fixed64 takes eight bytes even for small sequence numbers, and the reader must use the
       // same encoding.
-      __ProtoWriter.WriteUInt64(3, message.EntitySequence, ProtoFieldEncoding.Fixed64);
+      __ProtoWriter.WriteUInt64(3, message.EntitySequence, ProtoFieldEncoding.Fixed);
       return __ProtoWriter.ToBytesBuffer();
     }
     public static byte[] SerializeObject_Static(object message)
@@ -59,20 +59,20 @@ namespace Brivabex.Protocol.Messages
         {
           case 1:     // UserId
             {
-              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
               _UserIdMissing = true;
               break;
             }
           case 2:     // SessionToken
             {
               // A repeated tag overwrites the earlier value, so the last one wins.
-              message.SessionToken = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.SessionToken = __field.ToString(ProtoFieldEncoding.Utf8);
               _SessionTokenMissing = true;
               break;
             }
           case 3:     // EntitySequence
             {
-              message.EntitySequence = __field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              message.EntitySequence = __field.ToUInt64(ProtoFieldEncoding.Fixed);
               _EntitySequenceMissing = true;
               break;
             }

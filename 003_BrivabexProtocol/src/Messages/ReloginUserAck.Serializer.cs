@@ -25,10 +25,10 @@ namespace Brivabex.Protocol.Messages
       // R is always written, even at its zero value, so decoders always find field 1.
       __ProtoWriter.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
       // An unset UserId is omitted entirely rather than written as zero.
-      if (message.UserId.HasValue) __ProtoWriter.WriteUInt64(2, message.UserId.Value, ProtoFieldEncoding.Fixed64);
+      if (message.UserId.HasValue) __ProtoWriter.WriteUInt64(2, message.UserId.Value, ProtoFieldEncoding.Fixed);
       // A null SessionToken is left out, but an empty string is still written as a zero-length
       // field.
-      if (message.SessionToken != null) __ProtoWriter.WriteString(3, message.SessionToken, ProtoFieldEncoding.BufferSize);
+      if (message.SessionToken != null) __ProtoWriter.WriteString(3, message.SessionToken, ProtoFieldEncoding.Utf8);
       return __ProtoWriter.ToBytesBuffer();
     }
     public static byte[] SerializeObject_Static(object message)
@@ -61,12 +61,12 @@ namespace Brivabex.Protocol.Messages
             }
           case 2:     // UserId
             {
-              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
               break;
             }
           case 3:     // SessionToken
             {
-              message.SessionToken = __field.ToString(ProtoFieldEncoding.BufferSize);
+              message.SessionToken = __field.ToString(ProtoFieldEncoding.Utf8);
               break;
             }
           // Unknown tags are skipped.

@@ -32,7 +32,7 @@ namespace Brivabex.Protocol.Messages {
       }
       var writer = new ProtoWriter();
       // Serialize the UserId field.
-      writer.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed64);
+      writer.WriteUInt64(1, message.UserId, ProtoFieldEncoding.Fixed);
       // Serialize the Score field.
       writer.WriteUInt32(2, message.Score, ProtoFieldEncoding.Varint);
       return writer.ToBytesBuffer();
@@ -62,7 +62,7 @@ namespace Brivabex.Protocol.Messages {
       foreach (var field in reader) {
         switch (field.Tag) {
           case 1: {
-            message.UserId = field.ToUInt64(ProtoFieldEncoding.Fixed64);
+            message.UserId = field.ToUInt64(ProtoFieldEncoding.Fixed);
             hasUserIdBeenRead = true;
             break;
           }

@@ -28,7 +28,7 @@ namespace Brivabex.Protocol.Messages
       __ProtoWriter.WriteInt32(1, (int)message.R, ProtoFieldEncoding.Varint);
       // Fixed64 stores UserId in exactly eight bytes whatever its size, and the reader must decode
       // it with the same encoding.
-      if (message.UserId.HasValue) __ProtoWriter.WriteUInt64(2, message.UserId.Value, ProtoFieldEncoding.Fixed64);
+      if (message.UserId.HasValue) __ProtoWriter.WriteUInt64(2, message.UserId.Value, ProtoFieldEncoding.Fixed);
       // ShardId goes out as a varint of its integer value, so small shard numbers take one byte.
       if (message.ShardId.HasValue) __ProtoWriter.WriteInt32(3, (int)message.ShardId.Value, ProtoFieldEncoding.Varint);
       return __ProtoWriter.ToBytesBuffer();
@@ -63,7 +63,7 @@ namespace Brivabex.Protocol.Messages
             }
           case 2:     // UserId
             {
-              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed64);
+              message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
               break;
             }
           case 3:     // ShardId

@@ -32,12 +32,12 @@ namespace Brivabex.Protocol.Messages
             #endregion
             // R is always written, even at its default value, because the reader treats tag 1 as
             // required.
-            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Enum);
+            writer.WriteInt32(1, (Int32)message.R, ProtoSharp.ProtoFieldEncoding.Varint);
             // Ranking is nullable, so an absent tag 2 must decode back to null; writing zero
             // instead would be read back as a real ranking.
             if (message.Ranking.HasValue)
             {
-                writer.WriteUInt32(2, message.Ranking.Value, ProtoSharp.ProtoFieldEncoding.Enum);
+                writer.WriteUInt32(2, message.Ranking.Value, ProtoSharp.ProtoFieldEncoding.Varint);
             }
             return writer.ToBytesBuffer();
         }
@@ -62,11 +62,11 @@ namespace Brivabex.Protocol.Messages
                 switch(fieldReader.Tag)
                 {
                     case 1:
-                        message.R = (Brivabex.Protocol.Messages.WorldRankingUpdatedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.R = (Brivabex.Protocol.Messages.WorldRankingUpdatedEvent.Result)fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         hasField = true;
                         break;
                     case 2:
-                        message.Ranking = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Enum);
+                        message.Ranking = fieldReader.ToUInt32(ProtoSharp.ProtoFieldEncoding.Varint);
                         break;
                     // An empty parent blob leaves the inherited fields at their defaults instead
                     // of running the parent reader on zero bytes.

@@ -40,7 +40,7 @@ namespace Brivabex.Protocol.Battle.Physics
             var writer = new ProtoWriter();
 
             writer.WriteBytes(1, Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance.Serialize(message.Center)); // Required.
-            writer.WriteInt32(2, message.LayerId, ProtoFieldEncoding.Fixed32); // Required.
+            writer.WriteInt32(2, message.LayerId, ProtoFieldEncoding.Fixed); // Required.
             
             return writer.ToBytesBuffer();
         }
@@ -85,7 +85,7 @@ namespace Brivabex.Protocol.Battle.Physics
                         tagCenterCalled = true;
                         break;
                     case 2:
-                        message.LayerId = field.ToInt32(ProtoFieldEncoding.Fixed32);
+                        message.LayerId = field.ToInt32(ProtoFieldEncoding.Fixed);
                         tagLayerIdCalled = true;
                         break;
                 }

@@ -39,7 +39,7 @@ namespace Brivabex.Protocol.Battle.Physics
             
             var writer = new ProtoWriter();
 
-            writer.WriteInt32(1, (int)message.LayerId, ProtoFieldEncoding.VarInt); // Required.
+            writer.WriteInt32(1, (int)message.LayerId, ProtoFieldEncoding.Varint); // Required.
             writer.WriteFloat(2, message.OffsetX); // Required.
             writer.WriteFloat(3, message.OffsetY); // Required.
             
@@ -80,7 +80,7 @@ namespace Brivabex.Protocol.Battle.Physics
                 switch (field.Tag)
                 {
                     case 1:
-                        message.LayerId = (CollisionLayer)field.ToInt32(ProtoFieldEncoding.VarInt);
+                        message.LayerId = (CollisionLayer)field.ToInt32(ProtoFieldEncoding.Varint);
                         tagLayerIdCalled = true;
                         break;
                     case 2:
