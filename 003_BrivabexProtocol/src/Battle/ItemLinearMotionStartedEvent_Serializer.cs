@@ -56,10 +56,10 @@ namespace Brivabex.Protocol.Battle
         }
         public static void DeserializeFields_Static(ItemLinearMotionStartedEvent message, ProtoReader reader)
         {
-            // flag tracks tag 1 and flag2 tracks tag 2. Unknown tags fall through the switch and
-            // are skipped, so newer senders can add fields without breaking this reader.
-            bool flag = false;
-            bool flag2 = false;
+            // Unknown tags fall through the switch and are skipped, so newer senders can add fields
+            // without breaking this reader.
+            bool velocitySeen = false;
+            bool stopTimeSeen = false;
             foreach (ProtoFieldReader current in reader)
             {
                 switch (current.Tag)
@@ -70,7 +70,7 @@ namespace Brivabex.Protocol.Battle
                         {
                             ProtoBufferRef protoBufferRef = current.ToBytesRef();
                             message.Velocity = Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance.Deserialize(protoBufferRef.Buffer, protoBufferRef.Start, protoBufferRef.Length);
-                            flag = true;
+                            velocitySeen = true;
                             break;
                         }
                     case 2:
@@ -78,17 +78,17 @@ namespace Brivabex.Protocol.Battle
                             // A repeated tag overwrites the earlier value, so the last occurrence
                             // wins.
                             message.StopTime = current.ToUInt32(ProtoFieldEncoding.Default);
-                            flag2 = true;
+                            stopTimeSeen = true;
                             break;
                         }
                 }
             }
             // Velocity is checked before StopTime, so a message missing both reports Velocity.
-            if (!flag)
+            if (!velocitySeen)
             {
                 throw new ProtoMissingRequiredFieldException(typeof(ItemLinearMotionStartedEvent), 1, "Velocity");
             }
-            if (!flag2)
+            if (!stopTimeSeen)
             {
                 throw new ProtoMissingRequiredFieldException(typeof(ItemLinearMotionStartedEvent), 2, "StopTime");
             }

@@ -58,10 +58,9 @@ namespace Brivabex.Protocol.Battle
         }
         public static void DeserializeFields_Static(ItemMomentumMotionStartedEvent message, ProtoReader reader)
         {
-            // flag tracks tag 1 and flag2 tracks tag 2. Tags other than 1 and 2 are ignored, and a
-            // repeated tag overwrites the earlier value.
-            bool flag = false;
-            bool flag2 = false;
+            // Tags other than 1 and 2 are ignored, and a repeated tag overwrites the earlier value.
+            bool velocitySeen = false;
+            bool dragSeen = false;
             foreach (ProtoFieldReader current in reader)
             {
                 switch (current.Tag)
@@ -72,23 +71,23 @@ namespace Brivabex.Protocol.Battle
                             // reader's buffer.
                             ProtoBufferRef protoBufferRef = current.ToBytesRef();
                             message.Velocity = Pelretix.Protocol.FixedMath.Vector2DSerializer.Instance.Deserialize(protoBufferRef.Buffer, protoBufferRef.Start, protoBufferRef.Length);
-                            flag = true;
+                            velocitySeen = true;
                             break;
                         }
                     case 2:
                         {
                             message.Drag = current.ToFloat();
-                            flag2 = true;
+                            dragSeen = true;
                             break;
                         }
                 }
             }
             // Velocity is checked first, so a message missing both fields reports Velocity.
-            if (!flag)
+            if (!velocitySeen)
             {
                 throw new ProtoMissingRequiredFieldException(typeof(ItemMomentumMotionStartedEvent), 1, "Velocity");
             }
-            if (!flag2)
+            if (!dragSeen)
             {
                 throw new ProtoMissingRequiredFieldException(typeof(ItemMomentumMotionStartedEvent), 2, "Drag");
             }

@@ -48,7 +48,7 @@ namespace Brivabex.Protocol.Battle
             // Tag 2 entries are collected here and assigned once after the loop, so the message
             // never holds a half-built list.
             ICollection<string> _v2 = new List<string>();
-            var _d2 = false;
+            var _d1 = false;
             var _d3 = false;
             var _d4 = false;
             foreach (var _r in reader) {
@@ -58,23 +58,21 @@ namespace Brivabex.Protocol.Battle
                     break;
                 case 1:
                     message.TemplateId = _r.ToString(ProtoFieldEncoding.Utf8);
-                    // The flag names do not match the tags: _d2 records tag 1. Each flag tracks
-                    // the field it is set beside.
-                    _d2 = true;
+                    _d1 = true;
                     break;
                 case 3:
                     message.DefaultPlayerSkillTemplateId = _r.ToString(ProtoFieldEncoding.Utf8);
                     _d3 = true;
                     break;
                 case 4:
-                    var _p0 = _r.ToBytesRef();
-                    message.CurrentSkin = Brivabex.Protocol.Characters.CharacterProps_Skin_Serializer.Deserialize_Static(_p0.Buffer, _p0.Start, _p0.Length);
+                    var _p4 = _r.ToBytesRef();
+                    message.CurrentSkin = Brivabex.Protocol.Characters.CharacterProps_Skin_Serializer.Deserialize_Static(_p4.Buffer, _p4.Start, _p4.Length);
                     _d4 = true;
                     break;
                 }
             }
             message.PlayerSkillTemplateIds = _v2.ToArray();
-            if (! _d2) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 1, "TemplateId");
+            if (! _d1) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 1, "TemplateId");
             if (! _d3) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 3, "DefaultPlayerSkillTemplateId");
             if (! _d4) throw new ProtoMissingRequiredFieldException(typeof(PlayerSettings.Character), 4, "CurrentSkin");
         }

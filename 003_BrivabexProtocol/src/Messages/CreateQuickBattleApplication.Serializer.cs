@@ -48,8 +48,8 @@ namespace Brivabex.Protocol.Messages
     {
       // Each flag becomes true once its tag is read. AISubtitutionMode has no flag, so its absence
       // is accepted.
-      bool _UserIdMissing = false;
-      bool _CharacterPreferenceMissing = false;
+      bool _UserIdSeen = false;
+      bool _CharacterPreferenceSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -57,14 +57,14 @@ namespace Brivabex.Protocol.Messages
           case 1:     // UserId
             {
               message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
-              _UserIdMissing = true;
+              _UserIdSeen = true;
               break;
             }
           case 2:     // CharacterPreference
             {
               // The decoded int is narrowed to byte before the enum conversion, so 257 becomes 1.
               message.CharacterPreference = (ApplyQuickBattle.CharacterPreference)(byte)__field.ToInt32(ProtoFieldEncoding.Varint);
-              _CharacterPreferenceMissing = true;
+              _CharacterPreferenceSeen = true;
               break;
             }
           case 3:     // AISubtitutionMode
@@ -79,8 +79,8 @@ namespace Brivabex.Protocol.Messages
         }
       }
       // UserId is checked before CharacterPreference, so input missing both reports field 1.
-      if (!_UserIdMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "UserId");
-      if (!_CharacterPreferenceMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "CharacterPreference");
+      if (!_UserIdSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "UserId");
+      if (!_CharacterPreferenceSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "CharacterPreference");
     }
     public static CreateQuickBattleApplication Deserialize_Static(byte[] buffer, int start, int length)
     {

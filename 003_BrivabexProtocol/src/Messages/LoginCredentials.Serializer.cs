@@ -54,9 +54,9 @@ namespace Brivabex.Protocol.Messages
     {
       // Each flag becomes true when its tag is read. Any flag still false after the loop names a
       // field that never arrived.
-      bool _PlatformMissing = false;
-      bool _ChannelMissing = false;
-      bool _TokenMissing = false;
+      bool _PlatformSeen = false;
+      bool _ChannelSeen = false;
+      bool _TokenSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -65,20 +65,20 @@ namespace Brivabex.Protocol.Messages
             {
               // Any integer is accepted into PlatformId, including values with no named member.
               message.Platform = (PlatformId)__field.ToInt32(ProtoFieldEncoding.Varint);
-              _PlatformMissing = true;
+              _PlatformSeen = true;
               break;
             }
           case 2:     // Channel
             {
               // If a tag appears more than once, the last occurrence wins.
               message.Channel = __field.ToString(ProtoFieldEncoding.Utf8);
-              _ChannelMissing = true;
+              _ChannelSeen = true;
               break;
             }
           case 3:     // Token
             {
               message.Token = __field.ToString(ProtoFieldEncoding.Utf8);
-              _TokenMissing = true;
+              _TokenSeen = true;
               break;
             }
           case 4:     // Uid
@@ -96,9 +96,9 @@ namespace Brivabex.Protocol.Messages
         }
       }
       // Fields are checked in tag order, so the lowest-numbered missing field is the one reported.
-      if (!_PlatformMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "Platform");
-      if (!_ChannelMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "Channel");
-      if (!_TokenMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 3, "Token");
+      if (!_PlatformSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "Platform");
+      if (!_ChannelSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "Channel");
+      if (!_TokenSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 3, "Token");
     }
     public static LoginCredentials Deserialize_Static(byte[] buffer, int start, int length)
     {

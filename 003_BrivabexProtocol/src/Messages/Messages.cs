@@ -72,10 +72,8 @@ namespace Brivabex.Protocol.Messages {
         }
         
         public static void DeserializeFields_Static(QueryUserSnapshot message, ProtoSharp.ProtoReader reader) {
-            // The flags record which required tags were seen. The names result_1 and result_3 pair
-            // with tags 1 and 2, so match a flag to its tag by the throw below, not by the name.
             bool result_1 = false;
-            bool result_3 = false;
+            bool result_2 = false;
             // Tags not in the switch are skipped silently, so a newer sender can add fields
             // without breaking this reader. A repeated tag overwrites the earlier value, so the
             // last occurrence wins.
@@ -90,7 +88,7 @@ namespace Brivabex.Protocol.Messages {
                         // check, so only the low 16 bits are kept. A wire value of 65537 (0x10001)
                         // becomes ShardId 1.
                         message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
-                        result_3 = true;
+                        result_2 = true;
                         break;
                 }
             }
@@ -100,7 +98,7 @@ namespace Brivabex.Protocol.Messages {
             if (!result_1) {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(QueryUserSnapshot), 1, "UserId");
             }
-            if (!result_3) {
+            if (!result_2) {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(QueryUserSnapshot), 2, "ShardId");
             }
         }
@@ -225,7 +223,7 @@ namespace Brivabex.Protocol.Messages {
         
         public static void DeserializeFields_Static(QueryUserSequence message, ProtoSharp.ProtoReader reader) {
             bool result_1 = false;
-            bool result_3 = false;
+            bool result_2 = false;
             foreach (ProtoSharp.ProtoFieldReader fieldReader in reader) {
                 switch (fieldReader.Tag) {
                     case 1:
@@ -236,14 +234,14 @@ namespace Brivabex.Protocol.Messages {
                         // The cast to ushort keeps only the low 16 bits of the fixed 32-bit value,
                         // so 70000 (0x11170) arrives as 4464 (0x1170) with no error.
                         message.ShardId = ((ushort)(fieldReader.ToInt32(ProtoSharp.ProtoFieldEncoding.Fixed)));
-                        result_3 = true;
+                        result_2 = true;
                         break;
                 }
             }
             if (!result_1) {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(QueryUserSequence), 1, "UserId");
             }
-            if (!result_3) {
+            if (!result_2) {
                 throw new ProtoSharp.ProtoMissingRequiredFieldException(typeof(QueryUserSequence), 2, "ShardId");
             }
         }

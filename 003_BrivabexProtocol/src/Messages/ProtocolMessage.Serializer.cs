@@ -50,9 +50,8 @@ namespace Brivabex.Protocol.Messages
     }
     public static void DeserializeFields_Static(ProtocolMessage message, ProtoReader reader)
     {
-      // This flag tracks field 1 (Sequence), and true means the field was seen.
-      bool _ResultMissing = false;
-      bool _MessageMissing = false;
+      bool _SequenceSeen = false;
+      bool _MessageSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -60,7 +59,7 @@ namespace Brivabex.Protocol.Messages
           case 1:     // Sequence
             {
               message.Sequence = __field.ToUInt32(ProtoFieldEncoding.Varint);
-              _ResultMissing = true;
+              _SequenceSeen = true;
               break;
             }
           case 2:     // Message
@@ -69,7 +68,7 @@ namespace Brivabex.Protocol.Messages
               // from.
               var __FieldBufferRef = __field.ToBytesRef();
               message.Message = ((ProtoCustomSerializer<BasicMessage>)BasicMessageSerializer.Instance).Deserialize(__FieldBufferRef.Buffer, __FieldBufferRef.Start, __FieldBufferRef.Length);
-              _MessageMissing = true;
+              _MessageSeen = true;
               break;
             }
           default:
@@ -77,8 +76,8 @@ namespace Brivabex.Protocol.Messages
         }
       }
       // Sequence is checked before Message, so input missing both reports field 1.
-      if (!_ResultMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "Sequence");
-      if (!_MessageMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "Message");
+      if (!_SequenceSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "Sequence");
+      if (!_MessageSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "Message");
     }
     public static ProtocolMessage Deserialize_Static(byte[] buffer, int start, int length)
     {

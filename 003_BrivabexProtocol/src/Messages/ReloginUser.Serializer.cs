@@ -50,9 +50,9 @@ namespace Brivabex.Protocol.Messages
     {
       // Each flag turns true once its tag has been read, so false after the loop means that field
       // never appeared.
-      bool _UserIdMissing = false;
-      bool _SessionTokenMissing = false;
-      bool _EntitySequenceMissing = false;
+      bool _UserIdSeen = false;
+      bool _SessionTokenSeen = false;
+      bool _EntitySequenceSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -60,20 +60,20 @@ namespace Brivabex.Protocol.Messages
           case 1:     // UserId
             {
               message.UserId = __field.ToUInt64(ProtoFieldEncoding.Fixed);
-              _UserIdMissing = true;
+              _UserIdSeen = true;
               break;
             }
           case 2:     // SessionToken
             {
               // A repeated tag overwrites the earlier value, so the last one wins.
               message.SessionToken = __field.ToString(ProtoFieldEncoding.Utf8);
-              _SessionTokenMissing = true;
+              _SessionTokenSeen = true;
               break;
             }
           case 3:     // EntitySequence
             {
               message.EntitySequence = __field.ToUInt64(ProtoFieldEncoding.Fixed);
-              _EntitySequenceMissing = true;
+              _EntitySequenceSeen = true;
               break;
             }
           // Unknown tags are ignored, so fields added later do not break older readers.
@@ -82,9 +82,9 @@ namespace Brivabex.Protocol.Messages
         }
       }
       // Checks run in tag order, so input missing several fields reports the lowest tag first.
-      if (!_UserIdMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "UserId");
-      if (!_SessionTokenMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "SessionToken");
-      if (!_EntitySequenceMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 3, "EntitySequence");
+      if (!_UserIdSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "UserId");
+      if (!_SessionTokenSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 2, "SessionToken");
+      if (!_EntitySequenceSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 3, "EntitySequence");
     }
     public static ReloginUser Deserialize_Static(byte[] buffer, int start, int length)
     {

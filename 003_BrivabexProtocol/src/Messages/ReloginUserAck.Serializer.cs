@@ -47,7 +47,7 @@ namespace Brivabex.Protocol.Messages
     public static void DeserializeFields_Static(ReloginUserAck message, ProtoReader reader)
     {
       // This turns true once R has been read, so false after the loop means field 1 was absent.
-      bool _ResultMissing = false;
+      bool _ResultSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -56,7 +56,7 @@ namespace Brivabex.Protocol.Messages
             {
               // Any integer is accepted into Result, including values with no named member.
               message.R = (ReloginUserAck.Result)__field.ToInt32(ProtoFieldEncoding.Varint);
-              _ResultMissing = true;
+              _ResultSeen = true;
               break;
             }
           case 2:     // UserId
@@ -74,7 +74,7 @@ namespace Brivabex.Protocol.Messages
             break;
         }
       }
-      if (!_ResultMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "R");
+      if (!_ResultSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "R");
     }
     public static ReloginUserAck Deserialize_Static(byte[] buffer, int start, int length)
     {

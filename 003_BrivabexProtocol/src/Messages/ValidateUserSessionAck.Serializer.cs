@@ -50,7 +50,7 @@ namespace Brivabex.Protocol.Messages
     {
       // This flag turns true once field 1 has been read, so false after the loop means R never
       // arrived.
-      bool _ResultMissing = false;
+      bool _ResultSeen = false;
       foreach (var __field in reader)
       {
         switch (__field.Tag)
@@ -58,7 +58,7 @@ namespace Brivabex.Protocol.Messages
           case 1:     // R
             {
               message.R = (ValidateUserSessionAck.Result)__field.ToInt32(ProtoFieldEncoding.Varint);
-              _ResultMissing = true;
+              _ResultSeen = true;
               break;
             }
           case 2:     // UserId
@@ -78,7 +78,7 @@ namespace Brivabex.Protocol.Messages
             break;
         }
       }
-      if (!_ResultMissing) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "R");
+      if (!_ResultSeen) throw new ProtoMissingRequiredFieldException(typeof(TAG), 1, "R");
     }
     public static ValidateUserSessionAck Deserialize_Static(byte[] buffer, int start, int length)
     {
