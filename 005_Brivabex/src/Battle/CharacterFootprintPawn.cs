@@ -136,9 +136,9 @@ namespace Brivabex.Battle
 			{
 				return false;
 			}
-			// No prints while the body overlaps layer 4, checked with the collider radius plus
+			// No prints while the body overlaps a wall, checked with the collider radius plus
 			// 0.1.
-			if ( m_character.Scene.Physics.OverlapCircle( pos.AsCm() + m_character.Collider.Center, m_character.Collider.Radius + 0.1f, CollisionLayerMask.ToMasks( new int[] { 4 } ) ) )
+			if ( m_character.Scene.Physics.OverlapCircle( pos.AsCm() + m_character.Collider.Center, m_character.Collider.Radius + 0.1f, CollisionLayerMask.ToMasks( new int[] { (int)CollisionLayer.Wall } ) ) )
 			{
 				return false;
 			}

@@ -6,6 +6,7 @@ using System.Linq;
 using UnityEngine;
 using ICollider = Brivabex.Protocol.Battle.Physics.ICollider;
 using Collider = Brivabex.Protocol.Battle.Physics.Collider;
+using CollisionLayer = Brivabex.Protocol.Battle.Physics.CollisionLayer;
 
 namespace Brivabex.Battle
 {
@@ -293,9 +294,9 @@ namespace Brivabex.Battle
             // Hints are shown only while the hider is exposed.
             if (!hide.IsExposure) { return; }
             ICollider[] cs;
-            // Looks for scene colliders on layer 6 inside the character's field-of-view radius. If
-            // nothing is found, no hints are shown this tick.
-            if (!ScenePawn.Scene.Physics.OverlapCircleAll(out cs, m_character.Transform.Position, m_character.FieldOfView.Radius, CollisionLayerMask.ToMasks(new[] { 6 }))) { return; }
+            // Looks for non-blocking scene colliders inside the character's field-of-view radius.
+            // If nothing is found, no hints are shown this tick.
+            if (!ScenePawn.Scene.Physics.OverlapCircleAll(out cs, m_character.Transform.Position, m_character.FieldOfView.Radius, CollisionLayerMask.ToMasks(new[] { (int)CollisionLayer.NonBlocker }))) { return; }
 
             // Keeps only colliders whose entity is a SceneElement with a hidable element that has
             // a HidableElementPawn. Everything else is dropped without error.
