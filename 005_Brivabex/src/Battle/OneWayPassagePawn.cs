@@ -36,9 +36,9 @@ namespace Brivabex.Battle
             {
                 // Cast up from the collider centre for half its height plus 0.1, reaching just
                 // past its top edge.
-                bool flag = !this.m_elementPawn.ScenePawn.Scene.Physics.Raycast(base.transform.position.AsCm() + this.m_elementPawn.SceneElement.OneWayPassage.BoxCollider.Center, new Vector2D(0f, 1f), (this.m_elementPawn.SceneElement.OneWayPassage.BoxCollider.Size.Y / 2f) + 0.1f, CollisionLayerMask.ToMasks(new int[] { 9 }));
+                bool showArrow = !this.m_elementPawn.ScenePawn.Scene.Physics.Raycast(base.transform.position.AsCm() + this.m_elementPawn.SceneElement.OneWayPassage.BoxCollider.Center, new Vector2D(0f, 1f), (this.m_elementPawn.SceneElement.OneWayPassage.BoxCollider.Size.Y / 2f) + 0.1f, CollisionLayerMask.ToMasks(new int[] { (int)CollisionLayer.OneWayPassage }));
                 this.SetPosition(transform, 0);
-                transform.gameObject.SetActive(flag);
+                transform.gameObject.SetActive(showArrow);
             }
         }
     }
