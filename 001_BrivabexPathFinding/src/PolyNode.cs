@@ -177,15 +177,15 @@ namespace Brivabex.PathFinding
 		{
 			for (int i = 0; i < edges.Count; i++)
 			{
-				float flag = 0.0f;
+				float firstSide = 0.0f;
 				for (int j = 0; j < vertices.Count; j++)
 				{
 					float o = (edges[i].Point1.X - vertices[j].X) * (edges[i].Point2.Y - vertices[j].Y) - (edges[i].Point1.Y - vertices[j].Y) * (edges[i].Point2.X - vertices[j].X);
-					if (flag == 0.0f)
+					if (firstSide == 0.0f)
 					{
-						flag = o;
+						firstSide = o;
 					}
-					else if ((flag > 0.0f && o < 0.0f) || (flag < 0.0f && o > 0.0f))
+					else if ((firstSide > 0.0f && o < 0.0f) || (firstSide < 0.0f && o > 0.0f))
 					{
 						return false;
 					}

@@ -83,28 +83,28 @@ namespace Brivabex.PathFinding
 						var nextRa = link.Point1 - currentPoint;
 						var nextRb = link.Point2 - currentPoint;
 						RayClockWise(ref nextRa, ref nextRb);
-						bool flag = Vector2D.Cross(nextRa, ray2) <= 0;	//小于零则a点在线段的右侧
+						bool aRightOfRay2 = Vector2D.Cross(nextRa, ray2) <= 0;	//小于零则a点在线段的右侧
 						//如果向中心聚拢时超出边界，则将角度边界设置为极限值，结束查找，返回边界点作为点
-						if (!flag)
+						if (!aRightOfRay2)
 						{
 							currentNode = rightToken;
 							return ray2 + currentPoint;
 						}
-						bool flag2 = Vector2D.Cross(nextRb, ray1) >= 0;	//大于零则b点在线段左侧
+						bool bLeftOfRay1 = Vector2D.Cross(nextRb, ray1) >= 0;	//大于零则b点在线段左侧
 						//如果向中心聚拢时超出边界，则将角度边界设置为极限值，结束查找，返回边界点作为点
-						if (!flag2)
+						if (!bLeftOfRay1)
 						{
 							currentNode = leftToken;
 							return ray1 + currentPoint;
 						}
-						bool flag3 = Vector2D.Cross(nextRa, ray1) >= 0;	//大于零则说明点a在ray1左侧
-						if (flag3 && flag)
+						bool aLeftOfRay1 = Vector2D.Cross(nextRa, ray1) >= 0;	//大于零则说明点a在ray1左侧
+						if (aLeftOfRay1 && aRightOfRay2)
 						{
 							ray1 = nextRa;	//向中间聚拢，缩小ray1的角度
 							leftToken = nodeToken + 1;
 						}
-						bool flag4 = Vector2D.Cross(nextRb, ray2) <= 0;	//小于零则说明点b在ray2右侧
-						if (flag2 && flag4)
+						bool bRightOfRay2 = Vector2D.Cross(nextRb, ray2) <= 0;	//小于零则说明点b在ray2右侧
+						if (bLeftOfRay1 && bRightOfRay2)
 						{
 							ray2 = nextRb;	//向中间聚拢，缩小ray2的角度
 							rightToken = nodeToken + 1;

@@ -132,8 +132,7 @@ namespace Brivabex.Physics
 			bool result = IsRectCross(p1, p2, q1, q2);
 			if (result)
 			{
-				bool result1 = IsLineSegmentCross(p1, p2, q1, q2);
-				return result1;
+				return IsLineSegmentCross(p1, p2, q1, q2);
 			}
 			return false;
 		}

@@ -259,8 +259,7 @@ namespace Brivabex.Protocol.Battle
             // applied the completion event.
             Scene.ApplyEvent(Scene.CreateEntityRemovedEvent(t.Entity.Id));
             // Each delivered cheese changes the non-cat team's score.
-            var sa = new TeamScoreChangedEvent {IsCat = false};
-            Player.ScoreManager.ApplyEvent(sa);
+            Player.ScoreManager.ApplyEvent(new TeamScoreChangedEvent {IsCat = false});
           }
           break;
         }

@@ -34,10 +34,10 @@ namespace Brivabex.Telbebex
             m_rightButton = m_image.transform.Find("Right");
             m_dots = new List<Transform>();
             // The template dot is cloned per page; the template itself is left as is.
-            var go0 = transform.Find("Dots/Dot");
+            var dotTemplate = transform.Find("Dots/Dot");
             for (int i = 0; i < m_pages.Length; i++)
             {
-                var go = (GameObject) Instantiate(go0.gameObject, go0.parent);
+                var go = Instantiate(dotTemplate.gameObject, dotTemplate.parent);
                 go.SetActive(true);
                 m_dots.Add(go.transform);
             }
