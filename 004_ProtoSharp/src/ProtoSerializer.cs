@@ -94,7 +94,7 @@ namespace ProtoSharp
 		{
 			// The non-generic interface takes object, so a message of the wrong type is detected
 			// by the serializer, not here.
-			return ((IProtoSerializer)Instance).Serialize(message);
+			return Instance.Serialize(message);
 		}
 
 		/// <summary>

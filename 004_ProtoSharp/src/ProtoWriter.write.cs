@@ -39,7 +39,7 @@ namespace ProtoSharp
             // read, so null is accepted here.
             if (length == 0)
             {
-                _buffer.Write((byte)0);
+                _buffer.Write(0);
                 return;
             }
 

@@ -106,7 +106,7 @@ public class LightMesh : MonoBehaviour
         {
             // Angles run clockwise from up (sin gives x, cos gives y); with 4 segments the rays
             // point up, right, down and left.
-            float percent = ((float)j / (float)m_segments);
+            float percent = ((float)j / m_segments);
             float angle = percent * Mathf.PI * 2;
             Vector2 vector = new Vector2(Mathf.Sin(angle) * m_radius, Mathf.Cos(angle) * m_radius);
             RaycastHit2D hit = Physics2D.Raycast(position, vector, m_radius, m_layers.value);

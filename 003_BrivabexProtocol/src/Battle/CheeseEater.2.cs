@@ -292,7 +292,7 @@ namespace Brivabex.Protocol.Battle
         if (eatingState != null)
         {
           var time = (float) MathUtils.SafeSub(eatingState.EatCompletionTime, Simulator.Time);
-          var t = (uint) ((CheeseTemplate) Cheese.ItemTemplate).EatDuration;
+          var t = ((CheeseTemplate) Cheese.ItemTemplate).EatDuration;
           // Progress is 1 − remaining/duration. For example, a duration of 1000 with 250 remaining
           // gives 0.75. Remaining time is taken through SafeSub, and the result is clamped at 0
           // from below.

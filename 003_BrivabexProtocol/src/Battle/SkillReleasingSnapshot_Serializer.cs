@@ -35,7 +35,7 @@ namespace Brivabex.Protocol.Battle
             w0.WriteBytes(127, Brivabex.Protocol.Battle.SkillSnapshot_Serializer.Serialize_Static(message));
             // write for field message.StopTime
             if ((object)message.StopTime != null) {
-                w0.WriteUInt32(1, (System.UInt32)(System.UInt32)message.StopTime, ProtoSharp.ProtoFieldEncoding.Varint);
+                w0.WriteUInt32(1, (System.UInt32)message.StopTime, ProtoSharp.ProtoFieldEncoding.Varint);
             }
             return w0.ToBytesBuffer();
         }

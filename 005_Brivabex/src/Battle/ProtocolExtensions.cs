@@ -11,8 +11,7 @@ namespace Brivabex.Battle
         #region Vector2D
         public static Vector2 AsUnity(this Vector2D v)
         {
-            // Casts to float, which can lose precision.
-            return new Vector2((float)v.X, (float)v.Y);
+            return new Vector2(v.X, v.Y);
         }
 
         public static Vector2D AsCm(this Vector2 v)

@@ -35,7 +35,7 @@ namespace Brivabex.UI
             var cam = GetComponent<Camera>();
             cam.targetTexture = m_renderTexture;
             cam.cullingMask = LayerMask.GetMask(m_layerName);
-            ui.texture = (Texture)m_renderTexture;
+            ui.texture = m_renderTexture;
             m_placeholder = transform.Find("Placeholder");
             // Puts the model at the bottom edge of the orthographic view, one unit in front of the
             // camera.

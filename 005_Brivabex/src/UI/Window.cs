@@ -20,7 +20,7 @@ namespace Brivabex.UI
             // to own it.
             try
             {
-                var w = (T)Instantiate(@ref.Asset);
+                var w = Instantiate(@ref.Asset);
                 w.name = @ref.Asset.name;
                 w.m_assetRef = @ref;
                 return w;
