@@ -172,39 +172,39 @@ namespace Brivabex.Physics
 			e1 = new Vector2D();
 			e2 = new Vector2D();
 			//线的斜率
-			float xK = Slope(ref start, ref end);
+			float slope = Slope(ref start, ref end);
 
 			//垂线的斜率
-			float xVerK = -(1 / xK);
+			float perpendicularSlope = -(1 / slope);
 
 			//分别计算两个临界点的坐标
 			for (int i = 0; i < 2; i++)
 			{
-				Vector2D xCri = i == 0 ? start : end;
+				Vector2D criticalPoint = i == 0 ? start : end;
 				//计算出两个临界点处垂线于Y轴的交点
-				float xY = (xCri).Y - xVerK * xCri.X;
+				float yIntercept = criticalPoint.Y - perpendicularSlope * criticalPoint.X;
 
 				// 垂线与圆方程联立所得二次方程的参数
-				float a = (1 + xVerK * xVerK);//a
+				float a = (1 + perpendicularSlope * perpendicularSlope);//a
 				// These are the coefficients of the quadratic in x for the perpendicular line
-				// intersected with the circle of radius extent centred at xCri.
-				float b = (-2 * xCri.X + 2 * xVerK * xY - 2 * xVerK * xCri.Y);//b
-				float c = (xCri.X * xCri.X + xCri.Y * xCri.Y + xY * xY - 2 * xY * xCri.Y - extent * extent);//c
+				// intersected with the circle of radius extent centred at criticalPoint.
+				float b = (-2 * criticalPoint.X + 2 * perpendicularSlope * yIntercept - 2 * perpendicularSlope * criticalPoint.Y);//b
+				float c = (criticalPoint.X * criticalPoint.X + criticalPoint.Y * criticalPoint.Y + yIntercept * yIntercept - 2 * yIntercept * criticalPoint.Y - extent * extent);//c
 
 				//求出垂线经过的两个临界点的坐标
 				float x1 = (-b + (float)Math.Sqrt(b * b - 4 * a * c)) / (2 * a);
 				// The discriminant is at least zero for any finite slope and extent >= 0. x1 takes
 				// the + root and x2 the - root, so s1/e1 and s2/e2 lie on matching sides.
 				float x2 = (-b - (float)Math.Sqrt(b * b - 4 * a * c)) / (2 * a);
-				float y1 = xVerK * (x1 - xCri.X) + xCri.Y;
-				float y2 = xVerK * (x2 - xCri.X) + xCri.Y;
-				if (xK == 0)
+				float y1 = perpendicularSlope * (x1 - criticalPoint.X) + criticalPoint.Y;
+				float y2 = perpendicularSlope * (x2 - criticalPoint.X) + criticalPoint.Y;
+				if (slope == 0)
 				{
 					// A horizontal segment has a vertical perpendicular.
-					x1 = xCri.X;
-					x2 = xCri.X;
-					y1 = xCri.Y + extent;
-					y2 = xCri.Y - extent;
+					x1 = criticalPoint.X;
+					x2 = criticalPoint.X;
+					y1 = criticalPoint.Y + extent;
+					y2 = criticalPoint.Y - extent;
 				}
 				if (i == 0)
 				{
@@ -228,8 +228,7 @@ namespace Brivabex.Physics
 		/// </summary>
 		public static float RadianToAngle(ref float radian)
 		{
-			// The float constant is pi, so 3.1415927 rad gives 180.
-			return 180 * radian / 3.1415927f;
+			return 180 * radian / (float)Math.PI;
 		}
 
 		/// <summary>
@@ -237,7 +236,7 @@ namespace Brivabex.Physics
 		/// </summary>
 		public static float AngleToRadian(ref float angle)
 		{
-			return angle * 3.1415927f / 180;
+			return angle * (float)Math.PI / 180;
 		}
 		/// <summary>
 		/// 角度值转弧度
@@ -252,7 +251,7 @@ namespace Brivabex.Physics
             // Atan of the absolute slope gives a value in 0..90 degrees, and the quadrant tests
             // below add the sign. Y grows downward here, so the comments mark Y > start as the
             // fourth quadrant. Equal X divides by zero, and Atan(inf) gives 90.
-            float angle = (float)Math.Atan(Math.Abs((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X))) * 180/3.1415927f;
+            float angle = (float)Math.Atan(Math.Abs((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X))) * 180/(float)Math.PI;
             if (endPoint.X >= startPoint.X && endPoint.Y > startPoint.Y) //第四象限
             {
                 return -angle;
