@@ -1,11 +1,11 @@
 // Stand-in for the Unity player (not in the repository): the files the client's asset bundles
 // held, made at start from the data the repository ships, in a folder that AssetRegistry serves
 // as TextAssets by path:
-//   DataConfig/Data/<Name>.proto.bytes  the game tables (003_BrivabexProtocol/Data XML, as ProtoSharp bytes)
+//   DataConfig/Data/<Name>.proto.bytes  the game tables (BrivabexProtocol/Data XML, as ProtoSharp bytes)
 //   DataConfig/Data/ForbiddenKeywords.proto.bytes  KeywordFilter.Serialize of ForbiddenKeywords.txt
-//   Localization/chs/StringTable.bytes  005_Brivabex/Data/StringTable.chs.txt in StringTable's form
+//   Localization/chs/StringTable.bytes  Brivabex/Data/StringTable.chs.txt in StringTable's form
 //   Maps/Scenes/<name>.bytes            the shipped maps, as they are
-// and the ClientConfig asset (005_Brivabex/Data/ClientConfig.json), registered as an object.
+// and the ClientConfig asset (Brivabex/Data/ClientConfig.json), registered as an object.
 using System;
 using System.Collections.Generic;
 using System.IO;

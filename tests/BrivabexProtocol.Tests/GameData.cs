@@ -40,10 +40,10 @@ namespace Brivabex.Protocol.Tests
         {
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                var data = Path.Combine(dir.FullName, "003_BrivabexProtocol", "Data");
+                var data = Path.Combine(dir.FullName, "BrivabexProtocol", "Data");
                 if (System.IO.Directory.Exists(data)) return data;
             }
-            throw new DirectoryNotFoundException("003_BrivabexProtocol/Data");
+            throw new DirectoryNotFoundException("BrivabexProtocol/Data");
         }
     }
 

@@ -21,7 +21,7 @@ namespace Brivabex.Protocol.Tools
 
         private static int Main(string[] args)
         {
-            var output = args.Length > 0 ? args[0] : Path.Combine("003_BrivabexProtocol", "Data", "Maps", "Scenes", "StreetsDoubleRooms.bytes");
+            var output = args.Length > 0 ? args[0] : Path.Combine("BrivabexProtocol", "Data", "Maps", "Scenes", "StreetsDoubleRooms.bytes");
             Messages.ProtocolMessages.InitializeSerializers();
 
             var template = CreateScene();
