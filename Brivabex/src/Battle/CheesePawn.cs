@@ -103,10 +103,10 @@ namespace Brivabex.Battle
 
         private void UpdateVisibility()
         {
-            bool flag = true;
+            bool visible = true;
             if (this.m_cheese.Transporter != null)
             {
-                flag = false;
+                visible = false;
             }
             else if (this.m_cheese.Eater != null)
             {
@@ -114,13 +114,13 @@ namespace Brivabex.Battle
                 CharacterPawn pawn = this.m_cheese.Eater.Character.Context as CharacterPawn;
                 if (pawn != null)
                 {
-                    flag = !pawn.GetComponent<CharacterAnimationPawn>().IsPlayingEatCheeseAnimation;
+                    visible = !pawn.GetComponent<CharacterAnimationPawn>().IsPlayingEatCheeseAnimation;
                 }
             }
             // Renderers are toggled instead of the object so Update keeps polling while hidden.
             foreach (Renderer renderer in base.GetComponentsInChildren<Renderer>(true))
             {
-                renderer.enabled = flag;
+                renderer.enabled = visible;
             }
         }
 
