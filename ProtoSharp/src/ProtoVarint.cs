@@ -793,7 +793,7 @@ namespace ProtoSharp
 			while (sh < 64)
 			{
 				byte b = buffer[start + o];
-				value |= (ulong)(b & 0x7Ful) << sh;
+				value |= (b & 0x7Ful) << sh;
 
 				if ((b & 0x80) == 0)
 				{

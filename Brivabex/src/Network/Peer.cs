@@ -70,7 +70,7 @@ namespace Brivabex.Network {
 				m_socket.MulticastLoopback = config.MulticastLoopback;
 				// Ttl is left at the system default when MulticastTtl is below 0, which is what
 				// Config sets it to.
-				if (config.MulticastTtl >= 0) m_socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, (int)config.MulticastTtl);
+				if (config.MulticastTtl >= 0) m_socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, config.MulticastTtl);
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace Brivabex.Protocol.Battle
         public static uint SafeSub(uint a, uint b)
         {
             // Saturates at 0 instead of wrapping. For example, 3 - 5 gives 0.
-            return (uint)(a > b ? a - b : 0);
+            return a > b ? a - b : 0;
         }
 
         public static uint SafeAdd(uint a, uint b)
