@@ -61,11 +61,12 @@ namespace Brivabex.Physics
             }
             else
             {
-                // Set a manifold data.
+                // Set a manifold data. The normal points from circle2 to circle1 in world space,
+                // as the polygon routine's points from the polygon to the circle.
                 manifold = new CollisionManifold()
                 {
                     LocalPoint = circle1.Center,
-                    LocalNormal = Vector2D.Normalize(circle2.Center - circle1.Center),
+                    LocalNormal = Vector2D.Normalize(p1 - p2),
                     ContactPoint0 = circle2.Center,
                 };
                 return true;

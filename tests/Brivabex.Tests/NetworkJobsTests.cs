@@ -176,6 +176,28 @@ namespace Brivabex.Tests
         }
 
         [Fact]
+        public void LobbyRelogin_WhoseReconnectIsCancelled_EndsTheRequest()
+        {
+            using (var server = BootWithServer())
+            {
+                LoginAs(server, "frank");
+                server.Stop();
+                Assert.True(Live(() => Get(ClientUser(), "NetStream") == null, 5f));
+                lock (m_process.Log)
+                    m_process.Log.Clear();
+
+                // The request's relogin cannot connect; its retry box is cancelled.
+                Assert.Null(Press("OnClickEntryButton Battle"));
+                ApplyQuickBattle("Cats");
+                Assert.True(Live(() => Open("MessageBox"), 15f));
+                Assert.Null(Press("MessageBox.OnClickButton 1"));
+                Assert.True(Live(() => !Open("MessageBox") && !Open("RequestWindow"), 5f));
+                lock (m_process.Log)
+                    Assert.DoesNotContain(m_process.Log, l => l.Contains("RequestDirector"));
+            }
+        }
+
+        [Fact]
         public void QuickBattle_QueueAndAbort_ThenNetworkBattleToGameOver_AndPostBattleResult()
         {
             using (var server = BootWithServer())

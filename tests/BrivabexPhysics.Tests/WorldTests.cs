@@ -157,6 +157,9 @@ namespace Brivabex.Physics.Tests
 			OverlapHit[] hits;
 			Assert.True(world.OverlapCircleAll(out hits, 1.2f, new Vector2D(0.8f, 0), CollisionLayerMask.ToMasks(1)));
 			Assert.Same(box, Assert.Single(hits).Actor);
+			// Each normal points from the actor found toward the query circle.
+			Assert.True(world.OverlapCircleAll(out hits, 1.2f, new Vector2D(0.8f, 0), CollisionLayerMask.ToMasks(0, 1)));
+			Assert.Equal(new[] { new Vector2D(1, 0), new Vector2D(-1, 0) }, hits.Select(h => h.LocalNormal));
 
 			Assert.False(world.OverlapCircleAll(out actors, 1f, new Vector2D(5, 5), CollisionLayerMask.ToMasks(0, 1)));
 			Assert.Empty(actors);

@@ -105,6 +105,47 @@ namespace Brivabex.Protocol.Tests
         }
 
         [Fact]
+        public void GluePuddleThrownAgainstAWallIsPushedJustClearOfIt()
+        {
+            var random = new System.Random(7);
+            var settings = new BattleSceneSettings
+            {
+                SceneName = Scene,
+                Players = new[]
+                {
+                    PlayerSettings.CreateWithAllCharacters(1, "Cat", "BoMao", "Dash", true, random),
+                    PlayerSettings.CreateWithAllCharacters(2, "Mouse", "HuiShu", "GluePuddle", false, random),
+                },
+                TestAI = true,
+            };
+            // The human mouse, user 2, is the local player.
+            var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 2);
+            var teleports = new List<Vector2D>();
+            simulator.OnEventApplied += e =>
+            {
+                if (e.Sender is Transform t && t.Entity is Item && e.Args is TransformTeleportedEvent teleported)
+                    teleports.Add(teleported.Position);
+            };
+            var scene = simulator.Start<BattleScene>(settings);
+            Character mouse = null;
+            for (int i = 0; i < 1000 && mouse == null; i++)
+            {
+                simulator.Simulate(Step);
+                if (scene.GameManager?.ProcessController.IsGameStarted ?? false)
+                    mouse = scene.Players.Single(p => p.UserId == 2).CharacterManager.CurrentCharacter;
+            }
+
+            // The mouse (radius 0.3) touches the middle wall's right face at x = 10.2.
+            mouse.Transform.ApplyEvent(new TransformTeleportedEvent { Position = new Vector2D(10.5f, 6) });
+            mouse.SkillManager.ApplyEvent(new SPChangedEvent { SPChanged = 100 });
+            simulator.InputCommand(mouse.PlayerSkill, new UseSkillCommand());
+            simulator.Simulate(Step);
+
+            // The puddle (radius 1.2) spawns on the mouse and is pushed out to touch the face.
+            Assert.Equal(10.2f + 1.2f, Assert.Single(teleports).X, 2);
+        }
+
+        [Fact]
         public void EntitiesAfterOneThatRemovesItselfStillUpdateInThatTick()
         {
             var simulator = new StandaloneSimulator(new HeadlessContext(), 7, 1);

@@ -18,6 +18,7 @@ namespace Brivabex.Protocol.Tests
             // The longest word wins from each position: "badword" whole, not just "bad".
             Assert.Equal("a ******* and ****", filter.Replace("a badword and evil"));
             Assert.Equal("x###x", filter.Replace("xbadx", '#'));
+            Assert.Equal("So *** Here", filter.Replace("So BAD Here"));
         }
 
         [Fact]

@@ -215,6 +215,23 @@ namespace ProtoSharp.Tests
 		}
 
 		[Fact]
+		public void Decoded_empty_string_and_bytes_fields_read_as_empty()
+		{
+			var w = new ProtoWriter();
+			w.WriteString(1, "");
+			w.WriteBytes(2, new byte[0]);
+			var buffer = w.ToBytesBuffer();
+			var fields = ProtoInspector.IterateBuffer(buffer, 0, buffer.Length).ToList();
+
+			string text;
+			byte[] bytes;
+			Assert.Equal(0, fields[0].AsString(ProtoFieldEncoding.Default, out text));
+			Assert.Equal("", text);
+			Assert.Equal(0, fields[1].AsBytes(out bytes));
+			Assert.Empty(bytes);
+		}
+
+		[Fact]
 		public void Inspector_shows_a_64_bit_zigzag_value()
 		{
 			var w = new ProtoWriter();

@@ -82,7 +82,9 @@ namespace Brivabex.Users
                     var relogin = m_request.User.Relogin();
                     yield return Create(relogin, false);
                     var ack = (ReloginUserAck) relogin.ResponseMessage;
-                    if (ack.R != ReloginUserAck.Result.Ok)
+                    // No ack means the user cancelled the reconnect; the stream check below ends
+                    // this request.
+                    if (ack != null && ack.R != ReloginUserAck.Result.Ok)
                     {
                         // A failed relogin resets the game with the server's result text and ends
                         // this request.

@@ -245,7 +245,7 @@ namespace Brivabex.Protocol.Battle
                 if (hitResult.Collider is ICircleCollider)
                     result = result + hitResult.LocalNormal * (collider.Radius + (hitResult.Collider as ICircleCollider).Radius - distance);
                 else if (hitResult.Collider is IBoxCollider)
-                    result = result + hitResult.LocalNormal * (collider.Radius - Vector2D.Dot(collider.Position - hitResult.Collider.Position - hitResult.LocalPoint, hitResult.LocalNormal));
+                    result = result + hitResult.LocalNormal * (collider.Radius - Vector2D.Dot(result - hitResult.Collider.Position - hitResult.LocalPoint, hitResult.LocalNormal));
                 else
                     throw new NotSupportedException(hitResult.Collider.ToString());
                 isNewPostion = true;

@@ -118,8 +118,8 @@ namespace Brivabex.Protocol.Utils
         {
             if (!Match(text)) return text;
 
-            text = text.ToLower();
             var textChars = text.ToCharArray();
+            text = text.ToLower();
             // Replace takes the longest word from each position, then jumps past it, so
             // overlapping words starting later inside a match are not scanned again.
             for (int i = 0; i < text.Length; i++)
@@ -131,7 +131,7 @@ namespace Brivabex.Protocol.Utils
                     i = last;
                 }
             }
-            // The returned string is lowercased even where nothing was replaced.
+            // Words are matched in lower case; the characters not replaced keep their case.
             return new string(textChars);
         }
 

@@ -51,9 +51,9 @@ namespace ProtoSharp.Inspection {
         }
 
         /// <summary>
-        /// Decoders share one contract: a positive return is the number of bytes consumed, zero or
-        /// negative is a ProtoFieldDecodingError code, and the out value is reset to its default on
-        /// failure.
+        /// Decoders share one contract: a non-negative return is the number of bytes consumed, a
+        /// negative one is a ProtoFieldDecodingError code, and the out value is reset to its
+        /// default on failure.
         /// </summary>
         public int AsBool(out bool value, int offset = 0) {
             int result = ValidWireTypeAndLength(ProtoWireType.Varint, offset, 1);
@@ -199,8 +199,8 @@ namespace ProtoSharp.Inspection {
             int result = (int)ProtoFieldDecodingError.InvalidEncoding;
             switch (encoding) {
             case ProtoFieldEncoding.Utf8:
-                // Expected length 0 lets any length pass the size check, but the offset check
-                // still rejects an empty payload.
+                // Expected length 0 lets any length pass the size and offset checks, so an empty
+                // payload reads as an empty string.
                 if ((result = ValidWireTypeAndLength(ProtoWireType.LengthDelimited, 0, 0)) == 0) {
                     try {
                         value = Encoding.UTF8.GetString(_value, 0, _length);
@@ -254,10 +254,9 @@ namespace ProtoSharp.Inspection {
             if (_wireType != expectedWireType && _wireType != ProtoWireType.LengthDelimited) {
                 return (int)ProtoFieldDecodingError.ExpectedWireType;
             }
-            // The offset must point inside the payload; offset equal to _length is rejected even
-            // when expectedLength is 0, so an empty length-delimited field fails here with
-            // InvalidOffset.
-            if (offset < 0 || offset >= _length) {
+            // The offset must point inside the payload; offset equal to _length is allowed only
+            // when expectedLength is 0, so an empty length-delimited field can be read.
+            if (offset < 0 || offset > _length || (offset == _length && expectedLength > 0)) {
                 return (int)ProtoFieldDecodingError.InvalidOffset;
             }
             // Example: _length 6, offset 2, expecting 8 bytes for a double leaves 4, so
